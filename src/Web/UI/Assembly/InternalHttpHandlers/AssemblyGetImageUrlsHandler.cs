@@ -1,0 +1,15 @@
+using Groupdocs.Web.UI.Handlers;
+
+namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
+{
+    /// <summary>
+    /// Same as the base handler, but URLs are built with this module's endpoint prefix.
+    /// </summary>
+    internal class AssemblyGetImageUrlsHandler : GetImageUrlsHandler
+    {
+        public AssemblyGetImageUrlsHandler()
+            : base(new AssemblyUrlsCreator())
+        {
+        }
+    }
+}

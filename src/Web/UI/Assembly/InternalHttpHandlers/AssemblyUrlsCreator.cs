@@ -1,0 +1,25 @@
+using System.Web;
+
+namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
+{
+    internal class AssemblyUrlsCreator : UrlsCreator
+    {
+        public AssemblyUrlsCreator()
+        {
+        }
+
+        /// <summary>
+        /// Application path and UrlPrefix joined by a slash: "/app" and "gd" give "/app/gd".
+        /// </summary>
+        protected override string EndpointPrefix
+        {
+            get
+            {
+                return string.Format(
+                    "{0}/{1}",
+                    ApplicationPathFinder.GetApplicationPath(),
+                    WidgetFactory.UrlPrefix);
+            }
+        }
+    }
+}
