@@ -6,6 +6,7 @@ namespace Groupdocs.Api.Contract
     /// <summary>
     /// Adds a download url and file type on top of the document id and guid.
     /// </summary>
+    [DataContract]
     public class DocumentDownloadInfo : DocumentIdentity
     {
         private string url;

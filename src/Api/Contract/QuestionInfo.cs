@@ -80,6 +80,6 @@ namespace Groupdocs.Api.Contract
 
         [XmlElement("dimension")]
         [DataMember(Name = "dimension")]
-        public FieldDimension? Dimension { get; set; }
+        public Dimension? Dimension { get; set; }
     }
 }

@@ -18,6 +18,7 @@ namespace Groupdocs.Api.Contract
         //This value shouldn't be changed
         public static readonly DateTime Epoch = new DateTime( 1970, 1, 1, 0, 0, 0, DateTimeKind.Utc );
 
+        [XmlIgnore]
         public ResponseCode Code { get; set; }
 
         [DataMember( Name = "result" )]
@@ -69,6 +70,7 @@ namespace Groupdocs.Api.Contract
             }
         }
 
+        [XmlIgnore]
         public DateTime ComposedOn { get; private set; }
     }
 }

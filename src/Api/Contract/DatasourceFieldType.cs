@@ -1,0 +1,7 @@
+namespace Groupdocs.Api.Contract
+{
+    public enum DatasourceFieldType
+    {
+        Undefined = 0
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Groupdocs.Api.Contract.Signature
+{
+    [DataContract(Name = "signature_form_field")]
+    public class SignatureFormFieldInfo
+    {
+    }
+}

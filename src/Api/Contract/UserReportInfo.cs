@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Groupdocs.Api.Contract
+{
+    [DataContract(Name = "user")]
+    public class UserReportInfo
+    {
+    }
+}
