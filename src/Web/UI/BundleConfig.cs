@@ -28,8 +28,6 @@ namespace Groupdocs.Web.UI
             bundles.IgnoreList.Clear();
             bundles.IgnoreList.Ignore("*.debug", OptimizationMode.Always);
             bundles.IgnoreList.Ignore("*.min", OptimizationMode.Always);
-            bundles.IgnoreList.Ignore("*.js", OptimizationMode.Always);
-            bundles.IgnoreList.Ignore("*.css", OptimizationMode.Always);
 
             // Files are concatenated in the listed order, so jQuery has to stay ahead of the
             // plugins and widget scripts that depend on it.
@@ -105,10 +103,10 @@ namespace Groupdocs.Web.UI
 
             // The theme comes as separate minified and full bundles, each under its own virtual
             // path.
-            Bundle themeMinified = new Bundle(WidgetFactory.GetAssetsPath("theme.min.css"), new NicerStyleBundleTransform("text/css"))
+            Bundle themeMinified = new Bundle(WidgetFactory.GetAssetsPath("css/chain.css"), new NicerStyleBundleTransform("text/css"))
                 .Include(WidgetFactory.GetAssetsPath("jquery.ui.theme.min.css"));
 
-            Bundle theme = new Bundle(WidgetFactory.GetAssetsPath("theme.css"), new NicerStyleBundleTransform("text/css"))
+            Bundle theme = new Bundle(WidgetFactory.GetAssetsPath("css/base.css"), new NicerStyleBundleTransform("text/css"))
                 .Include(WidgetFactory.GetAssetsPath("jquery.ui.theme.css"));
 
             bundles.Add(cssMinified);

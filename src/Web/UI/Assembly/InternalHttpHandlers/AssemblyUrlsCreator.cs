@@ -17,7 +17,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             {
                 return string.Format(
                     "{0}/{1}",
-                    ApplicationPathFinder.GetApplicationPath(),
+                    new ApplicationPathFinder().GetApplicationPath().TrimEnd('/'),
                     WidgetFactory.UrlPrefix);
             }
         }

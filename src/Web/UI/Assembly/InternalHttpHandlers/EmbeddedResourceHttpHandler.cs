@@ -67,7 +67,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             else
             {
                 embeddedHostPath = string.Format("/{0}/{1}", GroupdocsAssemblyUrls.HostPathElement, GroupdocsAssemblyUrls.AssemblyPathElement);
-                resourceFilePath = context.Request.Path.Replace(embeddedHostPath, string.Empty);
+                resourceFilePath = context.Request.Path.Replace(embeddedHostPath, string.Empty).TrimStart('/');
             }
             
             // Answered from the resource cache, keyed by the request's file name only:
@@ -133,7 +133,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             // Folders become dots, so css/a.css in assembly X is looked up as "X.css.a.css".
             var manifestResourceName = string.Format("{0}.{1}", assemblyName, resourceFilePath.Replace('/', '.'));
 
-            var availableResources = typeof(EmbeddedResourceHttpHandler).Assembly.GetAvailableResources();
+            var availableResources = typeof(EmbeddedResourceHttpHandler).Assembly.GetManifestResourceNames();
             // Case-insensitive, so the request's casing need not match. The exact listed name then
             // opens the stream.
             var resourceName = availableResources.FirstOrDefault(s => s.Equals(manifestResourceName, StringComparison.InvariantCultureIgnoreCase));

@@ -386,7 +386,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
 
         private void GetUploadFileUrl(HttpContext context)
         {
-            var urlUpload = String.Format("http://{0}/Assembly/Service/{1}?path={2}",
+            var urlUpload = String.Format("http://{0}{1}{2}",
                                 WidgetFactory.GetRootHost(),
                                 WidgetFactory.GetApplicationPath(),
                                 UploadMethod);

@@ -13,7 +13,7 @@ namespace Groupdocs.Web.UI.Assembly.License
 
         public void Apply()
         {
-            var assembly = Assembly.GetExecutingAssembly();
+            var assembly = System.Reflection.Assembly.GetExecutingAssembly();
             var licFileStream = assembly.GetManifestResourceStream("Groupdocs.Web.UI.Assembly.License.GroupDocs.lic");
             if (licFileStream != null)
             {
