@@ -1,0 +1,15 @@
+<%@ Application Language="C#" %>
+<%@ Import Namespace="System.IO" %>
+<%@ Import Namespace="Groupdocs.Web.UI.Assembly" %>
+<%@ Import Namespace="Groupdocs.Web.UI.Assembly.Services" %>
+<script runat="server">
+    void Application_Start(object sender, EventArgs e)
+    {
+        StructureMap.ObjectFactory.Configure(x => x.For<IGroupdocsAssemblyService>().Use<GroupdocsAssemblyService>());
+
+        WidgetFactory.SetRootStoragePath(Server.MapPath("~/App_Data"));
+        WidgetFactory.SetCachedFilesTempPath(Server.MapPath("~/gd-temp"));
+        WidgetFactory.SetPreviewTempPath(Server.MapPath("~/App_Data/preview"));
+        WidgetFactory.Initialize();
+    }
+</script>
