@@ -458,7 +458,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
 
 
                 // Generate result object (has success or error)
-                uploadResult.SetResults(string.Format(@"/{0}/{1}", fileTempCachedPath, generatedFileName));
+                uploadResult.SetResults(string.Format(@"/{0}/DocumentCache/{1}", fileTempCachedPath, generatedFileName));
                 uploadResult.SetType(fileType);
             }
             catch (InvalidDataException ex)
