@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Json;
+using System.Text;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using Groupdocs.Api.Contract;
+using Groupdocs.Api.Contract.Documents;
+using Groupdocs.Common;
+using Xunit;
+
+namespace Enterprise.Tests.Contract
+{
+    public class ResponseTests
+    {
+        [Fact]
+        public void NewReply_HoldsNewResultAndComposition_StatusSetsCodeByName()
+        {
+            var before = DateTime.UtcNow.AddSeconds(-1);
+            var reply = new EchoResponse();
+            Assert.NotNull(reply.Result);
+            Assert.InRange(reply.ComposedOn, before, DateTime.UtcNow.AddSeconds(1));
+            Assert.Equal("Ok", reply.Status);
+
+            reply.Status = "Failed";
+            Assert.Equal(ResponseCode.Failed, reply.Code);
+            reply.Status = "NoSuchCode";
+            reply.Status = null;
+            Assert.Equal("Failed", reply.Status);
+
+            reply.ComposedOnJS = 86400000;
+            Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc), reply.ComposedOn);
+        }
+
+        static GetDocumentInfoResponse BuildReply()
+        {
+            var reply = new GetDocumentInfoResponse { Status = "Failed", ErrorMessage = "late" };
+            reply.Result.Id = 42;
+            reply.Result.Guid = "g42";
+            reply.Result.PageCount = 3;
+            reply.Result.LastView = new DocumentViewInfo
+            {
+                ViewedOn = DateTimeConstants.Epoch.AddMilliseconds(1500),
+                Document = new DocumentInfo { Id = 7, Name = "a.pdf", Url = "u", Type = DocumentType.Pdf, FileType = FileType.Pdf, Access = AccessLevel.Shared }
+            };
+            return reply;
+        }
+
+        static void AssertSame(GetDocumentInfoResponse sent, GetDocumentInfoResponse back)
+        {
+            Assert.Equal(ResponseCode.Failed, back.Code);
+            Assert.Equal("late", back.ErrorMessage);
+            Assert.Equal(sent.ComposedOnJS, back.ComposedOnJS);
+            Assert.Equal(42m, back.Result.Id);
+            Assert.Equal("g42", back.Result.Guid);
+            Assert.Equal(3, back.Result.PageCount);
+            Assert.Equal(1500, back.Result.LastView.ViewedOnJS);
+            var doc = back.Result.LastView.Document;
+            Assert.Equal(7m, doc.Id);
+            Assert.Equal("a.pdf", doc.Name);
+            Assert.Equal("u", doc.Url);
+            Assert.Equal(FileType.Pdf, doc.FileType);
+            Assert.Equal(DocumentType.Pdf, doc.Type);
+            Assert.Equal(AccessLevel.Shared, doc.Access);
+        }
+
+        [Fact]
+        public void DocumentReply_RoundTripsThroughDataContractSerializer()
+        {
+            var sent = BuildReply();
+            var dcs = new DataContractSerializer(typeof(GetDocumentInfoResponse));
+            var stream = new MemoryStream();
+            dcs.WriteObject(stream, sent);
+            var xml = XDocument.Parse(Encoding.UTF8.GetString(stream.ToArray()));
+            Assert.Equal("docinfo_response", xml.Root.Name.LocalName);
+            foreach (var name in new[] { "result", "status", "error_message", "composedOn", "page_count", "last_view", "document", "url", "file_type", "type_str" })
+                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == name);
+            stream.Position = 0;
+            AssertSame(sent, (GetDocumentInfoResponse)dcs.ReadObject(stream));
+        }
+
+        [Fact]
+        public void DocumentReply_RoundTripsThroughJson()
+        {
+            var sent = BuildReply();
+            var json = new DataContractJsonSerializer(typeof(GetDocumentInfoResponse));
+            var stream = new MemoryStream();
+            json.WriteObject(stream, sent);
+            var text = Encoding.UTF8.GetString(stream.ToArray());
+            Assert.Contains("\"status\":\"Failed\"", text);
+            Assert.Contains("\"composedOn\":" + sent.ComposedOnJS, text);
+            Assert.Contains("\"type_str\":\"Pdf\"", text);
+            Assert.Contains("\"viewed_on\":1500", text);
+            stream.Position = 0;
+            AssertSame(sent, (GetDocumentInfoResponse)json.ReadObject(stream));
+        }
+
+        [Fact]
+        public void DocumentReply_RoundTripsThroughXmlSerializer()
+        {
+            var sent = BuildReply();
+            var xs = new XmlSerializer(typeof(GetDocumentInfoResponse));
+            var writer = new StringWriter();
+            xs.Serialize(writer, sent);
+            var xml = XDocument.Parse(writer.ToString());
+            Assert.Equal(XName.Get("docinfo_response"), xml.Root.Name);
+            Assert.Equal("Failed", (string)xml.Root.Element("status"));
+            Assert.Equal(sent.ComposedOnJS, (long)xml.Root.Element("composedOn"));
+            Assert.Null(xml.Root.Element("Code"));
+            Assert.Equal("Pdf", (string)xml.Root.Element("result").Element("last_view").Element("document").Element("file_type_str"));
+            AssertSame(sent, (GetDocumentInfoResponse)xs.Deserialize(new StringReader(writer.ToString())));
+        }
+    }
+}
