@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -110,6 +111,46 @@ namespace Enterprise.Tests.Contract
             Assert.Null(xml.Root.Element("Code"));
             Assert.Equal("Pdf", (string)xml.Root.Element("result").Element("last_view").Element("document").Element("file_type_str"));
             AssertSame(sent, (GetDocumentInfoResponse)xs.Deserialize(new StringReader(writer.ToString())));
+        }
+        [Fact]
+        public void EveryReply_RoundTripsUnderItsRootName()
+        {
+            var replies = typeof(IResult).Assembly.GetTypes().Where(t => t.BaseType != null && t.BaseType.IsGenericType
+                && t.BaseType.GetGenericTypeDefinition() == typeof(Response<>)).ToList();
+            Assert.Equal(129, replies.Count);
+            foreach (var type in replies)
+            {
+                var reply = Activator.CreateInstance(type);
+                var root = type.GetCustomAttributes(typeof(XmlRootAttribute), false).Cast<XmlRootAttribute>().Single().ElementName;
+                var dcs = new DataContractSerializer(type);
+                var stream = new MemoryStream();
+                dcs.WriteObject(stream, reply);
+                Assert.Equal(root, XDocument.Parse(Encoding.UTF8.GetString(stream.ToArray())).Root.Name.LocalName);
+                stream.Position = 0;
+                Assert.IsType(type, dcs.ReadObject(stream));
+                if (type == typeof(GetStatisticsResponse))
+                    continue; // its dictionaries have no XmlSerializer form
+                var xs = new XmlSerializer(type);
+                var writer = new StringWriter();
+                xs.Serialize(writer, reply);
+                Assert.Equal(XName.Get(root), XDocument.Parse(writer.ToString()).Root.Name);
+                Assert.IsType(type, xs.Deserialize(new StringReader(writer.ToString())));
+            }
+        }
+
+        [Fact]
+        public void StatisticsReply_RoundTripsThroughDataContractSerializer()
+        {
+            var sent = new GetStatisticsResponse();
+            sent.Result.Breakdown = new StatisticsBreakdown();
+            sent.Result.Breakdown.Add(2020, 3, new MonthlyStatistics(3) { TotalUsers = 5 });
+            var dcs = new DataContractSerializer(typeof(GetStatisticsResponse));
+            var stream = new MemoryStream();
+            dcs.WriteObject(stream, sent);
+            stream.Position = 0;
+            var back = (GetStatisticsResponse)dcs.ReadObject(stream);
+            Assert.Equal(5, back.Result.Breakdown[2020][3].TotalUsers);
+            Assert.Equal(3, back.Result.Breakdown[2020][3].Month);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Groupdocs.Api.Contract
 		public QuestionnaireInfo Questionnaire { get; set; }
 
 		[DataMember(Name = "execution")]
-		[XmlArray("execution")]
+		[XmlElement("execution")]
 		public QuestionnaireExecutionInfo Execution { get; set; }
 	}
 }

@@ -7,7 +7,7 @@ namespace Groupdocs.Api.Contract
     /// <summary> 
     /// Represents a per-year breakdown
     /// </summary>
-    [DataContract(Name = "breakdown")]
+    [CollectionDataContract(Name = "breakdown")]
     [Serializable()]
     public class StatisticsBreakdown : Dictionary<int, YearlyStatistics>
     {

@@ -587,9 +587,8 @@ namespace Groupdocs.Api.Contract.Signature
     [DataContract]
     public class SignaturePredefinedListResult : Result
     {
-        [XmlArrayItem("list")]
         [DataMember(Name = "list")]
-        [XmlArray("list")]
+        [XmlElement("list")]
         public SignaturePredefinedListInfo List { get; set; }
     }
 

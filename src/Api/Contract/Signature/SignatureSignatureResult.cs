@@ -9,9 +9,8 @@ namespace Groupdocs.Api.Contract.Signature
     [DataContract]
     public class SignatureSignatureResult : Result
     {
-        [XmlArray("signature")] 
+        [XmlElement("signature")]
         [DataMember(Name ="signature")]
-        [XmlArrayItem("signature")]
         public SignatureSignatureInfo Signature { get; set; }
     }
 }
