@@ -1,4 +1,10 @@
 using System;
+using System.IO;
+using System.Text;
+using DropNet;
+using GoogleCloudStorage;
+using WelleTra.API.Data.Google;
+using WelleTraApp.CloudDisk;
 
 namespace Example
 {
@@ -8,6 +14,19 @@ namespace Example
         public static void Main()
         {
             Console.WriteLine(" a b ".RemoveAllSpaces());
+
+            using (var server = new StorageServer("docs"))
+            {
+                var gcs = new GoogleCloudProvider(server.BaseUri);
+                Console.WriteLine("upload: " + CloudDiskTasks.Upload(gcs, "docs", "/in/hello.txt", new MemoryStream(Encoding.UTF8.GetBytes("hello"))));
+                Console.WriteLine("copy: " + CloudDiskTasks.CopyMove(gcs, "docs", "/in/hello.txt", "/out/hello.txt", false));
+                Console.WriteLine("objects: " + string.Join(", ", server.Bucket("docs").Keys));
+            }
+            string dropbox = Path.Combine(Path.GetTempPath(), "example-dropbox");
+            Directory.CreateDirectory(dropbox);
+            File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
+            File.Delete(Path.Combine(dropbox, "b.txt"));
+            Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
         }
     }
 }
