@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization.Json;
 using System.Text;
 using DropNet;
+using Groupdocs.Api.Contract;
+using Groupdocs.Api.Contract.Documents;
+using Groupdocs.Common;
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
@@ -14,6 +18,15 @@ namespace Example
         public static void Main()
         {
             Console.WriteLine(" a b ".RemoveAllSpaces());
+
+            // A reply with a document in it, serialized as the API sends it.
+            var reply = new GetDocumentInfoResponse();
+            reply.Result.Id = 1;
+            reply.Result.PageCount = 2;
+            reply.Result.LastView = new DocumentViewInfo { Document = new DocumentInfo { Name = "a.pdf", Type = DocumentType.Pdf, FileType = FileType.Pdf }, ViewedOn = DateTime.UtcNow };
+            var json = new MemoryStream();
+            new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
+            Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
             using (var server = new StorageServer("docs"))
             {
