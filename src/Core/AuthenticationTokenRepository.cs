@@ -1,5 +1,5 @@
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using Groupdocs.Core.Exceptions;
 using Groupdocs.Data;

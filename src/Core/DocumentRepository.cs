@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.Objects.SqlClient;
+using System.Data.Entity.SqlServer;
 using System.Linq;
 using System.Linq.Expressions;
 using Groupdocs.Auxiliary;

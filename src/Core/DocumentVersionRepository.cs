@@ -4,7 +4,7 @@ using Groupdocs.Auxiliary;
 using Groupdocs.Common;
 using Groupdocs.Data;
 using Groupdocs.Core.Exceptions;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Data.SqlClient;
 
 

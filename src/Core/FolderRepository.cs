@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Linq.Expressions;
-using Groupdocs.Core.Configuration;
 using Groupdocs.Core.Exceptions;
 using Groupdocs.Data;
 

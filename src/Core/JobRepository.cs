@@ -7,7 +7,7 @@ using Groupdocs.Common;
 using Groupdocs.Core.Exceptions;
 using Groupdocs.Data;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 namespace Groupdocs.Core
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Groupdocs.Auxiliary;
 using Groupdocs.Data;
-using Groupdocs.Data.Validation;
 
 namespace Groupdocs.Core
 {

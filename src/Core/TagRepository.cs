@@ -92,7 +92,7 @@ namespace Groupdocs.Core
 			{
 				// Include("Tags") loads the current links so the given tag can be removed from the
 				// collection. The cast is needed because Include is defined on ObjectQuery.
-				Document doc = ((System.Data.Objects.ObjectQuery<Document>)(_context.Documents.Where(t => t.Id == documentId))).Include("Tags").FirstOrDefault();
+				Document doc = ((System.Data.Entity.Core.Objects.ObjectQuery<Document>)(_context.Documents.Where(t => t.Id == documentId))).Include("Tags").FirstOrDefault();
 				if (doc != null)
 				{
 					doc.Tags.Remove(tag);
@@ -112,7 +112,7 @@ namespace Groupdocs.Core
 		{
 			try
 			{
-				Document doc = ((System.Data.Objects.ObjectQuery<Document>)(_context.Documents.Where(t => t.Id == documentId))).Include("Tags").FirstOrDefault();
+				Document doc = ((System.Data.Entity.Core.Objects.ObjectQuery<Document>)(_context.Documents.Where(t => t.Id == documentId))).Include("Tags").FirstOrDefault();
 				if (doc != null)
 				{
 					// Clear removes only the links. The tag rows themselves stay in the table.

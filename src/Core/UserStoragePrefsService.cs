@@ -1,5 +1,4 @@
 using Groupdocs.Auxiliary;
-using Groupdocs.Core.Crypto;
 using Groupdocs.Data;
 
 namespace Groupdocs.Core

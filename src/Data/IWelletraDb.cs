@@ -1,8 +1,8 @@
 namespace Groupdocs.Data
 {
 	using System;
-	using System.Data;
-	using System.Data.Objects;
+	using System.Data.Entity.Core;
+	using System.Data.Entity.Core.Objects;
 	using System.Linq.Expressions;
 
 	/// <summary>
@@ -454,6 +454,6 @@ namespace Groupdocs.Data
 		/// <typeparam name="T">Object type constraint</typeparam>
 		/// <param name="query">Query to execute</param>
 		/// <returns>Execution results</returns>
-		System.Data.Objects.ObjectResult<T> ExecuteStoreQuery<T>(string query, params object[] parameters);
+		System.Data.Entity.Core.Objects.ObjectResult<T> ExecuteStoreQuery<T>(string query, params object[] parameters);
 	}
 }

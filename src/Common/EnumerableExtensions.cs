@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Groupdocs.Common
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// True when the sequence is not null and has at least one element.
+        /// </summary>
+        public static bool IsAny<T>(this IEnumerable<T> source)
+        {
+            return source != null && source.Any();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using Groupdocs.Common;
+
+namespace Groupdocs.Data
+{    
+    /// <summary>
+    /// A folder or a document as the file browser lists it.
+    /// </summary>
+    public class FileSystemEntity
+    {
+        public decimal Id { get; set; }
+        public bool IsFolder { get; set; }
+        public long UserId { get; set; }
+        public long OwnerId { get; set; }
+        public Nullable<decimal> ParentFolderId { get; set; }
+        public string Name { get; set; }
+        public string Path { get; set; }
+        public string FileType { get; set; }
+        public Nullable<long> Size { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public Nullable<System.DateTime> ModifiedOn { get; set; }
+        public StorageEntityAccessLevel Access { get; set; }
+    }
+}
