@@ -5,13 +5,15 @@
 //   var connection = new InMemorySqlServer.InMemoryConnection("Data Source=name");
 //   var model = new DbModelBuilder().Build(connection);   // provider "System.Data.SqlClient", manifest token "2008"
 //   var context = model.Compile().CreateObjectContext<ObjectContext>(connection);
-// Creating the first InMemoryConnection calls InMemorySqlServerConfiguration.Register(), which installs
-// InMemorySqlServerConfiguration with DbConfiguration.SetConfiguration (no app.config entry is needed). It must run
-// before EF is used for the first time in the process; call Register() early if EF may be touched before that.
-// The configuration registers the provider services and factory under "System.Data.SqlClient" (it stands in for
-// SQL Server) and resolves InMemoryConnection to that factory. Tables live in the process, one database per
-// "Data Source" of the connection string, shared by every connection and context on it; they are made on first use
-// from the store model. Raw store SQL (ExecuteStoreQuery/ExecuteStoreCommand) is not evaluated.
+// No app.config entry is needed: InMemorySqlServerConfiguration.Register() hooks DbConfiguration.Loaded so that EF's
+// configuration, when EF loads it, resolves "System.Data.SqlClient" (this stands in for SQL Server) to these provider
+// services and factory, and an InMemoryConnection to that factory. Register() runs as this assembly's module
+// initializer (before any code of the assembly runs), and again, as a no-op, from every InMemoryConnection
+// constructor. Code in another assembly that uses EF before calling into this one must call Register() first.
+// Alternatively DbConfiguration.SetConfiguration(new InMemorySqlServerConfiguration()) installs the same registrations.
+// Tables live in the process, one database per "Data Source" of the connection string, shared by every connection
+// and context on it; they are made on first use from the store model. Raw store SQL (ExecuteStoreQuery,
+// ExecuteStoreCommand) is not evaluated: it throws NotSupportedException.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,12 +23,15 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Infrastructure.DependencyResolution;
 using System.Data.Entity.SqlServer;
 using System.Linq;
 
 namespace InMemorySqlServer
 {
-    /// <summary>EF6 configuration that registers the in-memory store as "System.Data.SqlClient".</summary>
+    /// <summary>EF6 configuration that registers the in-memory store as "System.Data.SqlClient". Usable with
+    /// DbConfiguration.SetConfiguration or app.config; Register() adds the same registrations without replacing
+    /// the application's configuration.</summary>
     public class InMemorySqlServerConfiguration : DbConfiguration
     {
         public const string ProviderInvariantName = "System.Data.SqlClient";
@@ -35,24 +40,44 @@ namespace InMemorySqlServer
 
         public InMemorySqlServerConfiguration()
         {
-            SetProviderFactory(ProviderInvariantName, InMemoryProviderFactory.Instance);
-            SetProviderServices(ProviderInvariantName, InMemoryProviderServices.Instance);
-            SetProviderFactoryResolver(new FactoryResolver());
+            AddDependencyResolver(new Resolver());
         }
 
-        /// <summary>Installs this configuration once per process (DbConfiguration.SetConfiguration).</summary>
+        /// <summary>Adds the registrations to EF's configuration when EF loads it (DbConfiguration.Loaded); once per
+        /// process, before EF is first used. Runs as this assembly's module initializer and from every
+        /// InMemoryConnection constructor.</summary>
         public static void Register()
         {
             lock (Sync)
             {
                 if (_registered) return;
+                try { Loaded += (sender, e) => e.AddDependencyResolver(new Resolver(), true); }
+                catch (InvalidOperationException) when (DependencyResolver.GetService<DbProviderServices>(ProviderInvariantName) is InMemoryProviderServices) { }
                 _registered = true;
-                SetConfiguration(new InMemorySqlServerConfiguration());
             }
         }
 
-        private sealed class FactoryResolver : IDbProviderFactoryResolver
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void RegisterOnLoad() { Register(); }
+
+        private sealed class Resolver : IDbDependencyResolver, IDbProviderFactoryResolver, IProviderInvariantName
         {
+            public string Name { get { return ProviderInvariantName; } }
+
+            public object GetService(Type type, object key)
+            {
+                if (type == typeof(DbProviderServices)) return ProviderInvariantName.Equals(key) ? InMemoryProviderServices.Instance : null;
+                if (type == typeof(DbProviderFactory)) return ProviderInvariantName.Equals(key) ? InMemoryProviderFactory.Instance : null;
+                if (type == typeof(IProviderInvariantName)) return key is InMemoryProviderFactory ? this : null;
+                return type == typeof(IDbProviderFactoryResolver) ? this : null;
+            }
+
+            public IEnumerable<object> GetServices(Type type, object key)
+            {
+                var service = GetService(type, key);
+                return service == null ? new object[0] : new[] { service };
+            }
+
             public DbProviderFactory ResolveProviderFactory(DbConnection connection)
             {
                 return connection is InMemoryConnection ? InMemoryProviderFactory.Instance : DbProviderFactories.GetFactory(connection);
@@ -112,9 +137,13 @@ namespace InMemorySqlServer
         private string _connectionString = "";
         private ConnectionState _state = ConnectionState.Closed;
 
-        static InMemoryConnection() { InMemorySqlServerConfiguration.Register(); }
-        public InMemoryConnection() { }
-        public InMemoryConnection(string connectionString) { _connectionString = connectionString ?? ""; }
+        public InMemoryConnection() : this("") { }
+
+        public InMemoryConnection(string connectionString)
+        {
+            InMemorySqlServerConfiguration.Register();
+            _connectionString = connectionString ?? "";
+        }
 
         public override string ConnectionString { get { return _connectionString; } set { _connectionString = value ?? ""; } }
         public override string Database { get { return DataSource; } }
@@ -345,4 +374,11 @@ namespace InMemorySqlServer
             return n;
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The compiler's module initializer marker (.NET 5), which net48 lacks; Mono runs module initializers.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }
