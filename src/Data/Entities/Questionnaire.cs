@@ -9,5 +9,18 @@ namespace Groupdocs.Data
     public class Questionnaire
     {
         public decimal Id { get; set; }
+
+        public string Guid { get; set; }
+
+        public string Name { get; set; }
+
+        public string Description { get; set; }
+
+        /// <summary>
+        /// The pages with their questions, as XML.
+        /// </summary>
+        public string Pages { get; set; }
+
+        public DateTime? ModifiedOn { get; set; }
     }
 }

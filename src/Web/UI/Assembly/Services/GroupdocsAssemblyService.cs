@@ -49,7 +49,6 @@ namespace Groupdocs.Web.UI.Assembly.Services
                 entity.ModifiedOn = DateTime.UtcNow;
                 if (options.QuestionnaireId == 0)
                 {
-                    entity.Id = (_db.Questionnaires.Max(q => (decimal?)q.Id) ?? 0) + 1;
                     _db.Questionnaires.AddObject(entity);
                 }
 
@@ -57,7 +56,10 @@ namespace Groupdocs.Web.UI.Assembly.Services
 
                 if (!string.IsNullOrEmpty(options.OutputXmlPath))
                 {
-                    File.WriteAllText(options.OutputXmlPath, Serialize(QuestionnaireSerializer, ToMergeInfo(entity)));
+                    using (var stream = File.Create(options.OutputXmlPath))
+                    {
+                        QuestionnaireSerializer.Serialize(stream, ToMergeInfo(entity));
+                    }
                 }
 
                 return new QuestionnaireSaveResponse { Id = (long)entity.Id, Pages = options.QuestionnairePages, OutputXmlPath = options.OutputXmlPath };
