@@ -4,6 +4,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Groupdocs.Api.Contract;
 using Groupdocs.Data;
 using Groupdocs.EmbeddedViewer;
@@ -127,9 +130,102 @@ namespace Groupdocs.Web.UI.Assembly.Services
                 GetDocumentFields(templatePath).Select(DocumentFieldFactory.ConvertFromDocumentTemplateField).ToArray());
         }
 
+        /// <summary>
+        /// Writes the fields into the template as its merge fields: fields the document lacks are added, each in a
+        /// paragraph of its own at the end, and merge fields not in the list are removed. Gives the fields read back.
+        /// </summary>
         public TemplateEditorField[] SaveTemplate(TemplateSaveOptions options)
         {
-            throw new NotImplementedException();
+            return Run("Cannot save the template.", () =>
+            {
+                var names = (options.Fields ?? new TemplateEditorField[0]).Select(DocumentFieldFactory.ConvertToDocumentTemplateField).Select(f => f.Name).ToList();
+                if (!File.Exists(options.InputPath))
+                {
+                    throw new FileNotFoundException("The template is not found.", Path.GetFileName(options.InputPath));
+                }
+
+                if (options.OutputPath != options.InputPath)
+                {
+                    File.Copy(options.InputPath, options.OutputPath, true);
+                }
+
+                using (var document = WordprocessingDocument.Open(options.OutputPath, true))
+                {
+                    var body = document.MainDocumentPart.Document.Body;
+                    var present = new List<string>();
+                    foreach (var field in body.Descendants<SimpleField>().ToList())
+                    {
+                        RemoveUnlisted(MergeFieldName(field.Instruction), names, present, new OpenXmlElement[] { field });
+                    }
+
+                    foreach (var code in body.Descendants<FieldCode>().ToList())
+                    {
+                        var runs = FieldRuns(code.Parent);
+                        RemoveUnlisted(MergeFieldName(code.Text), names, present, runs);
+                    }
+
+                    foreach (var name in names.Except(present))
+                    {
+                        body.Append(new Paragraph(new SimpleField(new Run(new Text("«" + name + "»"))) { Instruction = " MERGEFIELD " + name + " " }));
+                    }
+
+                    document.MainDocumentPart.Document.Save();
+                }
+
+                return GetTemplateEditorFields(options.OutputPath);
+            });
+        }
+
+        private static string MergeFieldName(string instruction)
+        {
+            var match = System.Text.RegularExpressions.Regex.Match(instruction ?? string.Empty, @"^\s*MERGEFIELD\s+""?([^""\s\\]+)");
+            return match.Success ? match.Groups[1].Value : null;
+        }
+
+        private static void RemoveUnlisted(string name, List<string> names, List<string> present, IEnumerable<OpenXmlElement> elements)
+        {
+            if (name == null)
+            {
+                return;
+            }
+
+            if (names.Contains(name))
+            {
+                present.Add(name);
+                return;
+            }
+
+            foreach (var element in elements)
+            {
+                element.Remove();
+            }
+        }
+
+        /// <summary>
+        /// The runs of a complex field, from its begin mark to its end mark, around the run holding its code.
+        /// </summary>
+        private static List<OpenXmlElement> FieldRuns(OpenXmlElement codeRun)
+        {
+            var runs = new List<OpenXmlElement> { codeRun };
+            for (var run = codeRun.PreviousSibling(); run != null; run = run.PreviousSibling())
+            {
+                runs.Insert(0, run);
+                if (run.Descendants<FieldChar>().Any(c => c.FieldCharType == FieldCharValues.Begin))
+                {
+                    break;
+                }
+            }
+
+            for (var run = codeRun.NextSibling(); run != null; run = run.NextSibling())
+            {
+                runs.Add(run);
+                if (run.Descendants<FieldChar>().Any(c => c.FieldCharType == FieldCharValues.End))
+                {
+                    break;
+                }
+            }
+
+            return runs;
         }
 
         private static DocumentTemplateField[] GetDocumentFields(string templatePath)
