@@ -5,6 +5,9 @@ using System.Text;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Core;
+using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
 
 namespace Example
 {
@@ -23,6 +26,17 @@ namespace Example
             var json = new MemoryStream();
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
+
+            // The data context on the in-memory store (no connection string configured), and a geography lookup.
+            using (var db = new WelletraDb())
+            {
+                var countries = new CountryService(new CountryRepository(db));
+                var states = new StateService(new StateRepository(db));
+                var country = new Country { Name = "Norway" };
+                countries.AddCountry(country);
+                states.AddState(new State { CountryId = country.Id, Name = "Viken" });
+                Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
+            }
         }
     }
 }

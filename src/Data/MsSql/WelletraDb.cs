@@ -56,11 +56,11 @@ namespace Groupdocs.Data.MsSql
 		}
 
 		/// <summary>
-		/// The ObjectContext, once Initialize has run.
+		/// The ObjectContext; it is made on first use.
 		/// </summary>
 		public ObjectContext ObjectContext
 		{
-			get { return _objectContext; }
+			get { return Context; }
 		}
 
 		public void Initialize()
