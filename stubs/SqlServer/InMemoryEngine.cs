@@ -8,6 +8,7 @@ using System.Data.Entity.Core.Common.CommandTrees;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -24,12 +25,18 @@ namespace InMemorySqlServer
         public readonly List<Row> Rows = new List<Row>();
         public readonly EdmProperty[] Columns;
         public readonly string[] Keys;
+        public readonly Dictionary<object, Row> ByKey = new Dictionary<object, Row>(new ValueComparer());
         public long NextIdentity = 1;
 
         public InMemoryTable(EntitySet set)
         {
             Columns = set.ElementType.Properties.ToArray();
             Keys = set.ElementType.KeyMembers.Select(k => k.Name).ToArray();
+        }
+
+        public object Key(Row row)
+        {
+            return Keys.Select(k => row[k]).ToArray();
         }
     }
 
@@ -74,6 +81,8 @@ namespace InMemorySqlServer
         private readonly Dictionary<string, object> _parameters;
         private readonly InMemoryTransaction _transaction;
         private readonly Dictionary<string, object> _vars = new Dictionary<string, object>();
+        private readonly Dictionary<string, Dictionary<object, List<object>>> _indexes = new Dictionary<string, Dictionary<object, List<object>>>();
+        private static readonly ConditionalWeakTable<DbExpression, object> Plans = new ConditionalWeakTable<DbExpression, object>();
 
         public InMemoryEngine(InMemoryDatabase db, Dictionary<string, object> parameters, InMemoryTransaction transaction)
         {
@@ -130,10 +139,11 @@ namespace InMemorySqlServer
                 if (row[c.Name] == null && !c.Nullable)
                     throw new InvalidOperationException("Cannot insert the value NULL into column '" + c.Name + "', table '" + c.DeclaringType.Name + "'; column does not allow nulls. INSERT fails.");
             }
-            if (table.Keys.Length > 0 && table.Rows.Any(r => table.Keys.All(k => Cmp.Equals(r[k], row[k]))))
+            if (table.ByKey.ContainsKey(table.Key(row)))
                 throw new InvalidOperationException("Violation of PRIMARY KEY constraint. Cannot insert duplicate key in object '" + table.Columns[0].DeclaringType.Name + "'.");
             table.Rows.Add(row);
-            Undo(() => table.Rows.Remove(row));
+            table.ByKey[table.Key(row)] = row;
+            Undo(() => { table.Rows.Remove(row); table.ByKey.Remove(table.Key(row)); });
             return Returning(tree, tree.Returning, new List<Row> { row });
         }
 
@@ -180,7 +190,8 @@ namespace InMemorySqlServer
             int index = table.Rows.IndexOf(row);
             if (index < 0) return;
             table.Rows.RemoveAt(index);
-            Undo(() => table.Rows.Insert(Math.Min(index, table.Rows.Count), row));
+            table.ByKey.Remove(table.Key(row));
+            Undo(() => { table.Rows.Insert(Math.Min(index, table.Rows.Count), row); table.ByKey[table.Key(row)] = row; });
             foreach (var association in set.EntityContainer.BaseEntitySets.OfType<AssociationSet>())
             {
                 var constraint = association.ElementType.ReferentialConstraints.FirstOrDefault();
@@ -228,7 +239,10 @@ namespace InMemorySqlServer
                 case DbExpressionKind.Filter:
                 {
                     var f = (DbFilterExpression)e;
-                    return Coll(f.Input.Expression).Where(x => True(With(f.Input.VariableName, x, () => Eval(f.Predicate)))).ToList();
+                    var scan = f.Input.Expression as DbScanExpression;
+                    var lookup = scan == null ? null : (Lookup)Plans.GetValue(e, x => Lookup.Find(f));
+                    var source = lookup == null || lookup.Column == null ? Coll(f.Input.Expression) : Indexed(scan, lookup);
+                    return source.Where(x => True(With(f.Input.VariableName, x, () => Eval(f.Predicate)))).ToList();
                 }
                 case DbExpressionKind.Project:
                 {
@@ -307,25 +321,137 @@ namespace InMemorySqlServer
         {
             var left = Coll(j.Left.Expression);
             var right = Coll(j.Right.Expression);
+            var plan = (JoinPlan)Plans.GetValue(j, x => new JoinPlan(j));
+            string lv = j.Left.VariableName, rv = j.Right.VariableName;
+            Dictionary<object, List<int>> hash = null;
+            if (plan.LeftKeys.Count > 0)
+            {
+                hash = new Dictionary<object, List<int>>(Cmp);
+                for (int i = 0; i < right.Count; i++)
+                {
+                    var key = With(rv, right[i], () => plan.RightKeys.Select(Eval).ToArray());
+                    List<int> list;
+                    if (key.Contains(null)) continue;
+                    if (!hash.TryGetValue(key, out list)) hash[key] = list = new List<int>();
+                    list.Add(i);
+                }
+            }
             var result = new List<object>();
             var matched = new bool[right.Count];
+            var all = Enumerable.Range(0, right.Count).ToList();
             foreach (var l in left)
             {
                 bool any = false;
-                for (int i = 0; i < right.Count; i++)
+                var candidates = all;
+                if (hash != null)
+                {
+                    var key = With(lv, l, () => plan.LeftKeys.Select(Eval).ToArray());
+                    if (key.Contains(null) || !hash.TryGetValue(key, out candidates)) candidates = new List<int>();
+                }
+                foreach (var i in candidates)
                 {
                     var r = right[i];
-                    if (!True(With(j.Left.VariableName, l, () => With(j.Right.VariableName, r, () => Eval(j.JoinCondition))))) continue;
-                    result.Add(new Row { { j.Left.VariableName, l }, { j.Right.VariableName, r } });
+                    if (!With(lv, l, () => With(rv, r, () => plan.Rest.All(c => True(Eval(c)))))) continue;
+                    result.Add(new Row { { lv, l }, { rv, r } });
                     any = matched[i] = true;
                 }
-                if (!any && j.ExpressionKind != DbExpressionKind.InnerJoin)
-                    result.Add(new Row { { j.Left.VariableName, l }, { j.Right.VariableName, null } });
+                if (!any && j.ExpressionKind != DbExpressionKind.InnerJoin) result.Add(new Row { { lv, l }, { rv, null } });
             }
             if (j.ExpressionKind == DbExpressionKind.FullOuterJoin)
                 for (int i = 0; i < right.Count; i++)
-                    if (!matched[i]) result.Add(new Row { { j.Left.VariableName, null }, { j.Right.VariableName, right[i] } });
+                    if (!matched[i]) result.Add(new Row { { lv, null }, { rv, right[i] } });
             return result;
+        }
+
+        /// <summary>Rows of a scanned table whose column equals the lookup's value, through a per-command index.</summary>
+        private List<object> Indexed(DbScanExpression scan, Lookup lookup)
+        {
+            var value = Eval(lookup.Value);
+            if (value == null) return new List<object>();
+            var table = _db.Table(scan.Target);
+            Dictionary<object, List<object>> index;
+            var name = scan.Target.Name + "." + lookup.Column;
+            if (!_indexes.TryGetValue(name, out index))
+            {
+                _indexes[name] = index = new Dictionary<object, List<object>>(Cmp);
+                foreach (var row in table.Rows)
+                {
+                    var key = row[lookup.Column];
+                    List<object> list;
+                    if (key == null) continue;
+                    if (!index.TryGetValue(key, out list)) index[key] = list = new List<object>();
+                    list.Add(row);
+                }
+            }
+            List<object> found;
+            return index.TryGetValue(value, out found) ? found : new List<object>();
+        }
+
+        private static IEnumerable<DbExpression> Conjuncts(DbExpression e)
+        {
+            var and = e as DbAndExpression;
+            return and == null ? new[] { e } : Conjuncts(and.Left).Concat(Conjuncts(and.Right));
+        }
+
+        private static HashSet<string> Vars(DbExpression e)
+        {
+            var collector = new VariableCollector();
+            collector.VisitExpression(e);
+            return collector.Names;
+        }
+
+        private sealed class VariableCollector : BasicExpressionVisitor
+        {
+            public readonly HashSet<string> Names = new HashSet<string>();
+            public override void Visit(DbVariableReferenceExpression expression) { Names.Add(expression.VariableName); }
+        }
+
+        /// <summary>A join condition split into equalities between a left and a right expression, and the rest.</summary>
+        private sealed class JoinPlan
+        {
+            public readonly List<DbExpression> LeftKeys = new List<DbExpression>(), RightKeys = new List<DbExpression>(), Rest = new List<DbExpression>();
+
+            public JoinPlan(DbJoinExpression j)
+            {
+                string lv = j.Left.VariableName, rv = j.Right.VariableName;
+                foreach (var c in Conjuncts(j.JoinCondition))
+                {
+                    var equals = c.ExpressionKind == DbExpressionKind.Equals ? (DbComparisonExpression)c : null;
+                    var a = equals == null ? null : Vars(equals.Left);
+                    var b = equals == null ? null : Vars(equals.Right);
+                    if (a != null && a.Contains(lv) && !a.Contains(rv) && b.Contains(rv) && !b.Contains(lv))
+                    {
+                        LeftKeys.Add(equals.Left);
+                        RightKeys.Add(equals.Right);
+                    }
+                    else if (a != null && a.Contains(rv) && !a.Contains(lv) && b.Contains(lv) && !b.Contains(rv))
+                    {
+                        LeftKeys.Add(equals.Right);
+                        RightKeys.Add(equals.Left);
+                    }
+                    else Rest.Add(c);
+                }
+            }
+        }
+
+        /// <summary>A filter over a table scan with a condition "column = value not depending on the row".</summary>
+        private sealed class Lookup
+        {
+            public string Column;
+            public DbExpression Value;
+
+            public static Lookup Find(DbFilterExpression f)
+            {
+                foreach (var c in Conjuncts(f.Predicate).Where(c => c.ExpressionKind == DbExpressionKind.Equals).Cast<DbComparisonExpression>())
+                    foreach (var pair in new[] { new[] { c.Left, c.Right }, new[] { c.Right, c.Left } })
+                    {
+                        var property = pair[0] as DbPropertyExpression;
+                        var variable = property == null ? null : property.Instance as DbVariableReferenceExpression;
+                        if (variable != null && variable.VariableName == f.Input.VariableName && !Vars(pair[1]).Contains(f.Input.VariableName))
+                            return new Lookup { Column = property.Property.Name, Value = pair[1] };
+                    }
+                return new Lookup();
+            }
         }
 
         private List<object> GroupBy(DbGroupByExpression g)
