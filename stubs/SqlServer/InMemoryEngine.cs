@@ -548,7 +548,8 @@ namespace InMemorySqlServer
                 {
                     var p = (DbPropertyExpression)e;
                     var instance = Eval(p.Instance) as Row;
-                    return instance == null ? null : instance[p.Property.Name];
+                    object value;
+                    return instance != null && instance.TryGetValue(p.Property.Name, out value) ? value : null;
                 }
                 case DbExpressionKind.Equals:
                 case DbExpressionKind.NotEquals:
