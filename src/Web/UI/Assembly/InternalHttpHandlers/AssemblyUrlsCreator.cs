@@ -9,7 +9,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
         }
 
         /// <summary>
-        /// Application path and UrlPrefix joined by a slash: "/app" and "gd" give "/app/gd".
+        /// Application base URL and UrlPrefix joined by a slash: "http://host/app/" and "gd" give "http://host/app/gd".
         /// </summary>
         protected override string EndpointPrefix
         {
