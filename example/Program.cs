@@ -6,6 +6,10 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Core;
+using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
+using Groupdocs.Data.MsSql.Account;
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
@@ -40,6 +44,13 @@ namespace Example
             File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
             File.Delete(Path.Combine(dropbox, "b.txt"));
             Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
+                Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
+            }
         }
     }
 }

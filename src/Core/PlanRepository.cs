@@ -29,6 +29,28 @@ namespace Groupdocs.Core
 		#region IPlanStore Members
 
 		/// <summary>
+		/// Get active user plan
+		/// </summary>
+		/// <param name="userId">The guid of user</param>
+		/// <returns>Subscription plan represented by instance of <see cref="SubscriptionPlan"/> class</returns>
+		public SubscriptionPlan GetUserPlan(string userId)
+		{
+			try
+			{
+				return
+					(from sp in _context.SubscriptionPlans
+					 join a in _context.Accounts on sp.Id equals a.SubscriptionPlanId
+					 join u in _context.Users on a.Id equals u.AccountId
+					 where u.Guid == userId
+					 select sp).FirstOrDefault();
+			}
+			catch (DataException err)
+			{
+				throw new GroupdocsCoreException("GetUserPlan", err);
+			}
+		}
+
+		/// <summary>
 		/// Get plan by account id
 		/// </summary>
 		/// <param name="accountId">The id of account</param>

@@ -44,9 +44,9 @@ namespace Groupdocs.Data.Json.Account
                         {
                             // The comparison is ordinal and case-sensitive, so addresses differing
                             // only in letter case do not match. Find returns the first match in
-                            // list order, or null. A null email finds the first user whose Email
+                            // list order, or null. A null email finds the first user whose UserName
                             // is null.
-                            return user.Email == email;
+                            return user.UserName == email;
                         }
                     );
                 }
@@ -107,9 +107,9 @@ namespace Groupdocs.Data.Json.Account
                     return this.Data.Find(
                         delegate(Groupdocs.Data.User user)
                         {
-                            // A null token returns the first user whose ResetToken is null, not
+                            // A null token returns the first user whose PswdResetToken is null, not
                             // null.
-                            return user.ResetToken == token;
+                            return user.PswdResetToken == token;
                         }
                     );
                 }
@@ -128,9 +128,9 @@ namespace Groupdocs.Data.Json.Account
                     return this.Data.Find(
                         delegate(Groupdocs.Data.User user)
                         {
-                            // The same applies to VerifToken: a null token matches the first user
+                            // The same applies to VerificationToken: a null token matches the first user
                             // that has none.
-                            return user.VerifToken == token;
+                            return user.VerificationToken == token;
                         }
                     );
                 }
@@ -151,7 +151,7 @@ namespace Groupdocs.Data.Json.Account
                         {
                             // If several users of the account are flagged primary, the first in
                             // list order is returned. Null is returned when none is flagged.
-                            return user.IsPrimaryUser && user.AccountId == accountId;
+                            return (user.IsPrimary ?? false) && user.AccountId == accountId;
                         }
                     );
                 }

@@ -16,11 +16,12 @@ namespace Groupdocs.Data.MsSql.Account
 
 		public Data.Account[] GetLastUsedAccounts()
 		{
+			var lastUsedMin = DateTime.UtcNow.AddMinutes(-24.0 * 60);
 			try
 			{
 				return _objectSet
 					.Where(account => account.LastAccessedOn.HasValue &&
-						(DateTime.UtcNow - account.LastAccessedOn.Value).TotalMinutes < 24.0 * 60)
+						account.LastAccessedOn.Value > lastUsedMin)
 					.ToArray();
 			}
 			catch (DataException ex)

@@ -1,0 +1,8 @@
+using Groupdocs.Data;
+
+namespace Groupdocs.Core
+{
+	public interface ISystemDocumentRepository : IRepository<SystemDocument>
+	{
+	}
+}
