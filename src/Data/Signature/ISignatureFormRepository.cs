@@ -58,7 +58,7 @@ namespace Groupdocs.Data.Signature
         /// <param name="status">The status.</param>
         /// <param name="page">The page.</param>
         /// <param name="itemsPerPage">The items per page.</param>
-        /// <param name="documentId">The document ID.</param>
+        /// <param name="originalDocumentMD5">The original document MD5.</param>
         /// <param name="date">The date.</param>
         /// <param name="name">The name.</param>
         /// <param name="tag">The tag.</param>
@@ -67,7 +67,7 @@ namespace Groupdocs.Data.Signature
         /// <returns>
         /// List of user forms
         /// </returns>
-        PagedResult<SignatureForm> GetForUser(decimal id, string email, string status, int page, int itemsPerPage, string documentId = null, string date = null, string name = null, string tag = null, string orderBy = null, bool orderAsc = true);
+        PagedResult<SignatureForm> GetForUser(decimal id, string email, string status, int page, int itemsPerPage, string originalDocumentMD5 = null, string date = null, string name = null, string tag = null, string orderBy = null, bool orderAsc = true);
 
         /// <summary>
         /// Gets dates distinct by user guid.

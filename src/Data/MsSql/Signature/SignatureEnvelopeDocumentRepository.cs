@@ -1,7 +1,7 @@
 using Groupdocs.Data.Signature;
 using Groupdocs.Logging;
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 
 namespace Groupdocs.Data.MsSql.Signature

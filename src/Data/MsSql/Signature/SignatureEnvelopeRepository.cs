@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using Groupdocs.Common;
 using Groupdocs.Data.Signature;
 using Groupdocs.Logging;
-using Groupdocs.Data.Entity;
 using Groupdocs.Auxiliary;
 
 namespace Groupdocs.Data.MsSql.Signature

@@ -1,7 +1,7 @@
 namespace Groupdocs.Data.MsSql.Signature
 {
 	using System;
-	using System.Data.Objects;
+	using System.Data.Entity.Core.Objects;
 	using System.Linq;
 
 	using Groupdocs.Data.Signature;

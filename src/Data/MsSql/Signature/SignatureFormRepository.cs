@@ -1,11 +1,9 @@
 using System.Data;
 using System.Data.Entity;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
 using Groupdocs.Auxiliary;
 using Groupdocs.Common;
-using Groupdocs.Data.Entitties.Payments;
-using Groupdocs.Data.MsSql.Payments;
 using Groupdocs.Data.Signature;
 using System;
 using System.Linq;

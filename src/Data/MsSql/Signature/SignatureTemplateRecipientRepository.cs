@@ -1,9 +1,8 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 
 using Groupdocs.Logging;
-using Groupdocs.Utils.Interception;
 
 namespace Groupdocs.Data.MsSql.Signature
 {

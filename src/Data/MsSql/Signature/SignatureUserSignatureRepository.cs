@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using Groupdocs.Common;
 using Groupdocs.Data.Signature;
 using Groupdocs.Logging;

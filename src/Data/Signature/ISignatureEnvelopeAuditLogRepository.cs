@@ -1,0 +1,9 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureEnvelopeAuditLogRepository : IRepository<SignatureEnvelopeAuditLog>
+    {
+        SignatureEnvelopeAuditLog[] GetForEnvelope(decimal envelopeId);
+
+        SignatureEnvelopeAuditLog GetByGuid(string guid);
+    }
+}

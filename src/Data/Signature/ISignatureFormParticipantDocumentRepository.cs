@@ -1,0 +1,6 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureFormParticipantDocumentRepository : IRepository<SignatureFormParticipantDocument>
+    {
+    }
+}

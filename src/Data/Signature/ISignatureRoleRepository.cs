@@ -1,0 +1,9 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureRoleRepository : IRepository<SignatureRole>
+    {
+        SignatureRole Get(string guid);
+
+        SignatureRole[] GetRoles();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureTemplateDocumentRepository : IRepository<SignatureTemplateDocument>
+    {
+        SignatureTemplateDocument[] GetByUserGuidDistinct(string guid);
+    }
+}

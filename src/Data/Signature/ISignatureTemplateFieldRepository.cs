@@ -1,0 +1,6 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureTemplateFieldRepository : IRepository<SignatureTemplateField>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureTemplateRecipientRepository : IRepository<SignatureTemplateRecipient>
+    {
+        SignatureTemplateRecipient GetByGuid(string guid);
+
+        SignatureTemplateRecipient[] GetByUserGuidDistinct(string guid);
+    }
+}

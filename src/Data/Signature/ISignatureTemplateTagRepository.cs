@@ -1,0 +1,7 @@
+namespace Groupdocs.Data.Signature
+{
+    public interface ISignatureTemplateTagRepository : IRepository<SignatureTemplateTag>
+    {
+        string[] GetForUser(string userId);
+    }
+}
