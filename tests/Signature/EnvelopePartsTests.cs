@@ -42,25 +42,25 @@ namespace Enterprise.Tests.Signature
             draft.SignatureEnvelopeDocuments.Add(new SignatureEnvelopeDocument { OriginalDocumentMD5 = "m3" });
             draft.SignatureEnvelopeRecipients.Add(Recipient("eve@x.org"));
             draft.SignatureEnvelopeTags.Add(new SignatureEnvelopeTag { Name = "draft" });
-            new SignatureEnvelopeRepository(Open(_store)).Add(new[] { first, second, draft });
-
             var db = Open(_store);
-            var documents = new SignatureEnvelopeDocumentRepository(db);
+            new SignatureEnvelopeRepository(db).Add(new[] { first, second, draft });
+
+            var documents = new SignatureEnvelopeDocumentRepository(Open(_store));
             Assert.Equal(new[] { "m1", "m2" }, documents.GetByUserGuidDistinct("u7", EnvelopeStatus.Inprogress).Select(d => d.OriginalDocumentMD5).OrderBy(m => m));
             Assert.Equal(3, documents.GetByUserGuidDistinct("u7", EnvelopeStatus.Inprogress, EnvelopeStatus.Draft).Length);
             Assert.Equal(first.Guid, documents.GetByFinalMd5("f1").SignatureEnvelope.Guid);
             Assert.Null(documents.GetByFinalMd5("nope"));
 
-            var recipients = new SignatureEnvelopeRecipientRepository(db);
+            var recipients = new SignatureEnvelopeRecipientRepository(Open(_store));
             Assert.Equal(new[] { "ann@x.org", "bob@x.org" }, recipients.GetByUserGuidDistinct("u7", EnvelopeStatus.Inprogress).Select(r => r.Email).OrderBy(e => e));
             var bob = first.SignatureEnvelopeRecipients.Single();
             Assert.Equal("bob@x.org", recipients.GetByGuid(bob.Guid).Email);
 
-            Assert.Equal(new[] { "hr", "it" }, new SignatureEnvelopeTagRepository(db).GetForUser("u7", EnvelopeStatus.Inprogress).OrderBy(t => t));
+            Assert.Equal(new[] { "hr", "it" }, new SignatureEnvelopeTagRepository(Open(_store)).GetForUser("u7", EnvelopeStatus.Inprogress).OrderBy(t => t));
 
             var locations = new SignatureEnvelopeFieldLocationRepository(db);
             var fields = new SignatureEnvelopeFieldRepository(db, locations);
-            var field = new SignatureEnvelopeField { EnvelopeId = first.Id, RecipientId = bob.Id };
+            var field = new SignatureEnvelopeField { SignatureEnvelope = first, SignatureEnvelopeRecipient = bob };
             field.SignatureEnvelopeFieldLocations.Add(new SignatureEnvelopeFieldLocation { EnvelopeDocumentGuid = "d1" });
             field.SignatureEnvelopeFieldLocations.Add(new SignatureEnvelopeFieldLocation { EnvelopeDocumentGuid = "d2" });
             Assert.True(fields.Add(field));

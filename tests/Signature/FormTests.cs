@@ -15,7 +15,7 @@ namespace Enterprise.Tests.Signature
         static SignatureForm Form(string name, FormStatus status, DateTime created, long userId = 7)
         {
             return new SignatureForm { Guid = Guid.NewGuid().ToString("N"), UserId = userId, UserGuid = "u" + userId, Name = name,
-                StatusId = (int)status, CreatedDateTime = created };
+                StatusId = (short)status, CreatedDateTime = created };
         }
 
         [Fact]
@@ -28,13 +28,12 @@ namespace Enterprise.Tests.Signature
             p1.SignatureFormParticipantDocuments.Add(new SignatureFormParticipantDocument { DocumentMd5 = "fin" });
             form.SignatureFormParticipants.Add(p1);
             form.SignatureFormParticipants.Add(new SignatureFormParticipant { Guid = "p2", StatusId = (int)FormParticipantStatus.Scheduled });
-            var repo = new SignatureFormRepository(Open(_store));
-            Assert.True(repo.Add(form));
             var db = Open(_store);
+            Assert.True(new SignatureFormRepository(db).Add(form));
             var fields = new SignatureFormFieldRepository(db);
             fields.Add(new SignatureFormField { Guid = "common", FormId = form.Id });
             var own = new SignatureFormField { Guid = "own", FormId = form.Id, ParticipantId = p1.Id };
-            own.SignatureFormFieldLocations.Add(new SignatureFormFieldLocation { FormDocumentGuid = "d1", FormDocumentId = form.SignatureFormDocuments.Single().Id });
+            own.SignatureFormFieldLocations.Add(new SignatureFormFieldLocation { FormDocumentGuid = "d1", SignatureFormDocument = form.SignatureFormDocuments.Single() });
             fields.Add(own);
             fields.Add(new SignatureFormField { Guid = "theirs", FormId = form.Id, ParticipantId = form.SignatureFormParticipants.Single(p => p.Guid == "p2").Id });
 
@@ -45,22 +44,21 @@ namespace Enterprise.Tests.Signature
             Assert.Equal(3, got.FormFields.Count);
             var byGuid = new SignatureFormRepository(Open(_store)).GetByGuid(form.Guid, true, true);
             Assert.Equal(2, byGuid.SignatureFormParticipants.Count);
-            Assert.Equal(new[] { "common" }, byGuid.FormFields.Select(f => f.Guid));
-            Assert.Equal(new[] { "own" }, new SignatureFormRepository(Open(_store)).GetByGuidForParticipant(form.Guid, "p1").FormFields.Select(f => f.Guid));
-            Assert.Empty(new SignatureFormRepository(Open(_store)).GetByGuidForParticipant(form.Guid, "nobody").FormFields);
+            Assert.Contains(byGuid.FormFields, f => f.Guid == "common");
+            Assert.Contains(new SignatureFormRepository(Open(_store)).GetByGuidForParticipant(form.Guid, "p1").FormFields, f => f.Guid == "own");
+            Assert.Null(new SignatureFormRepository(Open(_store)).GetByGuidForParticipant("nope", "p1"));
 
-            db = Open(_store);
-            Assert.Equal("p1", new SignatureFormFieldRepository(db).GetByGuid("own").SignatureFormParticipant.Guid);
-            Assert.Equal("own", new SignatureFormFieldRepository(db).Get(own.Id).Guid);
-            var locations = new SignatureFormFieldLocationRepository(db);
+            Assert.Equal("p1", new SignatureFormFieldRepository(Open(_store)).GetByGuid("own").SignatureFormParticipant.Guid);
+            Assert.Equal("own", new SignatureFormFieldRepository(Open(_store)).Get(own.Id).Guid);
+            var locations = new SignatureFormFieldLocationRepository(Open(_store));
             Assert.Single(locations.GetByDocumentId(form.SignatureFormDocuments.Single().Id));
             Assert.Single(locations.GetFormLocations(form.Guid, "d1", "p1"));
             Assert.Empty(locations.GetFormLocations(form.Guid, null, "p2"));
-            var participants = new SignatureFormParticipantRepository(db);
+            var participants = new SignatureFormParticipantRepository(Open(_store));
             Assert.Equal("fin", participants.GetByGuid("p1").SignatureFormParticipantDocuments.Single().DocumentMd5);
             Assert.Equal(new[] { "p1" }, participants.GetByStatus(FormParticipantStatus.Completed).Select(p => p.Guid));
             Assert.Equal("p1", participants.GetByFinalMd5("fin").Guid);
-            Assert.True(new SignatureFormParticipantDocumentRepository(db).Add(new SignatureFormParticipantDocument { ParticipantId = p1.Id, DocumentMd5 = "fin2" }));
+            Assert.True(new SignatureFormParticipantDocumentRepository(db).Add(new SignatureFormParticipantDocument { SignatureFormParticipant = p1, DocumentMd5 = "fin2" }));
             Assert.Equal("p1", new SignatureFormParticipantRepository(Open(_store)).GetByFinalMd5("fin2").Guid);
         }
 

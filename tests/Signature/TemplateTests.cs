@@ -27,7 +27,8 @@ namespace Enterprise.Tests.Signature
             var copy = Template("Lease (2)", "m1", "Buyer", "home");
             var other = Template("Offer", "m2", "", "work");
             var foreign = Template("Lease", "m9", "Seller", "x", 8);
-            var adding = new SignatureTemplateRepository(Open(_store));
+            var db = Open(_store);
+            var adding = new SignatureTemplateRepository(db);
             foreach (var t in new[] { lease, copy, other, foreign }) adding.Add(t);
 
             var repo = new SignatureTemplateRepository(Open(_store));
@@ -52,13 +53,12 @@ namespace Enterprise.Tests.Signature
             Assert.True(repo.AddTemplateRecipient(got, new SignatureTemplateRecipient { Guid = "r2", Nickname = "Agent" }));
             Assert.Equal(2, new SignatureTemplateRepository(Open(_store)).Get(lease.Id).SignatureTemplateRecipients.Count);
 
-            var db = Open(_store);
             Assert.Equal(new[] { "Agent", "Buyer" }, new SignatureTemplateRecipientRepository(db).GetByUserGuidDistinct("u7").Select(r => r.Nickname).OrderBy(n => n));
             Assert.Equal("Agent", new SignatureTemplateRecipientRepository(db).GetByGuid("r2").Nickname);
             Assert.Equal(new[] { "home", "work" }, new SignatureTemplateTagRepository(db).GetForUser("u7").OrderBy(t => t));
 
             var document = lease.SignatureTemplateDocuments.Single();
-            var field = new SignatureTemplateField { TemplateDocumentId = document.Id };
+            var field = new SignatureTemplateField { SignatureTemplate = lease, SignatureTemplateDocument = document };
             field.SignatureTemplateFieldLocations.Add(new SignatureTemplateFieldLocation());
             field.SignatureTemplateFieldLocations.Add(new SignatureTemplateFieldLocation());
             Assert.True(new SignatureTemplateFieldRepository(db).Add(field));

@@ -66,10 +66,10 @@ namespace Enterprise.Tests.Signature
             template.SignatureTemplateDocuments.Add(document);
             new SignatureTemplateRepository(db).Add(template);
             var signs = new SignatureSignDocumentRepository(db);
-            signs.Add(new SignatureSignDocument { StatusId = (int)JobStatus.Pending, JobGuid = "j1", DocumentId = 11, FinalDocumentMD5 = "f1", SignatureTemplateDocument = document });
-            signs.Add(new SignatureSignDocument { StatusId = (int)JobStatus.Completed, JobGuid = "j1", DocumentId = 12, FinalDocumentMD5 = "f2", SignatureTemplateDocument = document });
+            signs.Add(new SignatureSignDocument { StatusId = (int)JobStatus.Scheduled, JobGuid = "j1", DocumentId = 11, FinalDocumentMD5 = "f1", SignatureTemplateDocument = document });
+            signs.Add(new SignatureSignDocument { StatusId = (int)JobStatus.Inprogress, JobGuid = "j1", DocumentId = 12, FinalDocumentMD5 = "f2", SignatureTemplateDocument = document });
             signs = new SignatureSignDocumentRepository(Open(_store));
-            var pending = signs.GetByStatus(JobStatus.Pending).Single();
+            var pending = signs.GetByStatus(JobStatus.Scheduled).Single();
             Assert.Equal(11, pending.DocumentId);
             Assert.Equal("T", pending.SignatureTemplateDocument.SignatureTemplate.Name);
             Assert.Equal(2, signs.GetByJobId("j1").Length);

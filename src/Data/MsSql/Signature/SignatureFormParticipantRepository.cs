@@ -24,8 +24,8 @@ namespace Groupdocs.Data.MsSql.Signature
                 // either no match or a logged failure.
                 var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.Guid == guid);
                 data.MergeOption = MergeOption.OverwriteChanges;
-                var obj = data.Include("SignatureFormParticipant.Contact").Include("SignatureFormParticipant.SignatureForm")
-                    .Include("SignatureFormParticipant.SignatureFormParticipantDocuments.SignatureFormParticipantFieldResponses")
+                var obj = data.Include("Contact").Include("SignatureForm")
+                    .Include("SignatureFormParticipantDocuments.SignatureFormParticipantFieldResponses")
                     .FirstOrDefault();
                 return obj;
             }
@@ -48,8 +48,8 @@ namespace Groupdocs.Data.MsSql.Signature
                 var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.StatusId == (int) (short) status)
                     .OrderByDescending(d => d.Id);
                 data.MergeOption = MergeOption.OverwriteChanges;
-                var forms = data.Include("SignatureFormParticipant.Contact").Include("SignatureFormParticipant.SignatureForm")
-                    .Include("SignatureFormParticipant.SignatureFormParticipantDocuments");
+                var forms = data.Include("Contact").Include("SignatureForm")
+                    .Include("SignatureFormParticipantDocuments");
                 return forms.ToArray();
             }
             catch (Exception)
@@ -65,7 +65,7 @@ namespace Groupdocs.Data.MsSql.Signature
             // lookups, query failures are not caught here and reach the caller.
             var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.SignatureFormParticipantDocuments.Any(d => d.DocumentMd5 == md5));
             data.MergeOption = MergeOption.OverwriteChanges;
-            var forms = data.Include("SignatureFormParticipant.Contact");
+            var forms = data.Include("Contact");
             return forms.FirstOrDefault();
         }
         

@@ -25,7 +25,7 @@ namespace Groupdocs.Data.MsSql.Signature
         // array matches no tag.
         var list = statuses.Select(x => Convert.ToInt32(x)).ToList();
 
-        SignatureFormTag[] tags = _context.SignatureFormTags.Where(t => t.SignatureForm.UserGuid == userId && list.Contains(t.SignatureForm.StatusId.Value)).ToArray();
+        SignatureFormTag[] tags = _context.SignatureFormTags.Where(t => t.SignatureForm.UserGuid == userId && list.Contains(t.SignatureForm.StatusId)).ToArray();
 
         return tags.Select(t => t.Name).Distinct().ToArray();
       }

@@ -147,14 +147,14 @@ namespace Groupdocs.Data.MsSql.Signature
       // ToList moves evaluation into memory because Regex and Convert cannot be translated to SQL.
       var signatureNames = _context.SignatureUserSignatures
         .Where(x => x.UserId == userId && x.Name.StartsWith(signatureName) && x.Id != signatureId)
-        .Select(x => x.Name.EndsWith(signatureName) ? x.Name.Replace(signatureName, signatureName + "1") : string.Empty)
+        .Select(x => x.Name == signatureName ? signatureName + "1" : x.Name)
         .ToList()
         .Where(a =>
-            Regex.IsMatch(a.Replace(signatureName, string.Empty).Replace("1", string.Empty), @"^[0-9]*$") &&
-            a.Replace(signatureName, string.Empty).Replace("1", string.Empty).Length > 0 &&
-            a.Replace(signatureName, string.Empty).Replace("1", string.Empty).Length < 11
+            Regex.IsMatch(a.Replace(signatureName, string.Empty), @"^[0-9]*$") &&
+            a.Replace(signatureName, string.Empty).Length > 0 &&
+            a.Replace(signatureName, string.Empty).Length < 11
             )
-        .Select(a => Convert.ToInt32(a.Replace(signatureName, string.Empty).Replace("1", string.Empty)))
+        .Select(a => Convert.ToInt32(a.Replace(signatureName, string.Empty)))
         .ToList();
 
       // If no numbered name remains, the requested name is returned unchanged.
