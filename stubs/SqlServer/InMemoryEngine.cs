@@ -275,7 +275,12 @@ namespace InMemorySqlServer
                 case DbExpressionKind.GroupBy:
                     return GroupBy((DbGroupByExpression)e);
                 case DbExpressionKind.UnionAll:
-                    return Coll(((DbBinaryExpression)e).Left).Concat(Coll(((DbBinaryExpression)e).Right)).ToList();
+                {
+                    // UNION ALL matches columns by position: rows take the column names of the union's own row type.
+                    var rowType = ((CollectionType)e.ResultType.EdmType).TypeUsage.EdmType as RowType;
+                    return Coll(((DbBinaryExpression)e).Left).Concat(Coll(((DbBinaryExpression)e).Right)).Select(x => rowType == null || !(x is Row) ? x
+                        : new Row(rowType.Properties.Zip(((Row)x).Values, (p, v) => new KeyValuePair<string, object>(p.Name, v)).ToDictionary(k => k.Key, k => k.Value))).ToList();
+                }
                 case DbExpressionKind.Intersect:
                 {
                     var right = Coll(((DbBinaryExpression)e).Right);

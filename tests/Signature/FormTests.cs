@@ -33,8 +33,8 @@ namespace Enterprise.Tests.Signature
             var fields = new SignatureFormFieldRepository(db);
             fields.Add(new SignatureFormField { Guid = "common", FormId = form.Id });
             var own = new SignatureFormField { Guid = "own", FormId = form.Id, ParticipantId = p1.Id };
-            own.SignatureFormFieldLocations.Add(new SignatureFormFieldLocation { FormDocumentGuid = "d1", SignatureFormDocument = form.SignatureFormDocuments.Single() });
             fields.Add(own);
+            new SignatureFormFieldLocationRepository(db).Add(new SignatureFormFieldLocation { FormDocumentGuid = "d1", SignatureFormDocument = form.SignatureFormDocuments.Single(), SignatureFormField = own });
             fields.Add(new SignatureFormField { Guid = "theirs", FormId = form.Id, ParticipantId = form.SignatureFormParticipants.Single(p => p.Guid == "p2").Id });
 
             var got = new SignatureFormRepository(Open(_store)).Get(form.Id);

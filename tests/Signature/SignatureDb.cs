@@ -1,5 +1,6 @@
 using System;
 using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
 
 namespace Enterprise.Tests.Signature
 {
