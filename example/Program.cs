@@ -2,9 +2,13 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using GoogleCloudStorage;
+using WelleTra.API.Data.Google;
+using WelleTraApp.CloudDisk;
 
 namespace Example
 {
@@ -23,6 +27,19 @@ namespace Example
             var json = new MemoryStream();
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
+
+            using (var server = new StorageServer("docs"))
+            {
+                var gcs = new GoogleCloudProvider(server.BaseUri);
+                Console.WriteLine("upload: " + CloudDiskTasks.Upload(gcs, "docs", "/in/hello.txt", new MemoryStream(Encoding.UTF8.GetBytes("hello"))));
+                Console.WriteLine("copy: " + CloudDiskTasks.CopyMove(gcs, "docs", "/in/hello.txt", "/out/hello.txt", false));
+                Console.WriteLine("objects: " + string.Join(", ", server.Bucket("docs").Keys));
+            }
+            string dropbox = Path.Combine(Path.GetTempPath(), "example-dropbox");
+            Directory.CreateDirectory(dropbox);
+            File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
+            File.Delete(Path.Combine(dropbox, "b.txt"));
+            Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
         }
     }
 }
