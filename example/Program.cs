@@ -32,6 +32,17 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
+            // The data context on the in-memory store (no connection string configured), and a geography lookup.
+            using (var db = new WelletraDb())
+            {
+                var countries = new CountryService(new CountryRepository(db));
+                var states = new StateService(new StateRepository(db));
+                var country = new Country { Name = "Norway" };
+                countries.AddCountry(country);
+                states.AddState(new State { CountryId = country.Id, Name = "Viken" });
+                Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
+            }
+
             using (var server = new StorageServer("docs"))
             {
                 var gcs = new GoogleCloudProvider(server.BaseUri);
