@@ -6,6 +6,10 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Core;
+using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
+using Groupdocs.Data.MsSql.Account;
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
@@ -28,6 +32,17 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
+            // The data context on the in-memory store (no connection string configured), and a geography lookup.
+            using (var db = new WelletraDb())
+            {
+                var countries = new CountryService(new CountryRepository(db));
+                var states = new StateService(new StateRepository(db));
+                var country = new Country { Name = "Norway" };
+                countries.AddCountry(country);
+                states.AddState(new State { CountryId = country.Id, Name = "Viken" });
+                Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
+            }
+
             using (var server = new StorageServer("docs"))
             {
                 var gcs = new GoogleCloudProvider(server.BaseUri);
@@ -40,6 +55,13 @@ namespace Example
             File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
             File.Delete(Path.Combine(dropbox, "b.txt"));
             Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
+                Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
+            }
         }
     }
 }
