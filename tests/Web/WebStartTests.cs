@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Enterprise.Tests.Web
 {
+    [Collection("web/start.sh")]
     public class WebStartTests
     {
         [Fact]
@@ -32,7 +33,7 @@ namespace Enterprise.Tests.Web
 
                     Assert.Contains("var GroupDocsAssemblyAppPath = 'document-assembly';", init);
                     Assert.Equal("text/javascript", client.ResponseHeaders["Content-Type"]);
-                    Assert.Contains("jQuery v2.1.0", client.DownloadString(site + "bundle/js/common.js?v=1"));
+                    Assert.Contains("fileupload", client.DownloadString(site + "bundle/js/common.js?v=1"));
                     Assert.Contains("\"name\": \"Name\"", client.DownloadString(site + "document-assembly/assembly/GetDocumentFields?callback=cb&data=" + Uri.EscapeDataString("{\"guid\":\"start-test.docx\"}")));
                     var missing = Assert.Throws<WebException>(() => client.DownloadString(site + "document-assembly/assembly/NoSuchMethod"));
                     Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)missing.Response).StatusCode);
