@@ -45,7 +45,7 @@ namespace Enterprise.Tests.Builder
 
                     tab.Eval("$('.qb-name').focus()");
                     tab.Send("Input.insertText", new { text = "Order letter" });
-                    tab.Eval("$('.qb-add-page').click(); $('.qb-page').last().val('2'); $('.qb-save').click()");
+                    tab.Eval("$('.qb-add-page').click(), $('.qb-page').last().val('2'), $('.qb-save').click()");
                     string id = tab.WaitFor("$('.qb-id').text()");
 
                     var reply = (Dictionary<string, object>)Json.DeserializeObject(client.UploadString(site + "document-assembly/assembly/GetQuestionnaireFields", "{\"questionnaireId\":\"" + id + "\"}"));
