@@ -59,7 +59,7 @@ namespace Enterprise.Tests.Builder
             {
                 foreach (var process in new[] { browser, server }.Where(p => p != null))
                 {
-                    Process.Start("kill", "-TERM -" + process.Id).WaitForExit();
+                    Process.Start("kill", "-TERM -- -" + process.Id).WaitForExit();
                 }
                 try { Directory.Delete(profile, true); } catch (IOException) { }
             }

@@ -40,7 +40,7 @@ namespace Enterprise.Tests.Web
                 }
                 finally
                 {
-                    Process.Start("kill", "-TERM -" + server.Id).WaitForExit();
+                    Process.Start("kill", "-TERM -- -" + server.Id).WaitForExit();
                 }
             }
         }
