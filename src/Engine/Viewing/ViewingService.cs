@@ -1036,6 +1036,7 @@ namespace Groupdocs.Engine.Viewing
 
         public int GetPageCount(string filePath, bool convertToPdfFirst = false)
         {
+            _filePath = filePath;
             var mappedStoragePath = WrappedStorage.MapFilePath(filePath);
             var fileLock = new InterProcessLock(mappedStoragePath);
 
@@ -1133,6 +1134,7 @@ namespace Groupdocs.Engine.Viewing
                 return null;
             }
 
+            _filePath = filePath;
             string lastFileModification = GetModificationTimeString(filePath, true, false);
             using (ViewingDocumentFactory.CreatePdf(filePath, WrappedStorage, OutputFolder, _tempStorage, lastFileModification, false))
             {
