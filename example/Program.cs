@@ -5,6 +5,7 @@ using System.Text;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Engine.Viewing;
 
 namespace Example
 {
@@ -23,6 +24,15 @@ namespace Example
             var json = new MemoryStream();
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
+
+            // Page images of a small PDF, and its page count, through the viewing service.
+            var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
+            Directory.CreateDirectory(folder);
+            using (var pdf = new PdfSharp.Pdf.PdfDocument()) { pdf.AddPage(); pdf.AddPage(); pdf.Save(Path.Combine(folder, "sample.pdf")); }
+            var viewing = new ViewingService(folder, Path.Combine(folder, "work"));
+            int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
+            Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
+                viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
         }
     }
 }

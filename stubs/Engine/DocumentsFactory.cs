@@ -27,7 +27,10 @@ namespace Groupdocs.Engine.Documents
                     document = new TextDocument();
                     break;
                 case DocumentType.Words:
-                    document = TypesMapper.GetFileType(extension) == FileType.Txt ? (RenderedDocument)new TextDocument() : new PackageDocument();
+                    string ext = (extension ?? string.Empty).TrimStart('.').ToLowerInvariant();
+                    document = ext == "docx" || ext == "docm" || ext == "dotx"
+                        ? new WordsDocument()
+                        : TypesMapper.GetFileType(extension) == FileType.Txt ? (RenderedDocument)new TextDocument() : new PackageDocument();
                     break;
                 default:
                     document = new PackageDocument();

@@ -140,7 +140,7 @@ namespace InMemorySqlServer
         private object Computed(EdmProperty column, object value)
         {
             var storeType = column.TypeUsage.EdmType.Name;
-            if (storeType == "rowversion" || storeType == "timestamp") return BitConverter.GetBytes(++_db.RowVersion).Reverse().ToArray();
+            if (storeType == "rowversion" || storeType == "timestamp") return Enumerable.Reverse(BitConverter.GetBytes(++_db.RowVersion)).ToArray();
             if (value != null || column.Nullable) return value;
             var type = ClrType(column.TypeUsage);
             if (type == typeof(DateTime)) return DateTime.Now;

@@ -6,6 +6,7 @@ using Groupdocs.Engine.Documents;
 using Groupdocs.Engine.Viewing;
 using PdfSharp.Pdf.IO;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Enterprise.Tests.Engine
 {
@@ -112,6 +113,22 @@ namespace Enterprise.Tests.Engine
             Assert.Equal("body { background: url('/orig/img/bg.png'); }", service.GetDocumentCss("sub/page.html"));
             Assert.Equal(3, service.GetResourceForHtml("sub/page.html", "a.png", true).Length);
             Assert.Null(service.GetResourceForHtml("sub/page.html", "../../notes.txt", true));
+        }
+
+        [Fact]
+        public void HtmlPagesOfAWordsDocumentAreScopedToTheirPage()
+        {
+            using (var docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Create(Path.Combine(_files.Storage, "letter.docx"), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                docx.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("one"))),
+                    new W.Paragraph(new W.Run(new W.Break { Type = W.BreakValues.Page }, new W.Text("two")))));
+            }
+
+            Assert.Equal(2, Service().GenerateHtmlViaPdf("letter.docx", null, "/cache/x", "/orig/x", 0, 2, false, false, false));
+
+            var html = Service().GetPageHtml("letter.docx", 1);
+            Assert.StartsWith("#pg_2 .page {", html);
+            Assert.EndsWith("<p class=\"text\">Page 2</p>", html);
         }
 
         [Fact]

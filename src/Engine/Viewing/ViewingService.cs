@@ -428,7 +428,7 @@ namespace Groupdocs.Engine.Viewing
                                 {
                                     string strTagText = File.ReadAllText(localPageFilePath);
 
-                                    var body = regexBody.Match(strTagText).Groups[1].ToString();
+                                    var body = regexBody.Match(strTagText).Groups[2].ToString();
                                     body = tagRemover.Replace(body, string.Empty, 1);
 
                                     File.WriteAllText(localPageFilePath, body);
@@ -520,7 +520,7 @@ namespace Groupdocs.Engine.Viewing
                                     if (File.Exists(localSheetFilePath))
                                     {
                                         var contents = File.ReadAllText(localSheetFilePath);
-                                        var body = regexBody.Match(contents).Groups[1].ToString();
+                                        var body = regexBody.Match(contents).Groups[2].ToString();
 
                                         if (index == -1)
                                         {
@@ -566,7 +566,7 @@ namespace Groupdocs.Engine.Viewing
                             using (new InterProcessLock(localFilePath))
                             {
                                 var html = File.ReadAllText(localFilePath);
-                                var body = regexBody.Match(html).Groups[1].ToString();
+                                var body = regexBody.Match(html).Groups[2].ToString();
 
                                 int? previousPosition = null;
                                 int pageIndex = 0;
