@@ -2,10 +2,17 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+<<<<<<< HEAD
 using Groupdocs.Engine.Viewing;
+=======
+using GoogleCloudStorage;
+using WelleTra.API.Data.Google;
+using WelleTraApp.CloudDisk;
+>>>>>>> main
 
 namespace Example
 {
@@ -25,6 +32,7 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
+<<<<<<< HEAD
             // Page images of a small PDF, and its page count, through the viewing service.
             var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
             Directory.CreateDirectory(folder);
@@ -33,6 +41,20 @@ namespace Example
             int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
             Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
                 viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
+=======
+            using (var server = new StorageServer("docs"))
+            {
+                var gcs = new GoogleCloudProvider(server.BaseUri);
+                Console.WriteLine("upload: " + CloudDiskTasks.Upload(gcs, "docs", "/in/hello.txt", new MemoryStream(Encoding.UTF8.GetBytes("hello"))));
+                Console.WriteLine("copy: " + CloudDiskTasks.CopyMove(gcs, "docs", "/in/hello.txt", "/out/hello.txt", false));
+                Console.WriteLine("objects: " + string.Join(", ", server.Bucket("docs").Keys));
+            }
+            string dropbox = Path.Combine(Path.GetTempPath(), "example-dropbox");
+            Directory.CreateDirectory(dropbox);
+            File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
+            File.Delete(Path.Combine(dropbox, "b.txt"));
+            Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+>>>>>>> main
         }
     }
 }
