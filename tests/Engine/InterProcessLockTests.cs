@@ -42,19 +42,25 @@ namespace Enterprise.Tests.Engine
         public void HoldersExcludeEachOtherAcrossProcesses()
         {
             var key = Key + "-processes";
-            var folder = Path.GetDirectoryName(typeof(InterProcessLock).Assembly.Location);
+            var library = new Uri(typeof(InterProcessLock).Assembly.CodeBase).LocalPath;
+            var folder = Path.GetDirectoryName(library);
             var source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cs");
             var helper = Path.Combine(folder, "LockHolder-" + Guid.NewGuid().ToString("N") + ".exe");
             File.WriteAllText(source, "class P { static void Main(string[] a) { using (new Groupdocs.Threading.InterProcessLock(a[0])) { System.Console.WriteLine(\"locked\"); System.Console.ReadLine(); } } }");
-            using (var mcs = Process.Start(new ProcessStartInfo("mcs", $"-out:\"{helper}\" -r:\"{typeof(InterProcessLock).Assembly.Location}\" \"{source}\"") { UseShellExecute = false }))
+            using (var mcs = Process.Start(new ProcessStartInfo("mcs", $"-out:\"{helper}\" -r:\"{library}\" \"{source}\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = mcs.StandardOutput.ReadToEnd();
                 mcs.WaitForExit();
+                Assert.True(mcs.ExitCode == 0, output);
+            }
 
-            var start = new ProcessStartInfo("mono", $"\"{helper}\" \"{key}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            var start = new ProcessStartInfo("mono", $"\"{helper}\" \"{key}\"") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
             using (var process = Process.Start(start))
             {
                 try
                 {
-                    Assert.Equal("locked", process.StandardOutput.ReadLine());
+                    if (process.StandardOutput.ReadLine() != "locked")
+                        Assert.Fail(process.StandardError.ReadToEnd());
                     var other = TakeAndRelease(key);
                     Assert.False(other.Wait(500));
                     process.StandardInput.WriteLine();
