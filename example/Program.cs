@@ -7,8 +7,15 @@ using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
 <<<<<<< HEAD
+<<<<<<< HEAD
 using Groupdocs.Engine.Viewing;
 =======
+=======
+using Groupdocs.Core;
+using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
+using Groupdocs.Data.MsSql.Account;
+>>>>>>> main
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
@@ -33,6 +40,7 @@ namespace Example
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
 <<<<<<< HEAD
+<<<<<<< HEAD
             // Page images of a small PDF, and its page count, through the viewing service.
             var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
             Directory.CreateDirectory(folder);
@@ -42,6 +50,19 @@ namespace Example
             Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
                 viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
 =======
+=======
+            // The data context on the in-memory store (no connection string configured), and a geography lookup.
+            using (var db = new WelletraDb())
+            {
+                var countries = new CountryService(new CountryRepository(db));
+                var states = new StateService(new StateRepository(db));
+                var country = new Country { Name = "Norway" };
+                countries.AddCountry(country);
+                states.AddState(new State { CountryId = country.Id, Name = "Viken" });
+                Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
+            }
+
+>>>>>>> main
             using (var server = new StorageServer("docs"))
             {
                 var gcs = new GoogleCloudProvider(server.BaseUri);
@@ -54,6 +75,16 @@ namespace Example
             File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
             File.Delete(Path.Combine(dropbox, "b.txt"));
             Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+<<<<<<< HEAD
+>>>>>>> main
+=======
+
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
+                Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
+            }
 >>>>>>> main
         }
     }
