@@ -36,6 +36,10 @@ namespace Enterprise.Tests.Signature
             e.SignatureEnvelopeRecipients.Add(Recipient("bob@x.org"));
             e.SignatureEnvelopeDocuments.Add(new SignatureEnvelopeDocument { OriginalDocumentMD5 = "m1" });
             e.SignatureEnvelopeTags.Add(new SignatureEnvelopeTag { Name = "hr" });
+            var widget = new SignatureEnvelopeWidget { SignatureDocumentWidget = new SignatureDocumentWidget { SignatureWidget = new SignatureWidget() } };
+            widget.SignatureEnvelopeWidgetExports.Add(new SignatureEnvelopeWidgetExport());
+            widget.SignatureDocumentWidgetsExports.Add(new SignatureDocumentWidgetsExport { SignatureExportPage = new SignatureExportPage() });
+            e.SignatureEnvelopeWidgets.Add(widget);
             Assert.True(Repo().Add(e));
 
             var repo = Repo();
@@ -43,7 +47,10 @@ namespace Enterprise.Tests.Signature
             Assert.Equal("bob@x.org", got.SignatureEnvelopeRecipients.Single().Email);
             Assert.Equal("m1", got.SignatureEnvelopeDocuments.Single().OriginalDocumentMD5);
             Assert.Equal("hr", got.SignatureEnvelopeTags.Single().Name);
-            Assert.Single(repo.GetByGuid(e.Guid).SignatureEnvelopeRecipients);
+            var byGuid = repo.GetByGuid(e.Guid).SignatureEnvelopeWidgets.Single();
+            Assert.NotNull(byGuid.SignatureDocumentWidget.SignatureWidget);
+            Assert.NotNull(byGuid.SignatureDocumentWidgetsExports.Single().SignatureExportPage);
+            Assert.Single(byGuid.SignatureEnvelopeWidgetExports);
             Assert.Equal(e.Id, repo.GetForRecipient(-1, "bob@x.org", "1", 1, 10).Entities.Single().Id);
             Assert.Empty(repo.GetForRecipient(-1, "bob@x.org", "5", 1, 10).Entities);
             Assert.Equal(e.Id, repo.GetByStatus(EnvelopeStatus.Inprogress).ToArray().Single().Id);
