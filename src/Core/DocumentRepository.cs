@@ -215,6 +215,24 @@ namespace Groupdocs.Core
 		}
 
 		/// <summary>
+		/// Gets documents by specified IDs.
+		/// </summary>
+		/// <param name="ids">IDs of the documents</param>
+		/// <returns>Documents found; missing IDs are skipped</returns>
+		/// <exception cref="GroupdocsCoreException">Thrown in case error has occurred during documents selecting</exception>
+		public Document[] GetDocuments(decimal[] ids)
+		{
+			try
+			{
+				return _objectSet.Where(document => ids.Contains(document.Id)).ToArray();
+			}
+			catch (DataException e)
+			{
+				throw new GroupdocsCoreException("Error in documents selecting", e);
+			}
+		}
+
+		/// <summary>
 		/// Gets document by specified GUID.
 		/// </summary>
 		/// <param name="guid">GUID of the document</param>
@@ -289,6 +307,40 @@ namespace Groupdocs.Core
 			catch (DataException e)
 			{
 				throw new GroupdocsCoreException("Error in document selecting by restore path", e);
+			}
+		}
+
+		/// <summary>
+		/// Gets documents of the user's folder with the specified path.
+		/// </summary>
+		/// <param name="path">Folder path</param>
+		/// <param name="userId">ID of the user that owns the folder</param>
+		/// <param name="orderBy">Name of the field to order by (<c>null</c> for no ordering)</param>
+		/// <param name="orderAsc">Order ascending (not descending)</param>
+		/// <returns>Documents of the folder</returns>
+		/// <exception cref="GroupdocsCoreException">Thrown in case error has occurred during documents selecting</exception>
+		public Document[] GetDocumentsByPath(string path, long userId, string orderBy, bool orderAsc)
+		{
+			try
+			{
+				IQueryable<Document> docs = _context
+					.Folders
+					.Join(
+						_context.Documents,
+						folder => (decimal?)folder.Id,
+						document => document.FolderId,
+						(folder, document) => new { f = folder, d = document })
+					.Where(_ => _.f.UserId == userId && _.f.Path == path)
+					.Select(_ => _.d);
+				if (!string.IsNullOrEmpty(orderBy))
+				{
+					docs = docs.OrderBy(orderBy, orderAsc);
+				}
+				return docs.ToArray();
+			}
+			catch (DataException e)
+			{
+				throw new GroupdocsCoreException("Error in documents selecting by path", e);
 			}
 		}
 
@@ -400,6 +452,62 @@ namespace Groupdocs.Core
 				// same way as for input documents.
 				res.ForEach(_ => { _.Document.OutputFormats = _.Formats; _.Document.OutputPath = _.Path; });
 				return res.Select(_ => _.Document).ToArray();
+			}
+			catch (DataException e)
+			{
+				throw new GroupdocsCoreException("Error in job's documents selecting", e);
+			}
+		}
+
+		/// <summary>
+		/// Gets the user's job documents: output documents of completed jobs and input documents of jobs not completed,
+		/// with the job values set on each document.
+		/// </summary>
+		/// <param name="userId">User ID</param>
+		/// <param name="index">Item offset</param>
+		/// <param name="count">Page size</param>
+		/// <param name="actions">Only jobs having all these actions are taken</param>
+		/// <param name="excludeActions">Jobs having all these actions are excluded</param>
+		/// <param name="orderBy">Name of the document field to order by (<c>null</c> for the newest request first)</param>
+		/// <param name="orderAsc">Order ascending (not descending)</param>
+		/// <returns>Paged list of documents</returns>
+		/// <exception cref="GroupdocsCoreException">Thrown in case error has occurred during documents selecting</exception>
+		public PagedResult<Document> GetJobsDocuments(long userId, int index, int count, JobActions actions, JobActions excludeActions, string orderBy, bool orderAsc)
+		{
+			try
+			{
+				var completedActions = new int[] { (int)JobActions.ConvertCompleted, (int)JobActions.RotateCompleted, (int)JobActions.OptimizeCompleted };
+				var query = from j in _context.Jobs
+							join d in _context.JobDocuments on j.Id equals d.JobId
+							where j.UserId == userId
+							&& ((JobActions)j.ActionsMask & actions) == actions
+							&& (excludeActions == JobActions.None || ((JobActions)j.ActionsMask & excludeActions) != excludeActions)
+							&& ((d.IsOutput ?? false) ^ !completedActions.Any(completedAction => (j.ActionsMask & completedAction) == completedAction))
+							select new
+							{
+								Document = d.Document,
+								Formats = d.OutputFormats ?? j.OutputFormats,
+								Path = d.OutputPath,
+								JobId = j.Id,
+								ProcessedOn = j.RequestedTime,
+								Actions = j.ActionsMask
+							};
+				var res = new PagedResult<Document>();
+				res.Count = query.Count();
+				var ordered = string.IsNullOrEmpty(orderBy)
+					? query.OrderByDescending(_ => _.ProcessedOn)
+					: query.OrderBy("Document." + orderBy, orderAsc);
+				var rows = ordered.Skip(index).Take(count).ToList();
+				rows.ForEach(_ =>
+				{
+					_.Document.OutputFormats = _.Formats;
+					_.Document.OutputPath = _.Path;
+					_.Document.JobId = _.JobId;
+					_.Document.ProcessedOn = _.ProcessedOn;
+					_.Document.JobActions = _.Actions;
+				});
+				res.Entities = rows.Select(_ => _.Document).ToArray();
+				return res;
 			}
 			catch (DataException e)
 			{

@@ -113,6 +113,30 @@ namespace Groupdocs.Core
         }
 
         ///<summary>
+        /// Gets the owner of a document: the user of the document's folder.
+        ///</summary>
+        ///<param name="documentId">
+        /// A document ID.
+        ///</param>
+        /// <returns>
+        /// The owner or <c>null</c> when the document has no folder.
+        /// </returns>
+        public User GetDocumentOwner(decimal documentId)
+        {
+            try
+            {
+                return _context.Documents.Where(d => d.Id == documentId)
+                    .Join(_context.Folders, d => d.FolderId, f => (decimal?)f.Id, (d, f) => f)
+                    .Join(_context.Users, f => f.UserId, u => u.Id, (f, u) => u)
+                    .FirstOrDefault();
+            }
+            catch (System.Data.DataException ex)
+            {
+                throw new GroupdocsCoreException("Failed to get the document owner.", ex);
+            }
+        }
+
+        ///<summary>
         /// Gets a document user object.
         ///</summary>
         ///<param name="documentId">

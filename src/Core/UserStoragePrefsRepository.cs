@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using Groupdocs.Core.Exceptions;
 using Groupdocs.Data;
