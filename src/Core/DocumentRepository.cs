@@ -718,11 +718,14 @@ namespace Groupdocs.Core
 						&& (_.d.Access ?? 0) == 1)
 					.Select(_ => _.d);
 			
-			// Unlike the public overload, no default ordering is applied here. Ordering comes only
-			// from orderBy.
+			// Unlike the public overload, the default ordering is by ID, which paging needs.
 			if (!string.IsNullOrEmpty(orderBy))
 			{
 				docs = docs.OrderBy(orderBy, orderAsc);
+			}
+			else
+			{
+				docs = docs.OrderBy(_ => _.Id);
 			}
 			
 			PagedResult<Document> res = new PagedResult<Document>();
