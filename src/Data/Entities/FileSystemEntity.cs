@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using Groupdocs.Common;
 
 namespace Groupdocs.Data
@@ -9,6 +10,10 @@ namespace Groupdocs.Data
     /// </summary>
     public class FileSystemEntity
     {
+        /// <summary>
+        /// The id of the folder or document: a view's rows take their ids from the listed entities.
+        /// </summary>
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public decimal Id { get; set; }
         public bool IsFolder { get; set; }
         public long UserId { get; set; }
