@@ -7,6 +7,7 @@ using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
 using Groupdocs.Core;
+using Groupdocs.Core.Application;
 using Groupdocs.Data;
 using Groupdocs.Data.MsSql;
 using Groupdocs.Data.MsSql.Account;
@@ -61,6 +62,23 @@ namespace Example
                 var users = new UserService(new UserRepository(db));
                 users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
                 Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
+            }
+
+            // A document added under a user folder (the folders are created), and the folder listed.
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                var accounts = new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db));
+                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));
+                var documents = new DocumentService(new DocumentRepository(db));
+                var management = new DocumentManagementService(documents, new DocumentUserService(new DocumentUserRepository(db)),
+                    new DocumentVersionService(new DocumentVersionRepository(db)), users, accounts, folders, null);
+                var ann = users.GetUserByName("ann@example.test");
+                management.AddUserDocument(ann.Id, "reports/2026", new Document { Name = "q1.pdf", Guid = Guid.NewGuid().ToString("N") });
+                foreach (var document in documents.GetDocumentsByPath("reports/2026", ann.Id, "Name"))
+                {
+                    Console.WriteLine("reports/2026: " + document.Name);
+                }
             }
         }
     }
