@@ -6,6 +6,7 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Engine.Viewing;
 using Groupdocs.Core;
 using Groupdocs.Core.Application;
 using Groupdocs.Data;
@@ -33,6 +34,14 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
+            // Page images of a small PDF, and its page count, through the viewing service.
+            var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
+            Directory.CreateDirectory(folder);
+            using (var pdf = new PdfSharp.Pdf.PdfDocument()) { pdf.AddPage(); pdf.AddPage(); pdf.Save(Path.Combine(folder, "sample.pdf")); }
+            var viewing = new ViewingService(folder, Path.Combine(folder, "work"));
+            int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
+            Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
+                viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
             // The data context on the in-memory store (no connection string configured), and a geography lookup.
             using (var db = new WelletraDb())
             {
