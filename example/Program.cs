@@ -6,13 +6,20 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+<<<<<<< HEAD
+<<<<<<< HEAD
+using Groupdocs.Engine.Viewing;
+=======
+=======
 using Groupdocs.Core;
 using Groupdocs.Data;
 using Groupdocs.Data.MsSql;
 using Groupdocs.Data.MsSql.Account;
+>>>>>>> main
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
+>>>>>>> main
 
 namespace Example
 {
@@ -32,6 +39,18 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
+<<<<<<< HEAD
+<<<<<<< HEAD
+            // Page images of a small PDF, and its page count, through the viewing service.
+            var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
+            Directory.CreateDirectory(folder);
+            using (var pdf = new PdfSharp.Pdf.PdfDocument()) { pdf.AddPage(); pdf.AddPage(); pdf.Save(Path.Combine(folder, "sample.pdf")); }
+            var viewing = new ViewingService(folder, Path.Combine(folder, "work"));
+            int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
+            Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
+                viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
+=======
+=======
             // The data context on the in-memory store (no connection string configured), and a geography lookup.
             using (var db = new WelletraDb())
             {
@@ -43,6 +62,7 @@ namespace Example
                 Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
             }
 
+>>>>>>> main
             using (var server = new StorageServer("docs"))
             {
                 var gcs = new GoogleCloudProvider(server.BaseUri);
@@ -55,6 +75,9 @@ namespace Example
             File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
             File.Delete(Path.Combine(dropbox, "b.txt"));
             Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+<<<<<<< HEAD
+>>>>>>> main
+=======
 
             using (var db = new WelletraDb())
             {
@@ -62,6 +85,7 @@ namespace Example
                 users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
                 Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
             }
+>>>>>>> main
         }
     }
 }
