@@ -6,20 +6,15 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
-<<<<<<< HEAD
-<<<<<<< HEAD
 using Groupdocs.Engine.Viewing;
-=======
-=======
 using Groupdocs.Core;
+using Groupdocs.Core.Application;
 using Groupdocs.Data;
 using Groupdocs.Data.MsSql;
 using Groupdocs.Data.MsSql.Account;
->>>>>>> main
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
->>>>>>> main
 
 namespace Example
 {
@@ -39,8 +34,6 @@ namespace Example
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
 
-<<<<<<< HEAD
-<<<<<<< HEAD
             // Page images of a small PDF, and its page count, through the viewing service.
             var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
             Directory.CreateDirectory(folder);
@@ -49,8 +42,6 @@ namespace Example
             int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
             Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
                 viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
-=======
-=======
             // The data context on the in-memory store (no connection string configured), and a geography lookup.
             using (var db = new WelletraDb())
             {
@@ -62,7 +53,6 @@ namespace Example
                 Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
             }
 
->>>>>>> main
             using (var server = new StorageServer("docs"))
             {
                 var gcs = new GoogleCloudProvider(server.BaseUri);
@@ -75,9 +65,6 @@ namespace Example
             File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
             File.Delete(Path.Combine(dropbox, "b.txt"));
             Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
-<<<<<<< HEAD
->>>>>>> main
-=======
 
             using (var db = new WelletraDb())
             {
@@ -85,7 +72,23 @@ namespace Example
                 users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
                 Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
             }
->>>>>>> main
+
+            // A document added under a user folder (the folders are created), and the folder listed.
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                var accounts = new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db));
+                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));
+                var documents = new DocumentService(new DocumentRepository(db));
+                var management = new DocumentManagementService(documents, new DocumentUserService(new DocumentUserRepository(db)),
+                    new DocumentVersionService(new DocumentVersionRepository(db)), users, accounts, folders, null);
+                var ann = users.GetUserByName("ann@example.test");
+                management.AddUserDocument(ann.Id, "reports/2026", new Document { Name = "q1.pdf", Guid = Guid.NewGuid().ToString("N") });
+                foreach (var document in documents.GetDocumentsByPath("reports/2026", ann.Id, "Name"))
+                {
+                    Console.WriteLine("reports/2026: " + document.Name);
+                }
+            }
         }
     }
 }
