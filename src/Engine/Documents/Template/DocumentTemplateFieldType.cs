@@ -1,0 +1,14 @@
+namespace Groupdocs.Engine.Documents
+{
+    public enum DocumentTemplateFieldType
+    {
+        Text,
+        Image,
+        Checkbox,
+        Combobox,
+        Listbox,
+        RadioButton,
+        Signature,
+        Other
+    }
+}
