@@ -7,7 +7,7 @@ using Field = Groupdocs.Engine.Documents.DocumentTemplateField;
 
 namespace WelletraApp.Core.Common.Operations.Words.Template
 {
-    partial class AsposeWordsDataSorceTemplateOperation
+    public partial class AsposeWordsDataSorceTemplateOperation
     {
         /// <summary>
         /// A parsed merge field as a template field. Regions are numbered from regionCounter in order:

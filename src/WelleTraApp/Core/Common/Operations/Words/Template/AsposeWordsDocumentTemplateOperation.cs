@@ -1,9 +1,6 @@
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Groupdocs.Engine.Documents;
-
-[assembly: InternalsVisibleTo("Enterprise.Tests")]
 
 namespace WelletraApp.Core.Common.Operations.Words.Template
 {
