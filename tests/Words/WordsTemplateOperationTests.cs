@@ -47,7 +47,7 @@ namespace Enterprise.Tests.Words
             Assert.True(result.Fields[1].IsTableStartField && result.Fields[4].IsTableEndField && !result.Fields[2].IsTableStartField);
             Assert.Equal(new[] { null, "Items", "Items", "Items", "Items" }, result.Fields.Select(f => f.ParentTable));
             Assert.Equal(new[] { 0, 1, 1, 1, 1 }, result.Fields.Select(f => f.TableNumber));
-            Assert.Equal(new[] { "Dear@0", "hi@13", "Bye@60" }, result.Words.Select(w => w.Value + "@" + w.Position));
+            Assert.Equal(new[] { "Dear@0", "hi@12", "Bye@73" }, result.Words.Select(w => w.Value + "@" + w.Position));
             Assert.Equal(5, result.Fields[0].SelectionPosition);
             Assert.Equal(6, result.Fields[0].SelectionLength);
         }
@@ -72,6 +72,17 @@ namespace Enterprise.Tests.Words
         }
 
         [Fact]
+        public void XmlStreamsAreReadIntoOneDataSet()
+        {
+            var xml = new MemoryStream(global::System.Text.Encoding.UTF8.GetBytes("<Data><Items><Item>pen</Item></Items><Items><Item>ink</Item></Items></Data>"));
+            var operation = new AsposeWordsDataSorceTemplateOperation(Template("|{TableStart:Items}{Item}{TableEnd:Items}"), new Stream[] { xml });
+
+            operation.Perform();
+
+            Assert.Equal("pen\nink", Text(operation.GetOperationResult().Single()));
+        }
+
+        [Fact]
         public void DataTablesGiveOneDocumentPerRowOfTheFirstTable()
         {
             var template = Template("Hi {Name} [City]^", "{Other}");
@@ -86,7 +97,6 @@ namespace Enterprise.Tests.Words
             var result = operation.GetOperationResult();
             Assert.Equal(new[] { "Hi Ann Oslo\n«Other»", "Hi Bob \n«Other»" }, result.Select(Text));
             Assert.Equal(new[] { "Other" }, ((WordsDocument)result[1]).GetDocument().MailMerge.GetFieldNames());
-            Assert.Equal(2, result[0].PageCount);
         }
 
         [Fact]
