@@ -161,10 +161,28 @@ namespace Aspose.Words.Fields
         }
 
         /// <summary>
-        /// Removes the field but keeps its shown result as plain content.
+        /// Removes the field but keeps its shown result as plain content; an IF field gets its result
+        /// worked out first from its code as it is now (merged values included).
         /// </summary>
         internal void Unwrap()
         {
+            if (Simple == null && Separate != null && First.Parent == Separate.Parent)
+            {
+                var code = new System.Text.StringBuilder();
+                for (var n = First; n != Separate; n = n.NextSibling())
+                    foreach (var t in n.Descendants().Where(d => d is FieldCode || d is Text))
+                        code.Append(t.InnerText);
+                var tokens = Regex.Matches(code.ToString(), @"""([^""]*)""|(<>|<=|>=|[=<>])|([^\s""=<>]+)").Cast<Match>()
+                    .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToList();
+                if (tokens.Count >= 5 && tokens[0].ToUpperInvariant() == "IF")
+                {
+                    double a, b;
+                    int order = double.TryParse(tokens[1], out a) && double.TryParse(tokens[3], out b) ? a.CompareTo(b) : string.CompareOrdinal(tokens[1], tokens[3]);
+                    bool holds = tokens[2] == "=" ? order == 0 : tokens[2] == "<>" ? order != 0 : tokens[2] == "<" ? order < 0
+                        : tokens[2] == ">" ? order > 0 : tokens[2] == "<=" ? order <= 0 : order >= 0;
+                    SetResult(holds ? tokens[4] : tokens.Count > 5 ? tokens[5] : "");
+                }
+            }
             if (Simple != null)
             {
                 ReplaceWith(Simple.Elements<Run>().Select(r => (OpenXmlElement)r.CloneNode(true)).ToArray());

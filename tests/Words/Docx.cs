@@ -9,7 +9,8 @@ namespace Enterprise.Tests.Words
 {
     /// <summary>
     /// Makes small .docx templates: each line is a paragraph, or a table row when it starts with '|'
-    /// (cells split by '|'). {Name} is a complex MERGEFIELD, [Name] a simple one, ^ a page break.
+    /// (cells split by '|'). {Name} is a complex MERGEFIELD, [Name] a simple one, &lt;Name=v?yes:no&gt; an IF
+    /// around a MERGEFIELD, ^ a page break.
     /// </summary>
     static class Docx
     {
@@ -39,16 +40,23 @@ namespace Enterprise.Tests.Words
             }
         }
 
+        static Run Mark(FieldCharValues type) => new Run(new FieldChar { FieldCharType = type });
+
+        static Run[] Field(string code, Run[] inner, string result) => new[] { Mark(FieldCharValues.Begin), new Run(new FieldCode(code)) }
+            .Concat(inner).Concat(new[] { Mark(FieldCharValues.Separate), new Run(new Text(result)), Mark(FieldCharValues.End) }).ToArray();
+
         static Paragraph Para(string text)
         {
             var p = new Paragraph();
-            foreach (Match m in Regex.Matches(text, @"\{([^}]+)\}|\[([^\]]+)\]|\^|[^{\[^]+"))
+            foreach (Match m in Regex.Matches(text, @"\{([^}]+)\}|\[([^\]]+)\]|<(\w+)=(\w+)\?(\w+):(\w+)>|\^|[^{\[<^]+"))
             {
                 if (m.Groups[1].Success)
-                    p.Append(new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" MERGEFIELD " + m.Groups[1].Value + " \\* MERGEFORMAT ")),
-                        new Run(new FieldChar { FieldCharType = FieldCharValues.Separate }), new Run(new Text("«" + m.Groups[1].Value + "»")), new Run(new FieldChar { FieldCharType = FieldCharValues.End }));
+                    p.Append(Field(" MERGEFIELD " + m.Groups[1].Value + " \\* MERGEFORMAT ", new Run[0], "«" + m.Groups[1].Value + "»"));
                 else if (m.Groups[2].Success)
                     p.Append(new SimpleField(new Run(new Text("«" + m.Groups[2].Value + "»"))) { Instruction = " MERGEFIELD " + m.Groups[2].Value + " " });
+                else if (m.Groups[3].Success)
+                    p.Append(Field(" IF ", Field(" MERGEFIELD " + m.Groups[3].Value + " ", new Run[0], "«" + m.Groups[3].Value + "»")
+                        .Concat(new[] { new Run(new FieldCode(string.Format(" = \"{0}\" \"{1}\" \"{2}\" ", m.Groups[4], m.Groups[5], m.Groups[6]))) }).ToArray(), "?"));
                 else if (m.Value == "^")
                     p.Append(new Run(new Break { Type = BreakValues.Page }));
                 else

@@ -85,7 +85,7 @@ namespace Enterprise.Tests.Words
         [Fact]
         public void DataTablesGiveOneDocumentPerRowOfTheFirstTable()
         {
-            var template = Template("Hi {Name} [City]^", "{Other}");
+            var template = Template("Hi {Name} [City]^", "<Name=Ann?yes:no>{Other}");
             var operation = new AsposeWordsDataSorceTemplateOperation(template, new[]
             {
                 Table("People", new[] { "Name", "City" }, new object[] { "Ann", "Oslo" }, new object[] { "Bob", DBNull.Value }),
@@ -95,7 +95,7 @@ namespace Enterprise.Tests.Words
             operation.Perform();
 
             var result = operation.GetOperationResult();
-            Assert.Equal(new[] { "Hi Ann Oslo\n«Other»", "Hi Bob \n«Other»" }, result.Select(Text));
+            Assert.Equal(new[] { "Hi Ann Oslo\nyes«Other»", "Hi Bob \nno«Other»" }, result.Select(Text));
             Assert.Equal(new[] { "Other" }, ((WordsDocument)result[1]).GetDocument().MailMerge.GetFieldNames());
         }
 
