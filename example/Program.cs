@@ -3,10 +3,19 @@ using System.Data;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
 using Groupdocs.Engine.Documents;
+using Groupdocs.Engine.Viewing;
+using Groupdocs.Core;
+using Groupdocs.Data;
+using Groupdocs.Data.MsSql;
+using Groupdocs.Data.MsSql.Account;
+using GoogleCloudStorage;
+using WelleTra.API.Data.Google;
+using WelleTraApp.CloudDisk;
 using WelletraApp.Core.Common.Operations.Words.Template;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Packaging;
@@ -28,6 +37,46 @@ namespace Example
             var json = new MemoryStream();
             new DataContractJsonSerializer(typeof(GetDocumentInfoResponse)).WriteObject(json, reply);
             Console.WriteLine(Encoding.UTF8.GetString(json.ToArray()));
+
+            // Page images of a small PDF, and its page count, through the viewing service.
+            var folder = Path.Combine(Path.GetTempPath(), "example-viewing");
+            Directory.CreateDirectory(folder);
+            using (var pdf = new PdfSharp.Pdf.PdfDocument()) { pdf.AddPage(); pdf.AddPage(); pdf.Save(Path.Combine(folder, "sample.pdf")); }
+            var viewing = new ViewingService(folder, Path.Combine(folder, "work"));
+            int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
+            Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
+                viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
+
+            // The data context on the in-memory store (no connection string configured), and a geography lookup.
+            using (var db = new WelletraDb())
+            {
+                var countries = new CountryService(new CountryRepository(db));
+                var states = new StateService(new StateRepository(db));
+                var country = new Country { Name = "Norway" };
+                countries.AddCountry(country);
+                states.AddState(new State { CountryId = country.Id, Name = "Viken" });
+                Console.WriteLine("{0} has state {1}", countries.GetCountry("Norway").Name, states.GetState(country.Id, "Viken").Name);
+            }
+
+            using (var server = new StorageServer("docs"))
+            {
+                var gcs = new GoogleCloudProvider(server.BaseUri);
+                Console.WriteLine("upload: " + CloudDiskTasks.Upload(gcs, "docs", "/in/hello.txt", new MemoryStream(Encoding.UTF8.GetBytes("hello"))));
+                Console.WriteLine("copy: " + CloudDiskTasks.CopyMove(gcs, "docs", "/in/hello.txt", "/out/hello.txt", false));
+                Console.WriteLine("objects: " + string.Join(", ", server.Bucket("docs").Keys));
+            }
+            string dropbox = Path.Combine(Path.GetTempPath(), "example-dropbox");
+            Directory.CreateDirectory(dropbox);
+            File.WriteAllText(Path.Combine(dropbox, "a.txt"), "a");
+            File.Delete(Path.Combine(dropbox, "b.txt"));
+            Console.WriteLine("rename: " + CloudDiskTasks.Rename(new DropNetClient(dropbox), "/a.txt", "b.txt"));
+
+            using (var db = new WelletraDb())
+            {
+                var users = new UserService(new UserRepository(db));
+                users.AddUser(new User { Guid = Guid.NewGuid().ToString("N"), UserName = "ann@example.test", IsPrimary = true });
+                Console.WriteLine("user: " + users.GetUserByName("ann@example.test").Id);
+            }
 
             // A Words template with a merge field, merged with one row per document.
             var docx = new MemoryStream();
