@@ -38,7 +38,7 @@ namespace Enterprise.Tests.Builder
                 Assert.Contains("questionnaireBuilder(", page);
 
                 browser = Process.Start(new ProcessStartInfo("setsid", "/usr/bin/chromium --headless --no-sandbox --disable-gpu --disable-background-networking " +
-                    "--disable-component-update --no-first-run --remote-debugging-port=0 --user-data-dir=" + profile + " " + site + "Default.aspx") { UseShellExecute = false });
+                    "--disable-component-update --no-first-run --host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\" --remote-debugging-port=0 --user-data-dir=" + profile + " " + site + "Default.aspx") { UseShellExecute = false });
                 using (var tab = new DevTools(profile))
                 {
                     Assert.Equal("FirstName,LastName,OrderNumber,City", tab.WaitFor("$('.qb-field-name').length == 4 && $('.qb-field-name').map(function () { return $(this).text(); }).get().join()"));
