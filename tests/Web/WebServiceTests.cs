@@ -85,7 +85,7 @@ namespace Enterprise.Tests.Web
             Assert.Equal(new[] { "Name", "City" }, Names(read["fields"]));
 
             var saved = WebSite.Parse(WebSite.Post("SaveTemplate",
-                "{\"inputPath\":\"editor.docx\",\"outputPath\":\"editor-2.docx\",\"fields\":[{\"name\":\"Name\",\"fieldtype\":\"Text\"},{\"name\":\"Phone\",\"fieldtype\":\"Text\"}]}").Text);
+                "{\"inputPath\":\"editor.docx\",\"outputPath\":\"editor-2.docx\",\"fields\":[{\"name\":\"Name\",\"fieldtype\":\"TextBox\"},{\"name\":\"Phone\",\"fieldtype\":\"TextBox\"}]}").Text);
             Assert.Equal(new[] { "Name", "Phone" }, Names(saved));
 
             var reread = WebSite.Parse(WebSite.Post("GetTemplateEditorFields", "{\"inputPath\":\"editor-2.docx\"}").Text);
