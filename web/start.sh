@@ -15,6 +15,7 @@ fi
 
 dotnet build ../src/Enterprise.csproj -nologo -v:q
 mkdir -p bin gd-temp App_Data run/tmp
+rm -f run/nginx.pid
 cp ../src/bin/Debug/net48/*.dll bin/
 
 cat > run/nginx.conf <<CONF

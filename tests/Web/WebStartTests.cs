@@ -17,7 +17,7 @@ namespace Enterprise.Tests.Web
             Directory.CreateDirectory(Path.Combine(repo, "web", "gd-temp"));
             Docx.Write(Path.Combine(repo, "web", "gd-temp", "start-test.docx"), "Dear [Name],");
 
-            var start = new ProcessStartInfo("setsid", "bash web/start.sh") { WorkingDirectory = repo, UseShellExecute = false };
+            var start = new ProcessStartInfo("bash", "web/start.sh") { WorkingDirectory = repo, UseShellExecute = false };
             start.EnvironmentVariables["PORT"] = "18180";
             using (var server = Process.Start(start))
             {
@@ -39,7 +39,12 @@ namespace Enterprise.Tests.Web
                 }
                 finally
                 {
-                    Process.Start("kill", "-TERM -" + server.Id).WaitForExit();
+                    string nginx = Path.Combine(repo, "web", "run", "nginx.pid");
+                    if (File.Exists(nginx))
+                    {
+                        Process.Start("kill", File.ReadAllText(nginx).Trim()).WaitForExit();
+                    }
+                    server.WaitForExit(60000);
                 }
             }
         }
