@@ -166,8 +166,8 @@ namespace Groupdocs.Core
                             where folder.UserId == userId &&
                                   (folder.Path == path || folder.Path.StartsWith(folderPath))
                             select file;
-                // Documents with no recorded size count as zero.
-                return query.Sum(f => f.Size ?? 0);
+                // Documents with no recorded size count as zero, and so does a folder without documents.
+                return query.Sum(f => (long?)(f.Size ?? 0)) ?? 0;
             }
             catch (DataException ex)
             {
