@@ -191,7 +191,7 @@ namespace Groupdocs.Engine.Documents
                 for (int i = 0; i < pages.Count; i++)
                 {
                     int page = pages[i];
-                    string name = toStreams || fileName.Contains("{0}") || Type == DocumentType.Image
+                    string name = toStreams || fileName.Contains("{0}") || Type == DocumentType.Image || Type == DocumentType.Html
                         ? string.Format(toStreams ? path : fileName, page)
                         : Path.GetFileNameWithoutExtension(fileName) + page + Path.GetExtension(fileName);
                     items.Add(new KeyValuePair<string, byte[]>(name, Picture(page, options, ImageFormat.Jpeg)));

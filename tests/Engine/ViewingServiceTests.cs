@@ -41,6 +41,16 @@ namespace Enterprise.Tests.Engine
         }
 
         [Fact]
+        public void GeneratePageImagesOfAnImageAndATextFile()
+        {
+            Assert.Equal(1, Service().GeneratePageImages("picture.png", new ViewingOptions { Quality = 85, Width = 60, CheckFileDateTime = true }));
+            Assert.Equal(new Size(60, 40), SizeOf(Service().GetCachedImage("picture.png", 0, 60, 85)));
+
+            Assert.Equal(1, Service().GeneratePageImages("notes.txt", new ViewingOptions { Quality = 85, CheckFileDateTime = true }));
+            Assert.Equal(new Size(595, 842), Service().GetPageSize("notes.txt", false, null, 85));
+        }
+
+        [Fact]
         public void GeneratePageImagesRendersThroughASplitPdf()
         {
             var options = new ViewingOptions { Quality = 90, FirstPage = 0, PageCount = 2, UsePdf = true, SplitPdf = true, CheckFileDateTime = true };

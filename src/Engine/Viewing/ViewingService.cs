@@ -1341,7 +1341,7 @@ namespace Groupdocs.Engine.Viewing
 
                         string imgFolder =
                             Path.Combine(imagesFolder,
-                                doc.Type == DocumentType.Image || doc.Type == DocumentType.Html ? "p{0}.html" : "page_{0}.jpg");
+                                doc.Type == DocumentType.Image || doc.Type == DocumentType.Html ? string.Format(_pageImageFileNameTemplate, 0) : "page_{0}.jpg");
 
                         var destFile = storage.MapFilePath(imgFolder);
 
