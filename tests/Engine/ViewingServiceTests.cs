@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Groupdocs.Engine.Documents;
 using Groupdocs.Engine.Viewing;
@@ -139,6 +140,20 @@ namespace Enterprise.Tests.Engine
             var html = Service().GetPageHtml("letter.docx", 1);
             Assert.StartsWith("#pg_2 .page {", html);
             Assert.EndsWith("<p class=\"text\">Page 2</p>", html);
+        }
+
+        [Fact]
+        public void SlidesHtmlAndTheConvertedPdfKeepApart()
+        {
+            using (var deck = new ZipArchive(File.Create(Path.Combine(_files.Storage, "deck.pptx")), ZipArchiveMode.Create))
+            {
+                deck.CreateEntry("ppt/slides/slide1.xml");
+                deck.CreateEntry("ppt/slides/slide2.xml");
+            }
+
+            Assert.Equal(2, Service().GenerateHtmlViaPdf("deck.pptx", null, "/cache/x", "/orig/x", 0, 2, false, false, false));
+            Assert.Contains("Slide 2</div>", Service().GetPageHtml("deck.pptx", 1));
+            Assert.Equal(2, PdfReader.Open(Service().GetPathToPdfFile("deck.pptx"), PdfDocumentOpenMode.Import).PageCount);
         }
 
         [Fact]

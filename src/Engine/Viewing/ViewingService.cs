@@ -309,7 +309,7 @@ namespace Groupdocs.Engine.Viewing
             }
             else
             {
-                var dstFile = Path.Combine(destDocumentFolder, _pdfFileName);
+                var dstFile = Path.Combine(destDocumentFolder, Path.ChangeExtension(_pdfFileName, ".html"));
                 var localDstFile = _tempStorage.MapFilePath(dstFile);
                 var fileLock = new InterProcessLock(lockFilePath);
 
@@ -561,7 +561,7 @@ namespace Groupdocs.Engine.Viewing
                         else if (isDocumentSlides)
                         {
                             var pageSeparator = "<!-- page-break -->";
-                            var localFilePath = _tempStorage.MapFilePath(Path.Combine(destDocumentFolder, _pdfFileName));
+                            var localFilePath = _tempStorage.MapFilePath(Path.Combine(destDocumentFolder, Path.ChangeExtension(_pdfFileName, ".html")));
 
                             using (new InterProcessLock(localFilePath))
                             {
