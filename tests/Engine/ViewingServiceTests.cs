@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Groupdocs.Engine.Documents;
 using Groupdocs.Engine.Viewing;
@@ -38,6 +39,16 @@ namespace Enterprise.Tests.Engine
             Assert.Equal(new Size(100, 150), SizeOf(service.GetCachedImage("doc.pdf", 1, 100, 80, null, true)));
             Assert.Equal(new Size(100, 150), service.GetPageSize("doc.pdf", true, 100, 80));
             Assert.Equal(new Size(200, 300), SizeOf(File.ReadAllBytes(service.GetCachedImageFullPath("doc.pdf", 1, true, null, 80))));
+        }
+
+        [Fact]
+        public void GeneratePageImagesOfAnImageAndATextFile()
+        {
+            Assert.Equal(1, Service().GeneratePageImages("picture.png", new ViewingOptions { Quality = 85, Width = 60, CheckFileDateTime = true }));
+            Assert.Equal(new Size(60, 40), SizeOf(Service().GetCachedImage("picture.png", 0, 60, 85)));
+
+            Assert.Equal(1, Service().GeneratePageImages("notes.txt", new ViewingOptions { Quality = 85, CheckFileDateTime = true }));
+            Assert.Equal(new Size(595, 842), Service().GetPageSize("notes.txt", false, null, 85));
         }
 
         [Fact]
@@ -129,6 +140,20 @@ namespace Enterprise.Tests.Engine
             var html = Service().GetPageHtml("letter.docx", 1);
             Assert.StartsWith("#pg_2 .page {", html);
             Assert.EndsWith("<p class=\"text\">Page 2</p>", html);
+        }
+
+        [Fact]
+        public void SlidesHtmlAndTheConvertedPdfKeepApart()
+        {
+            using (var deck = new ZipArchive(File.Create(Path.Combine(_files.Storage, "deck.pptx")), ZipArchiveMode.Create))
+            {
+                deck.CreateEntry("ppt/slides/slide1.xml");
+                deck.CreateEntry("ppt/slides/slide2.xml");
+            }
+
+            Assert.Equal(2, Service().GenerateHtmlViaPdf("deck.pptx", null, "/cache/x", "/orig/x", 0, 2, false, false, false));
+            Assert.Contains("Slide 2</div>", Service().GetPageHtml("deck.pptx", 1));
+            Assert.Equal(2, PdfReader.Open(Service().GetPathToPdfFile("deck.pptx"), PdfDocumentOpenMode.Import).PageCount);
         }
 
         [Fact]
