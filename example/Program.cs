@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -6,6 +7,7 @@ using DropNet;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
 using Groupdocs.Common;
+using Groupdocs.Engine.Documents;
 using Groupdocs.Engine.Viewing;
 using Groupdocs.Core;
 using Groupdocs.Core.Application;
@@ -15,6 +17,9 @@ using Groupdocs.Data.MsSql.Account;
 using GoogleCloudStorage;
 using WelleTra.API.Data.Google;
 using WelleTraApp.CloudDisk;
+using WelletraApp.Core.Common.Operations.Words.Template;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+using DocumentFormat.OpenXml.Packaging;
 
 namespace Example
 {
@@ -42,6 +47,7 @@ namespace Example
             int pages = viewing.GeneratePageImages("sample.pdf", new ViewingOptions { Quality = 90, Width = 300, UsePdf = true, CheckFileDateTime = true });
             Console.WriteLine("sample.pdf: {0} pages ({1}), first page image {2}", pages, viewing.GetPageCount("sample.pdf"),
                 viewing.GetCachedImageFullPath("sample.pdf", 0, true, 300, 90));
+
             // The data context on the in-memory store (no connection string configured), and a geography lookup.
             using (var db = new WelletraDb())
             {
@@ -88,6 +94,26 @@ namespace Example
                 {
                     Console.WriteLine("reports/2026: " + document.Name);
                 }
+            }
+
+            // A Words template with a merge field, merged with one row per document.
+            var docx = new MemoryStream();
+            using (var package = WordprocessingDocument.Create(docx, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                package.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("Dear ") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }),
+                    new W.SimpleField(new W.Run(new W.Text("«Name»"))) { Instruction = " MERGEFIELD Name " })));
+            docx.Position = 0;
+            var people = new DataTable("People");
+            people.Columns.Add("Name");
+            people.Rows.Add("Ann");
+            people.Rows.Add("Bob");
+            var merge = new AsposeWordsDataSorceTemplateOperation(DocumentsFactory.CreateDocument(docx, DocumentType.Words, ".docx"), new[] { people });
+            merge.Perform();
+            foreach (WordsDocument merged in merge.GetOperationResult())
+            {
+                var output = new MemoryStream();
+                merged.GetDocument().Save(output);
+                using (var package = WordprocessingDocument.Open(output, false))
+                    Console.WriteLine(package.MainDocumentPart.Document.Body.InnerText);
             }
         }
     }
