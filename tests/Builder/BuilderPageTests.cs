@@ -23,7 +23,7 @@ namespace Enterprise.Tests.Builder
             string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
             string site = "http://127.0.0.1:18380/";
             string profile = Path.Combine(Path.GetTempPath(), "builder-chromium-" + Guid.NewGuid().ToString("N"));
-            var start = new ProcessStartInfo("setsid", "bash web/start.sh") { WorkingDirectory = repo, UseShellExecute = false };
+            var start = new ProcessStartInfo("bash", "web/start.sh") { WorkingDirectory = repo, UseShellExecute = false };
             start.EnvironmentVariables["PORT"] = "18380";
             Process server = Process.Start(start), browser = null;
             try
@@ -37,7 +37,7 @@ namespace Enterprise.Tests.Builder
                 }
                 Assert.Contains("questionnaireBuilder(", page);
 
-                browser = Process.Start(new ProcessStartInfo("setsid", "/usr/bin/chromium --headless --no-sandbox --disable-gpu --disable-background-networking " +
+                browser = Process.Start(new ProcessStartInfo("/usr/bin/chromium", "--headless --no-sandbox --disable-gpu --disable-background-networking " +
                     "--disable-component-update --no-first-run --host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\" --remote-debugging-port=0 --user-data-dir=" + profile + " " + site + "Default.aspx") { UseShellExecute = false });
                 using (var tab = new DevTools(profile))
                 {
@@ -47,6 +47,7 @@ namespace Enterprise.Tests.Builder
                     tab.Send("Input.insertText", new { text = "Order letter" });
                     tab.Eval("$('.qb-add-page').click(), $('.qb-page').last().val('2'), $('.qb-save').click()");
                     string id = tab.WaitFor("$('.qb-id').text()");
+                    Assert.Matches("^[0-9]+$", id);
 
                     var reply = (Dictionary<string, object>)Json.DeserializeObject(client.UploadString(site + "document-assembly/assembly/GetQuestionnaireFields", "{\"questionnaireId\":\"" + id + "\"}"));
                     Assert.Equal("Order letter", reply["title"]);
@@ -57,10 +58,17 @@ namespace Enterprise.Tests.Builder
             }
             finally
             {
-                foreach (var process in new[] { browser, server }.Where(p => p != null))
+                if (browser != null)
                 {
-                    Process.Start("kill", "-TERM -- -" + process.Id).WaitForExit();
+                    Process.Start("kill", browser.Id.ToString()).WaitForExit();
+                    browser.WaitForExit(30000);
                 }
+                string nginx = Path.Combine(repo, "web", "run", "nginx.pid");
+                if (File.Exists(nginx))
+                {
+                    Process.Start("kill", File.ReadAllText(nginx).Trim()).WaitForExit();
+                }
+                server.WaitForExit(60000);
                 try { Directory.Delete(profile, true); } catch (IOException) { }
             }
         }
