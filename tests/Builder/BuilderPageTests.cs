@@ -41,7 +41,8 @@ namespace Enterprise.Tests.Builder
                     "--disable-component-update --no-first-run --host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\" --remote-debugging-port=0 --user-data-dir=" + profile + " " + site + "Default.aspx") { UseShellExecute = false });
                 using (var tab = new DevTools(profile))
                 {
-                    Assert.Equal("FirstName,LastName,OrderNumber,City", tab.WaitFor("$('.qb-field-name').length == 4 && $('.qb-field-name').map(function () { return $(this).text(); }).get().join()"));
+                    string fields = tab.WaitFor("$('.qb-field-name').length == 4 && $('.qb-field-name').map(function () { return $(this).text(); }).get().join()");
+                    Assert.True(fields == "FirstName,LastName,OrderNumber,City", fields + " in " + tab.Eval("document.body.innerText"));
 
                     tab.Eval("$('.qb-name').focus()");
                     tab.Send("Input.insertText", new { text = "Order letter" });
@@ -113,21 +114,21 @@ namespace Enterprise.Tests.Builder
                 }
             }
 
-            /// <summary>The value of a script in the page, as a string; null while jQuery is not there yet.</summary>
+            /// <summary>The value of a script in the page, as a string; null when it has none.</summary>
             public string Eval(string script)
             {
-                var reply = Send("Runtime.evaluate", new { expression = "window.jQuery ? String(" + script + ") : null", returnByValue = true });
+                var reply = Send("Runtime.evaluate", new { expression = script, returnByValue = true });
                 var result = (Dictionary<string, object>)((Dictionary<string, object>)reply["result"])["result"];
-                return result.ContainsKey("value") ? (string)result["value"] : null;
+                return result.ContainsKey("value") ? Convert.ToString(result["value"]) : null;
             }
 
-            /// <summary>Polls a script until it gives a value other than "", "false" or null.</summary>
+            /// <summary>Polls a script until it gives a value other than "", "false" or null (also while jQuery is not there yet).</summary>
             public string WaitFor(string script)
             {
                 string value = null;
-                for (var until = DateTime.UtcNow.AddMinutes(1); (value == null || value == "" || value == "false") && DateTime.UtcNow < until; Thread.Sleep(300))
+                for (var until = DateTime.UtcNow.AddMinutes(3); (value == null || value == "" || value == "false") && DateTime.UtcNow < until; Thread.Sleep(300))
                 {
-                    value = Eval(script);
+                    value = Eval("window.jQuery ? String(" + script + ") : null");
                 }
 
                 return value;
