@@ -44,9 +44,9 @@ namespace Enterprise.Tests.Builder
                     string fields = tab.WaitFor("$('.qb-field-name').length == 4 && $('.qb-field-name').map(function () { return $(this).text(); }).get().join()");
                     Assert.True(fields == "FirstName,LastName,OrderNumber,City", fields + " in " + tab.Eval("document.body.innerText"));
 
-                    tab.Eval("$('.qb-name').focus()");
+                    tab.Eval("void $('.qb-name').focus()");
                     tab.Send("Input.insertText", new { text = "Order letter" });
-                    tab.Eval("$('.qb-add-page').click(), $('.qb-page').last().val('2'), $('.qb-save').click()");
+                    tab.Eval("void ($('.qb-add-page').click(), $('.qb-page').last().val('2'), $('.qb-save').click())");
                     string id = tab.WaitFor("$('.qb-id').text()");
                     Assert.Matches("^[0-9]+$", id);
 
