@@ -42,7 +42,7 @@ namespace Enterprise.Tests.Builder
                 using (var tab = new DevTools(profile))
                 {
                     string fields = tab.WaitFor("$('.qb-field-name').length == 4 && $('.qb-field-name').map(function () { return $(this).text(); }).get().join()");
-                    Assert.True(fields == "FirstName,LastName,OrderNumber,City", fields + " in " + tab.Eval("document.body.innerText"));
+                    Assert.True(fields == "FirstName,LastName,OrderNumber,City", fields + " in " + tab.Eval("document.readyState + performance.getEntriesByType('resource').map(function (e) { return ' ' + e.name + ' ' + e.responseStatus; })"));
 
                     tab.Eval("void $('.qb-name').focus()");
                     tab.Send("Input.insertText", new { text = "Order letter" });
