@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading;
@@ -21,10 +22,13 @@ namespace Enterprise.Tests.Builder
         public void BuilderPageShowsTheTemplateFieldsAndSavesANamedQuestionnaire()
         {
             string repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-            string site = "http://127.0.0.1:18380/";
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string port = ((IPEndPoint)free.LocalEndpoint).Port.ToString(), site = "http://127.0.0.1:" + port + "/";
+            free.Stop();
             string profile = Path.Combine(Path.GetTempPath(), "builder-chromium-" + Guid.NewGuid().ToString("N"));
             var start = new ProcessStartInfo("bash", "web/start.sh") { WorkingDirectory = repo, UseShellExecute = false };
-            start.EnvironmentVariables["PORT"] = "18380";
+            start.EnvironmentVariables["PORT"] = port;
             Process server = Process.Start(start), browser = null;
             try
             {
