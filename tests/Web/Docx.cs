@@ -16,7 +16,7 @@ namespace Enterprise.Tests.Web
                 foreach (var line in lines)
                 {
                     var paragraph = new Paragraph();
-                    foreach (var part in Regex.Split(line, @"(\[\w+\])"))
+                    foreach (var part in Regex.Split(line, @"(\[[\w:]+\])"))
                     {
                         if (part.StartsWith("["))
                         {

@@ -43,6 +43,28 @@ namespace Enterprise.Tests.Web
         }
 
         [Fact]
+        public void UploadedImageIsMergedIntoItsImageField()
+        {
+            var png = new MemoryStream();
+            using (var bitmap = new global::System.Drawing.Bitmap(4, 3))
+            {
+                bitmap.Save(png, global::System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Docx.Write(Path.Combine(WebSite.Temp, "photo.docx"), "Photo: [Image:Photo]");
+            string url = Upload("image/png", png.ToArray())["result"];
+
+            var reply = WebSite.Parse(WebSite.Post("MergeQuestionnaire", "{\"sourceGuid\":\"photo.docx\",\"outputFilename\":\"photo-out.docx\"," +
+                "\"postedImages\":[{\"action\":\"Upload\",\"field\":\"Photo\",\"url\":\"" + url + "\",\"contentType\":\"image/png\"}]}").Text);
+
+            Assert.Equal("done", reply["type"]);
+            using (var merged = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(Path.Combine(WebSite.Temp, "photo-out.docx"), false))
+            {
+                Assert.Single(merged.MainDocumentPart.ImageParts);
+                Assert.Equal("Photo: ", merged.MainDocumentPart.Document.Body.InnerText);
+            }
+        }
+
+        [Fact]
         public void NonImageEmptyManyAndOverSizeUploadsAreRefused()
         {
             Assert.Equal("PICTURE_EXTENSION_ERROR", Upload("text/plain", new byte[] { 65 })["message"]);

@@ -93,20 +93,32 @@ namespace Groupdocs.Web.UI.Assembly.Services
         }
 
         /// <summary>
-        /// Merges the answers (the first value of each field) into the template and writes the document to the output path.
+        /// Merges the answers (the first value of each field) and the posted images (files uploaded to the temp
+        /// folder's DocumentCache) into the template and writes the document to the output path.
         /// </summary>
         public string MergeQuestionnaire(QuestionnaireMergeOptions options)
         {
             return Run("Cannot merge the questionnaire.", () =>
             {
-                var table = new DataTable("Questionnaire");
-                var fields = options.Fields ?? new DatasourceField[0];
-                foreach (var field in fields)
+                var values = new Dictionary<string, object>();
+                foreach (var field in options.Fields ?? new DatasourceField[0])
                 {
-                    table.Columns.Add(field.Name);
+                    values[field.Name] = (field.Values ?? new string[0]).FirstOrDefault();
                 }
 
-                table.Rows.Add(fields.Select(f => (object)(f.Values ?? new string[0]).FirstOrDefault()).ToArray());
+                foreach (var image in options.Images ?? new PostedImage[0])
+                {
+                    values[image.Field] = image.Action == PostedImageAction.Remove ? null
+                        : File.ReadAllBytes(Path.Combine(WidgetFactory.GetCachedFilesTempPath(), "DocumentCache", Path.GetFileName(image.Url)));
+                }
+
+                var table = new DataTable("Questionnaire");
+                foreach (var name in values.Keys)
+                {
+                    table.Columns.Add(name, typeof(object));
+                }
+
+                table.Rows.Add(values.Values.ToArray());
 
                 using (var template = OpenTemplate(options.TemplatePath))
                 {
