@@ -1,5 +1,6 @@
 <%@ Application Language="C#" %>
 <%@ Import Namespace="System.IO" %>
+<%@ Import Namespace="System.Web.Routing" %>
 <%@ Import Namespace="Groupdocs.Data" %>
 <%@ Import Namespace="Groupdocs.Data.MsSql" %>
 <%@ Import Namespace="Groupdocs.Web.UI.Assembly" %>
@@ -20,5 +21,19 @@
         WidgetFactory.SetCachedFilesTempPath(Server.MapPath("~/gd-temp"));
         WidgetFactory.SetPreviewTempPath(Server.MapPath("~/App_Data/preview"));
         WidgetFactory.Initialize();
+
+        // The front door takes every path under /document-assembly/ through a route: Mono parses a
+        // <location>-scoped httpHandlers section once per path, and first requests that arrive together
+        // can break that section for the whole run.
+        RouteTable.Routes.Add(new Route("document-assembly/{*path}", new FrontDoor()));
+    }
+
+    /// <summary>Hands every request of the route to the front-door handler.</summary>
+    class FrontDoor : IRouteHandler
+    {
+        public IHttpHandler GetHttpHandler(RequestContext requestContext)
+        {
+            return new GroupdocsAssemblyHttpHandler();
+        }
     }
 </script>

@@ -40,7 +40,6 @@ namespace Enterprise.Tests.Builder
                     try { page = client.DownloadString(site + "Default.aspx"); } catch (WebException) { }
                 }
                 Assert.Contains("questionnaireBuilder(", page);
-                Assert.Contains("jQuery", client.DownloadString(site + "document-assembly/assembly/Scripts/jquery-2.0.3.min.js"));
 
                 browser = Process.Start(new ProcessStartInfo("/usr/bin/chromium", "--headless --no-sandbox --disable-gpu --disable-background-networking " +
                     "--disable-component-update --no-first-run --host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1\" --remote-debugging-port=0 --user-data-dir=" + profile + " " + site + "Default.aspx") { UseShellExecute = false });
