@@ -151,19 +151,42 @@ namespace Groupdocs.Engine.Documents
         }
 
         /// <summary>
-        /// Draws the page picture at the page's size (or fitted into the asked width and height)
+        /// The lit segments of the digits 0-9 (bits: top, top right, bottom right, bottom, bottom left, top left, middle)
+        /// </summary>
+        private static readonly int[] DigitSegments = { 0x3F, 0x06, 0x5B, 0x4F, 0x66, 0x6D, 0x7D, 0x07, 0x7F, 0x6F };
+
+        /// <summary>
+        /// Draws the page picture at the page's size (or fitted into the asked width and height). The page number is
+        /// drawn in seven-segment digits made of lines: text in libgdiplus goes through pango and fontconfig, whose
+        /// worker threads crash the process when pages are drawn at the same time.
         /// </summary>
         protected virtual Bitmap RenderPage(int pageIndex, SaverOptions options)
         {
             var size = _pageSizes[pageIndex];
             var bitmap = new Bitmap(Math.Max(1, (int)Math.Round(size.Width)), Math.Max(1, (int)Math.Round(size.Height)), PixelFormat.Format24bppRgb);
+            string number = (pageIndex + 1).ToString();
+            float height = Math.Max(8, Math.Min(bitmap.Width, bitmap.Height) / 6f), width = height / 2, gap = height / 4;
+            float x = (bitmap.Width - number.Length * (width + gap) + gap) / 2, y = (bitmap.Height - height) / 2;
             using (var graphics = Graphics.FromImage(bitmap))
-            using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(8, Math.Min(bitmap.Width, bitmap.Height) / 6f), GraphicsUnit.Pixel))
-            using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (var pen = new Pen(Color.Black, Math.Max(1, height / 10)))
             {
                 graphics.Clear(Color.White);
                 graphics.DrawRectangle(Pens.Gray, 4, 4, bitmap.Width - 9, bitmap.Height - 9);
-                graphics.DrawString((pageIndex + 1).ToString(), font, Brushes.Black, new RectangleF(0, 0, bitmap.Width, bitmap.Height), format);
+                foreach (char digit in number)
+                {
+                    var ends = new[] { new PointF(x, y), new PointF(x + width, y), new PointF(x + width, y + height / 2), new PointF(x + width, y + height),
+                        new PointF(x, y + height), new PointF(x, y + height / 2) };
+                    var segments = new[] { new[] { 0, 1 }, new[] { 1, 2 }, new[] { 2, 3 }, new[] { 3, 4 }, new[] { 4, 5 }, new[] { 5, 0 }, new[] { 5, 2 } };
+                    for (int segment = 0; segment < segments.Length; segment++)
+                    {
+                        if ((DigitSegments[digit - '0'] & (1 << segment)) != 0)
+                        {
+                            graphics.DrawLine(pen, ends[segments[segment][0]], ends[segments[segment][1]]);
+                        }
+                    }
+
+                    x += width + gap;
+                }
             }
 
             return bitmap;
