@@ -257,15 +257,14 @@ namespace Groupdocs.Core
             Job retval = null;
             try
             {
-                // This includes jobs scheduled up to a day ahead. Descending order returns the
-                // latest scheduled time in that window, not the earliest. The result is null when
-                // none match.
+                // This includes jobs scheduled up to a day ahead; the earliest scheduled time in
+                // that window comes first. The result is null when none match.
                 var nowPlus24H = DateTime.UtcNow.AddDays(1);
                 retval = (from j in this._context.Jobs
                           where
                           j.Status == (int)JobStatus.Scheduled
                           && j.ScheduledTime <= nowPlus24H
-                          orderby j.ScheduledTime descending
+                          orderby j.ScheduledTime
                           select j).FirstOrDefault();
 
             }

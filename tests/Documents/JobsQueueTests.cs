@@ -42,7 +42,7 @@ namespace Enterprise.Tests.Documents
                 Assert.Equal("png", jobs.GetJobDocument(soon.Id, document.Id).OutputFormats);
                 Assert.Throws<GroupdocsCoreException>(() => jobs.GetJobDocument(urgent.Id, document.Id));
 
-                Assert.Equal(later.Id, jobs.GetFirstPendingJob().Id);
+                Assert.Equal(soon.Id, jobs.GetFirstPendingJob().Id);
                 Assert.Equal(new[] { urgent.Id, soon.Id }, jobs.GetPendingJobs().Select(j => j.Id));
                 Assert.Equal(urgent.Id, jobs.GetPendingJobs(1).Single().Id);
                 Assert.Equal(new[] { later.Id, urgent.Id, soon.Id, running.Id }, jobs.GetJobs(new[] { JobStatus.Scheduled, JobStatus.Inprogress }).Select(j => j.Id));

@@ -137,11 +137,13 @@ namespace Enterprise.Tests.Signature
         public void UniqueEnvelopeName_NumbersAfterADot()
         {
             var repo = Repo();
-            repo.Add(new[] { Envelope("Deal", EnvelopeStatus.Draft, Day), Envelope("Deal.4", EnvelopeStatus.Draft, Day), Envelope("Deal", EnvelopeStatus.Draft, Day, 8) });
+            repo.Add(new[] { Envelope("Deal", EnvelopeStatus.Draft, Day), Envelope("Deal.4", EnvelopeStatus.Draft, Day), Envelope("Deal", EnvelopeStatus.Draft, Day, 8), Envelope("Memo", EnvelopeStatus.Draft, Day), Envelope("Memo2", EnvelopeStatus.Draft, Day) });
             var own = Envelope("Lone", EnvelopeStatus.Draft, Day);
             repo.Add(own);
             Assert.Equal("Deal.5", repo.GetUniqueEnvelopeName(7, "Deal", -1));
             Assert.Equal("Fresh", repo.GetUniqueEnvelopeName(7, "Fresh", -1));
+            // "Memo2" is another name, not a numbered copy of "Memo"
+            Assert.Equal("Memo.1", repo.GetUniqueEnvelopeName(7, "Memo", -1));
             Assert.Equal("Lone", repo.GetUniqueEnvelopeName(7, "Lone", own.Id));
             Assert.Equal("Lone.1", repo.GetUniqueEnvelopeName(7, "Lone", -1));
         }

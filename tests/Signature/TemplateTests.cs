@@ -49,7 +49,7 @@ namespace Enterprise.Tests.Signature
             Assert.True(repo.IsTemplateNameExists(7, "Lease"));
             Assert.False(repo.IsTemplateNameExists(7, "Lease", lease.Id));
             Assert.Equal("Lease (3)", repo.GetUniqueTemplateName(7, "Lease", -1));
-            Assert.Equal("Offer", repo.GetUniqueTemplateName(7, "Offer", -1));
+            Assert.Equal("Offer (1)", repo.GetUniqueTemplateName(7, "Offer", -1));
             Assert.True(repo.AddTemplateRecipient(got, new SignatureTemplateRecipient { Guid = "r2", Nickname = "Agent" }));
             Assert.Equal(2, new SignatureTemplateRepository(Open(_store)).Get(lease.Id).SignatureTemplateRecipients.Count);
 

@@ -39,6 +39,18 @@ namespace Enterprise.Tests.Web
         }
 
         [Fact]
+        public void APathThatLeavesTheTempFolderIsRefused()
+        {
+            Pdf("../outside.pdf", 1);
+            var view = WebSite.Post("ViewDocument", "{\"path\":\"../outside.pdf\"}");
+            Assert.Equal(500, view.Status);
+            Assert.Equal("Invalid file path.", WebSite.Parse(view.Text)["message"]);
+            var image = TestRequest.Run(new Groupdocs.Web.UI.Assembly.GroupdocsAssemblyHttpHandler(), WebSite.Root, "GET", WebSite.Prefix + "GetDocumentPage", "path=../outside.pdf&page=0");
+            Assert.Equal(500, image.Status);
+            Assert.Contains("Invalid file path.", image.Text);
+        }
+
+        [Fact]
         public void UnlicensedViewerRendersNoPagesOfOtherDocuments()
         {
             Directory.CreateDirectory(WebSite.Temp);

@@ -417,11 +417,11 @@ namespace Groupdocs.Data.MsSql.Signature
                             (entity.Id != envelopeId)
                             select entity.Name != envelopeName ? entity.Name.Replace(envelopeName + ".", string.Empty) : "0").ToList();
 
-            // Only values that contain at least one digit and are shorter than 11 characters,
-            // after dots and ")" are removed, are converted to numbers.
+            // Only values that are a whole number shorter than 11 characters, after dots and ")"
+            // are removed, are converted to numbers.
             var numbers = entities.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a.Replace(".", string.Empty)
                                                                                          .Replace(")", string.Empty),
-                                                                                        "\\d") &&
+                                                                                        "^\\d+$") &&
                                               a.Replace(".", string.Empty).Replace(")", string.Empty).Length < 11)
                                     .Select(a => Convert.ToInt32(a.Replace(".", string.Empty).Replace(")", string.Empty))).
                                     ToList();

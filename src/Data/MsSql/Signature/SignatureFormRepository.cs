@@ -269,11 +269,12 @@ namespace Groupdocs.Data.MsSql.Signature
 
         public string GetUniqueFormName(long userId, string formName, decimal formId)
         {
-            // Each matching name is reduced to what remains after removing formName.
+            // Each matching name is reduced to what remains after removing formName; the exact
+            // name counts as 0.
             var similarNames =
                 _context.SignatureForms.Where(
                     f => f.UserId == userId && f.Name.StartsWith(formName) && f.Id != formId)
-                    .Select(f => f.Name.Replace(formName, "") != ""? f.Name.Replace(formName, "") : "").ToList();
+                    .Select(f => f.Name.Replace(formName, "") != ""? f.Name.Replace(formName, "") : "0").ToList();
             // After parentheses are stripped, the suffix must be all digits and under 11
             // characters. For "Contract" with "Contract(2)" and "Contract(7)", nums is [2, 7] and
             // the result is "Contract(8)".
@@ -281,7 +282,8 @@ namespace Groupdocs.Data.MsSql.Signature
                 similarNames.Where(
                     a => Regex.IsMatch(a.Replace("(", "").Replace(")", ""), @"^\d+$") && a.Replace("(", "").Replace(")", "").Length < 11)
                     .Select(a => Convert.ToInt32(a.Replace("(", "").Replace(")", ""))).ToList();
-            // With no numbered suffix, the requested name is returned unchanged.
+            // With no form of that name or a numbered suffix, the requested name is returned
+            // unchanged.
             if (!nums.HasElements()) return formName;
             var maxNum = nums.Max();
             return string.Format("{0}({1})", formName, maxNum + 1);

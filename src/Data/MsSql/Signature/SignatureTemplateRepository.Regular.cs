@@ -237,19 +237,19 @@ namespace Groupdocs.Data.MsSql.Signature
                     doc.UserId == userId &&
                     doc.Name.StartsWith(templateName) &&
                     doc.Id != templateId)
-                .Select(doc => doc.Name != templateName ? doc.Name.Replace(templateName + " (", string.Empty) : "")
+                .Select(doc => doc.Name != templateName ? doc.Name.Replace(templateName + " (", string.Empty) : "0")
                 .ToList();
 
             // Regex cannot run in SQL, so digits are checked in memory after ToList. For
-            // "Contract" with "Contract", "Contract (2)" and "Contract (5)", the values are "",
-            // "2)" and "5)", which keep 2 and 5, so the result is "Contract (6)". The length limit
-            // keeps at most 10 digits.
+            // "Contract" with "Contract", "Contract (2)" and "Contract (5)", the values are "0",
+            // "2)" and "5)", which keep 0, 2 and 5, so the result is "Contract (6)". The length
+            // limit keeps at most 10 digits.
             var names = clearName.Where(a => Regex.IsMatch(a.Replace("(", string.Empty).Replace(")", string.Empty), @"^\d+$") && a.Replace("(", string.Empty).Replace(")", string.Empty).Length < 11)
                 .Select(a => (Convert.ToInt32(a.Replace("(", string.Empty).Replace(")", string.Empty))))
                 .ToList();
 
-            // With no numbered copies, templateName is returned unchanged, even when an unnumbered
-            // template with that name exists.
+            // With no template of that name or its numbered copies, templateName is returned
+            // unchanged.
             if (!names.IsAny())
             {
                 return templateName;

@@ -6,12 +6,13 @@ using System.Web;
 using System.Web.Script.Serialization;
 using Groupdocs.Engine.Viewing;
 using Groupdocs.Web.UI.Assembly;
+using Groupdocs.Web.UI.Assembly.InternalHttpHandlers;
 
 namespace Groupdocs.Web.UI.Handlers
 {
     /// <summary>
     /// Request and reply of the viewer handlers: JSON in the body (POST) or in "data" (GET, answered as JSONP
-    /// wrapped in "callback"); documents are paths under the temp folder.
+    /// wrapped in "callback"); documents are paths under the temp folder, and a path that leaves it is refused.
     /// </summary>
     internal static class ViewerRequest
     {
@@ -25,6 +26,7 @@ namespace Groupdocs.Web.UI.Handlers
             {
                 throw new ArgumentException("The document path is missing.");
             }
+            ServiceHttpHandler.GetTempFilePath(WidgetFactory.GetCachedFilesTempPath(), (string)values["path"]);
 
             return values;
         }

@@ -140,7 +140,12 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
 
         private string GetTempFilePath(string relativePath)
         {
-            string basePath = Path.GetFullPath(string.IsNullOrEmpty(this._tempPath) ? "." : this._tempPath);
+            return GetTempFilePath(this._tempPath, relativePath);
+        }
+
+        internal static string GetTempFilePath(string tempPath, string relativePath)
+        {
+            string basePath = Path.GetFullPath(string.IsNullOrEmpty(tempPath) ? "." : tempPath);
             string fullPath = Path.GetFullPath(Path.Combine(basePath, relativePath));
             string basePrefix = basePath.EndsWith(Path.DirectorySeparatorChar.ToString())
                 ? basePath
@@ -151,7 +156,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
                 throw new ArgumentException("Invalid file path.");
             }
 
-            return Path.Combine(this._tempPath, relativePath);
+            return Path.Combine(tempPath, relativePath);
         }
 
         private static void WriteContext(HttpContext context, bool isJsonP, dynamic data)

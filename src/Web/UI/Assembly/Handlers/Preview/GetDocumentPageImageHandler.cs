@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using Groupdocs.EmbeddedViewer;
+using Groupdocs.Web.UI.Assembly.InternalHttpHandlers;
 using Groupdocs.Web.UI.Handlers;
 
 namespace Groupdocs.Web.UI.Assembly.Handlers.Preview
@@ -30,6 +31,7 @@ namespace Groupdocs.Web.UI.Assembly.Handlers.Preview
             {
                 throw new ArgumentException("The document path is missing.");
             }
+            ServiceHttpHandler.GetTempFilePath(WidgetFactory.GetCachedFilesTempPath(), path);
 
             int page = int.Parse(context.Request.QueryString["page"] ?? "0");
             string qualityValue = context.Request.QueryString["quality"];
