@@ -12,7 +12,7 @@ namespace Enterprise.Tests.Documents
     {
         private const string Store = "Data Source=DocumentManagementTests";
 
-        private static DocumentManagementService Management(IWelletraDb db)
+        internal static DocumentManagementService Management(IWelletraDb db)
         {
             var accounts = new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db));
             var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));

@@ -1,63 +1,67 @@
 using System.Linq;
 using Groupdocs.Common;
 using Groupdocs.Core;
+using Groupdocs.Core.Application;
 using Groupdocs.Data;
 using Groupdocs.Data.MsSql;
+using Groupdocs.Data.MsSql.Account;
 using Xunit;
 
 namespace Enterprise.Tests.Documents
 {
     public class FileBrowserTests
     {
-        private static FileSystemEntity Entity(Folder parent, decimal id, string name, bool isFolder, long ownerId = 0)
+        private static Document Add(DocumentManagementService management, long userId, string path, string name)
         {
-            return new FileSystemEntity
-            {
-                Id = id, Name = name, IsFolder = isFolder, UserId = parent.UserId, OwnerId = ownerId == 0 ? parent.UserId : ownerId,
-                ParentFolderId = parent.Id, Path = parent.Path + "/" + name, FileType = isFolder ? null : name.Split('.').Last(), Access = StorageEntityAccessLevel.Full
-            };
+            var document = Seed.Document(name, null);
+            Assert.True(management.AddUserDocument(userId, path, document));
+            return document;
         }
 
         [Fact]
-        public void AFolderIsListedFoldersFirstPagedOrderedAndFilteredWithSharedDocuments()
+        public void WhatUsersAddIsListedFoldersFirstPagedOrderedAndFilteredWithSharedDocuments()
         {
             using (var db = new WelletraDb("Data Source=FileBrowserTests"))
             {
                 var user = Seed.User(db, "browser@files.test");
+                new UserEmailRepository(db).Add(new UserEmail { UserId = user.Id, Address = user.UserName, IsPrimary = true });
                 var other = Seed.User(db, "other@files.test");
-                var folders = new FolderService(new FolderRepository(db));
-                var docs = new Folder { UserId = user.Id, Path = "docs", Name = "docs" };
-                var nested = new Folder { UserId = user.Id, Path = "docs/zeta", Name = "zeta" };
-                folders.AddFolder(docs);
-                nested.ParentId = docs.Id;
-                folders.AddFolder(nested);
+                var management = DocumentManagementTests.Management(db);
+                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), null, null);
+                var zeta = folders.CreateUserFolder(user.Id, "docs/zeta");
+                var docs = folders.GetUserFolder(user.Id, "docs");
+                Add(management, user.Id, "docs", "b.pdf");
+                var a = Add(management, user.Id, "docs", "a.docx");
+                var c = Add(management, user.Id, "docs", "c.pdf");
+                Add(management, user.Id, "docs", "");
+                Add(management, user.Id, "docs/zeta", "deep.pdf");
+                // a document another user shares with this one is listed in the user's top folder
+                var shared = Add(management, other.Id, "mine", "shared.pdf");
+                Assert.True(management.SetDocumentSharers(shared, new[] { user.UserName }));
 
                 var files = new FileSystemEntityService(new FileSystemEntityRepository(db));
-                Assert.True(files.AddFileSystemEntity(new FileSystemEntity { Id = docs.Id, Name = "docs", Path = "docs", IsFolder = true, UserId = user.Id, OwnerId = user.Id }));
-                files.AddFileSystemEntity(Entity(docs, nested.Id, "zeta", true));
-                files.AddFileSystemEntity(Entity(docs, 9001, "b.pdf", false));
-                files.AddFileSystemEntity(Entity(docs, 9002, "a.docx", false));
-                files.AddFileSystemEntity(Entity(docs, 9003, "c.pdf", false));
-                files.AddFileSystemEntity(Entity(docs, 9004, "", false));
-                files.AddFileSystemEntity(Entity(nested, 9005, "deep.pdf", false));
-                // a document another user shared with this one, listed in the user's top-level folders
-                files.AddFileSystemEntity(Entity(new Folder { Id = 77, UserId = user.Id }, 9006, "shared.pdf", false, other.Id));
-                new DocumentUserService(new DocumentUserRepository(db)).AddDocumentUser(9006, user.Id);
-
+                var top = files.GetFileSystemEntities(user.Id, "", 0, 10, "Name", true).Entities;
+                Assert.Equal(new[] { "docs", "shared.pdf" }, top.Select(e => e.Name));
+                Assert.Equal(other.Id, top[1].OwnerId);
+                Assert.Equal("mine/shared.pdf", top[1].Path);
                 var page = files.GetFileSystemEntities(user.Id, "/docs/", 0, 3, "Name", true);
-                Assert.Equal(5, page.Count);
+                Assert.Equal(4, page.Count);
                 Assert.Equal(new[] { "zeta", "a.docx", "b.pdf" }, page.Entities.Select(e => e.Name));
-                Assert.Equal(new[] { "b.pdf", "a.docx" }, files.GetFileSystemEntities(user.Id, "docs", 1, 3, "Name", false).Entities.Select(e => e.Name));
+                Assert.Equal(new[] { "a.docx" }, files.GetFileSystemEntities(user.Id, "docs", 1, 3, "Name", false).Entities.Select(e => e.Name));
                 var pdfs = files.GetFileSystemEntities(user.Id, "docs", fileTypes: new[] { "PDF" });
                 Assert.True(pdfs.Entities[0].IsFolder);
-                Assert.Equal(new[] { "b.pdf", "c.pdf", "shared.pdf", "zeta" }, pdfs.Entities.Select(e => e.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "b.pdf", "c.pdf", "zeta" }, pdfs.Entities.Select(e => e.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "docs" }, files.GetFileSystemEntities(user.Id, "", fileTypes: new[] { "docx" }).Entities.Select(e => e.Name));
                 // a subfolder does not get the shared documents
                 Assert.Equal("deep.pdf", files.GetFileSystemEntities(user.Id, "docs/zeta").Entities.Single().Name);
+                // the name filter, as the repository takes it
+                Assert.Equal(new[] { "shared.pdf" }, new FileSystemEntityRepository(db).GetFileSystemEntities(user.Id, files.GetUserFolder(user.Id, "").Id, 0, 10, null, true, "share").Entities.Select(e => e.Name));
 
-                Assert.Equal("docs/zeta", files.GetUserFolder(user.Id, "\\docs\\zeta").Path);
-                Assert.Equal("a.docx", files.GetUserFile(user.Id, 9002).Name);
-                Assert.Null(files.GetUserFile(user.Id, nested.Id));
-                Assert.Equal(9003, files.GetUserFile(user.Id, docs.Id, "c.pdf").Id);
+                Assert.Equal(zeta.Id, files.GetUserFolder(user.Id, "\\docs\\zeta").Id);
+                Assert.Equal("a.docx", files.GetUserFile(user.Id, a.Id).Name);
+                Assert.Null(files.GetUserFile(other.Id, a.Id));
+                Assert.Equal(c.Id, files.GetUserFile(user.Id, docs.Id, "c.pdf").Id);
+                Assert.Equal(StorageEntityAccessLevel.Full, files.GetUserFile(user.Id, shared.Id).Access);
             }
         }
 
@@ -68,15 +72,10 @@ namespace Enterprise.Tests.Documents
             using (var db = new WelletraDb())
             {
                 var user = Seed.User(db, "search@files.test");
-                var folder = new Folder { UserId = user.Id, Path = "reports", Name = "reports" };
-                new FolderService(new FolderRepository(db)).AddFolder(folder);
-                var report = Seed.Document("Quarterly Report.pdf", folder.Id);
-                var notes = Seed.Document("notes.txt", folder.Id);
-                var documents = new DocumentService(new DocumentRepository(db));
-                documents.AddDocuments(new[] { report, notes });
+                var management = DocumentManagementTests.Management(db);
+                var report = Add(management, user.Id, "reports", "Quarterly Report.pdf");
+                Add(management, user.Id, "reports", "notes.txt");
                 var files = new FileSystemEntityService(new FileSystemEntityRepository(db));
-                files.AddFileSystemEntity(Entity(folder, report.Id, report.Name, false));
-                files.AddFileSystemEntity(Entity(folder, notes.Id, notes.Name, false));
 
                 var found = files.GetFileSystemEntities(user.Id, "reports", filter: "report");
                 Assert.Equal(report.Id, found.Entities.Single().Id);

@@ -44,8 +44,8 @@ namespace Enterprise.Tests.Signature
             Assert.Equal(3, got.FormFields.Count);
             var byGuid = new SignatureFormRepository(Open(_store)).GetByGuid(form.Guid, true, true);
             Assert.Equal(2, byGuid.SignatureFormParticipants.Count);
-            Assert.Contains(byGuid.FormFields, f => f.Guid == "common");
-            Assert.Contains(new SignatureFormRepository(Open(_store)).GetByGuidForParticipant(form.Guid, "p1").FormFields, f => f.Guid == "own");
+            Assert.Equal("common", byGuid.FormFields.Single().Guid);
+            Assert.Equal("own", new SignatureFormRepository(Open(_store)).GetByGuidForParticipant(form.Guid, "p1").FormFields.Single().Guid);
             Assert.Null(new SignatureFormRepository(Open(_store)).GetByGuidForParticipant("nope", "p1"));
 
             Assert.Equal("p1", new SignatureFormFieldRepository(Open(_store)).GetByGuid("own").SignatureFormParticipant.Guid);
@@ -80,7 +80,7 @@ namespace Enterprise.Tests.Signature
             Assert.True(repo.IsFormNameExists(7, "Survey"));
             Assert.False(repo.IsFormNameExists(7, "Survey", survey.Id));
             Assert.Equal("Survey(4)", repo.GetUniqueFormName(7, "Survey", -1));
-            Assert.Equal("Quiz", repo.GetUniqueFormName(7, "Quiz", -1));
+            Assert.Equal("Quiz(1)", repo.GetUniqueFormName(7, "Quiz", -1));
 
             Func<string, string, string, string, string[]> names = (status, md5, date, tag) =>
                 repo.GetForUser(7, null, status, 1, 10, md5, date, null, tag).Entities.Select(f => f.Name).ToArray();

@@ -1,19 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations.Schema;
 using Groupdocs.Common;
 
 namespace Groupdocs.Data
 {    
     /// <summary>
-    /// A folder or a document as the file browser lists it.
+    /// A folder or a document as the file browser lists it: a row of the view that the data context reads from
+    /// folders, documents and the users they are shared with.
     /// </summary>
     public class FileSystemEntity
     {
         /// <summary>
         /// The id of the folder or document: a view's rows take their ids from the listed entities.
         /// </summary>
-        [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public decimal Id { get; set; }
         public bool IsFolder { get; set; }
         public long UserId { get; set; }

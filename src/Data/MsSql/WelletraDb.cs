@@ -1,6 +1,7 @@
 namespace Groupdocs.Data.MsSql
 {
 	using System;
+	using System.Collections;
 	using System.Collections.Concurrent;
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations.Schema;
@@ -12,6 +13,7 @@ namespace Groupdocs.Data.MsSql
 	using System.Data.Entity.Infrastructure;
 	using System.Linq;
 	using System.Linq.Expressions;
+	using Groupdocs.Common;
 
 	/// <summary>
 	/// The data context: an Entity Framework ObjectContext over the entities of Groupdocs.Data.
@@ -75,7 +77,6 @@ namespace Groupdocs.Data.MsSql
 			_connection.ConnectionString = _connectionString;
 			var model = Models.GetOrAdd(_providerName ?? string.Empty, key => BuildModel(_connection));
 			_objectContext = model.CreateObjectContext<ObjectContext>(_connection);
-			_objectContext.ContextOptions.LazyLoadingEnabled = true;
 		}
 
 		private ObjectContext Context
@@ -92,7 +93,7 @@ namespace Groupdocs.Data.MsSql
 			object set;
 			if (!_sets.TryGetValue(typeof(T), out set))
 			{
-				_sets[typeof(T)] = set = Context.CreateObjectSet<T>();
+				_sets[typeof(T)] = set = typeof(T) == typeof(FileSystemEntity) ? new View<FileSystemEntity>(FileSystemEntityView()) : (object)Context.CreateObjectSet<T>();
 			}
 			return (IObjectSet<T>)set;
 		}
@@ -338,6 +339,79 @@ namespace Groupdocs.Data.MsSql
 			}
 		}
 
+		/// <summary>
+		/// The file browser's view: a row for every folder, one for every document (the user of its folder) and
+		/// one for every user a document is shared with (that user's id, the owner's id, the document's access).
+		/// </summary>
+		private IQueryable<FileSystemEntity> FileSystemEntityView()
+		{
+			var folders = Folders.Select(f => new FileSystemEntity
+			{
+				Id = f.Id, IsFolder = true, UserId = f.UserId, OwnerId = f.UserId, ParentFolderId = f.ParentId, Name = f.Name, Path = f.Path,
+				FileType = null, Size = null, CreatedOn = f.CreatedOn, ModifiedOn = f.ModifiedOn, Access = StorageEntityAccessLevel.Full
+			});
+			var documents = Documents.Join(Folders, d => d.FolderId, f => (decimal?)f.Id, (d, f) => new { d, f, UserId = f.UserId, Access = StorageEntityAccessLevel.Full })
+				.Concat(DocumentUsers.Join(Documents, u => u.DocumentId, d => d.Id, (u, d) => new { u, d })
+					.Join(Folders, x => x.d.FolderId, f => (decimal?)f.Id, (x, f) => new { x.d, f, UserId = x.u.UserId, Access = (StorageEntityAccessLevel)(x.d.Access ?? 0) }))
+				.Select(x => new FileSystemEntity
+				{
+					Id = x.d.Id, IsFolder = false, UserId = x.UserId, OwnerId = x.f.UserId, ParentFolderId = x.d.FolderId, Name = x.d.Name,
+					Path = x.f.Path == "" ? x.d.Name : x.f.Path + "/" + x.d.Name,
+					FileType = x.d.Name.Contains(".") ? DbFunctions.Right(x.d.Name, DbFunctions.Reverse(x.d.Name).IndexOf(".")) : null,
+					Size = x.d.Size, CreatedOn = null, ModifiedOn = null, Access = x.Access
+				});
+			return folders.Concat(documents);
+		}
+
+		/// <summary>
+		/// A set over a query of the context: it reads, and writes nothing.
+		/// </summary>
+		private class View<T> : IObjectSet<T> where T : class
+		{
+			private readonly IQueryable<T> _query;
+
+			public View(IQueryable<T> query)
+			{
+				_query = query;
+			}
+
+			public Type ElementType { get { return _query.ElementType; } }
+
+			public Expression Expression { get { return _query.Expression; } }
+
+			public IQueryProvider Provider { get { return _query.Provider; } }
+
+			public IEnumerator<T> GetEnumerator()
+			{
+				return _query.GetEnumerator();
+			}
+
+			IEnumerator IEnumerable.GetEnumerator()
+			{
+				return GetEnumerator();
+			}
+
+			public void AddObject(T entity)
+			{
+				throw new NotSupportedException(typeof(T).Name + " is a view.");
+			}
+
+			public void Attach(T entity)
+			{
+				AddObject(entity);
+			}
+
+			public void DeleteObject(T entity)
+			{
+				AddObject(entity);
+			}
+
+			public void Detach(T entity)
+			{
+				AddObject(entity);
+			}
+		}
+
 		private System.Data.Entity.Core.Metadata.Edm.EntitySet EntitySet<TEntity>()
 		{
 			var type = typeof(TEntity);
@@ -366,7 +440,7 @@ namespace Groupdocs.Data.MsSql
 			var builder = new DbModelBuilder();
 			foreach (var type in typeof(IWelletraDb).Assembly.GetTypes())
 			{
-				if (type.IsClass && type.IsPublic && !type.IsAbstract && type.Namespace == "Groupdocs.Data" && IsEntity(type))
+				if (type.IsClass && type.IsPublic && !type.IsAbstract && type.Namespace == "Groupdocs.Data" && IsEntity(type) && type != typeof(FileSystemEntity))
 				{
 					builder.RegisterEntityType(type);
 				}
