@@ -393,22 +393,27 @@ namespace Groupdocs.Data.MsSql
 
 			public void AddObject(T entity)
 			{
-				throw new NotSupportedException(typeof(T).Name + " is a view.");
+				throw NotWritable();
 			}
 
 			public void Attach(T entity)
 			{
-				AddObject(entity);
+				throw NotWritable();
 			}
 
 			public void DeleteObject(T entity)
 			{
-				AddObject(entity);
+				throw NotWritable();
 			}
 
 			public void Detach(T entity)
 			{
-				AddObject(entity);
+				throw NotWritable();
+			}
+
+			private static NotSupportedException NotWritable()
+			{
+				return new NotSupportedException(typeof(T).Name + " is a view.");
 			}
 		}
 
