@@ -103,6 +103,8 @@ namespace Enterprise.Tests.Web
             string theme = Bundle("/bundle/css/base.css");
             Assert.StartsWith("text/css", theme);
             Assert.Contains(".ui-widget", theme);
+            Assert.Contains("url(/gd/content/gd-resources/css/groupdocs-theme/base/images/", theme);
+            Assert.DoesNotContain("images/url(", theme);
         }
 
         [Fact]
@@ -118,7 +120,24 @@ namespace Enterprise.Tests.Web
 
             Assert.Contains("/bundle/css/chain.css", html);
             Assert.Contains("Scripts/webwidget.js", html);
-            Assert.Contains(".questionnaireBuilder({\"hostUrl\":\"http://127.0.0.1:8080/document-assembly/assembly/\",\"templateName\":\"forms/contract.docx\",\"outputName\":\"Contract\",\"outputXml\":\"contract.assembly\"", html);
+            Assert.Contains(".questionnaireBuilder({\"hostUrl\":\"http://127.0.0.1:8080/document-assembly/assembly/\",\"templateName\":\"forms/contract.docx\",\"outputName\":\"Contract\",\"outputXml\":\"contract.assembly\",\"quality\":90}", html);
+            Assert.Contains("</script></div><span>", html);
+        }
+
+        private class InitializedBuilder : QuestionnaireBuilderControl
+        {
+            public void Init() { OnInit(EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void SelfHostedBuilderRegistersItsInstanceOnInit()
+        {
+            InRequest(() =>
+            {
+                new InitializedBuilder { ID = "init-builder", StoragePath = WebSite.Root }.Init();
+                return null;
+            });
+            Assert.True(WidgetFactory.Widgets.ContainsKey(Groupdocs.Web.Helpers.Common.Self.SELF_BUILDER_PREFIX + "init-builder"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Web;
 using System.IO;
 using System.Linq;
 using Groupdocs.Data.MsSql;
@@ -33,6 +34,11 @@ namespace Enterprise.Tests.Web
             var jsonp = WebSite.Get("GetDocumentFields", "{\"guid\":\"fields.docx\"}");
             Assert.StartsWith("cb(", jsonp.Text);
             Assert.Equal(new[] { "Name", "City" }, Names(WebSite.Parse(jsonp.Json)["fields"]));
+
+            var unnamed = TestRequest.Run(new Groupdocs.Web.UI.Assembly.GroupdocsAssemblyHttpHandler(), WebSite.Root, "GET", WebSite.Prefix + "GetDocumentFields",
+                "data=" + HttpUtility.UrlEncode("{\"guid\":\"fields.docx\"}") + "&callback=" + HttpUtility.UrlEncode("show fields"));
+            Assert.Equal(500, unnamed.Status);
+            Assert.Equal("Invalid callback.", WebSite.Parse(unnamed.Text)["message"]);
         }
 
         [Fact]

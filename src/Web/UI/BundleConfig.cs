@@ -151,7 +151,7 @@ namespace Groupdocs.Web.UI
 
                 // The negative lookahead skips targets starting with data or http, with or without
                 // a leading quote; IgnoreCase makes DATA and HTTP match too.
-                response.Content = Regex.Replace(response.Content, @"url\(([""'])?(?!['""]?(?:data|http))(.*?)\1?\)", prependPath + "url($2)", RegexOptions.IgnoreCase);
+                response.Content = Regex.Replace(response.Content, @"url\(([""'])?(?!['""]?(?:data|http))(.*?)\1?\)", "url(" + prependPath + "$2)", RegexOptions.IgnoreCase);
                 response.Content = Regex.Replace(response.Content, @"url\((data:image\/.*?;base64),(.*?)\)", prependPath + @"url('$1,$2')", RegexOptions.IgnoreCase);
                 response.Content = Regex.Replace(response.Content, @"\;base64'", prependPath + @";base64,'", RegexOptions.IgnoreCase);
                 response.Content = Regex.Replace(response.Content, @"url\((data\:.*\/.*;base64)", prependPath + "url('$1", RegexOptions.IgnoreCase);

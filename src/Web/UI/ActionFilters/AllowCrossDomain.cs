@@ -44,7 +44,7 @@ namespace Groupdocs.Web.UI.ActionFilters
             // headers and an empty body.
             if (filterContext.HttpContext.Request.HttpMethod == "OPTIONS")
             {
-                filterContext.HttpContext.Response.Headers.Add("Access-Control-Allow-Methods", string.Join(",", _allowMethods));
+                filterContext.HttpContext.Response.AppendHeader("Access-Control-Allow-Methods", string.Join(",", _allowMethods));
                 filterContext.HttpContext.Response.AppendHeader("Access-Control-Allow-Headers", "Content-Type, Accept");
                 filterContext.Result = new EmptyResult();
                 return;

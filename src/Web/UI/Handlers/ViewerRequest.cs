@@ -51,7 +51,7 @@ namespace Groupdocs.Web.UI.Handlers
         {
             string json = new JavaScriptSerializer().Serialize(reply);
             context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.Write(context.Request.HttpMethod == "GET" ? string.Format("{0}({1});", context.Request.Params["callback"], json) : json);
+            context.Response.Write(context.Request.HttpMethod == "GET" ? string.Format("{0}({1});", ServiceHttpHandler.GetCallback(context), json) : json);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Groupdocs.Web.UI.Assembly.CompositeControls
     [DefaultProperty("TemplatePath")]
     [ToolboxData("<{0}:QuestionnaireBuilder runat=\"server\" />")]
 
-    [DefaultEvent("OnSavingQuestionnaire")]
+    [DefaultEvent("SavingQuestionnaire")]
     [AspNetHostingPermission(SecurityAction.Demand, Level = AspNetHostingPermissionLevel.Minimal)]
     [AspNetHostingPermission(SecurityAction.InheritanceDemand, Level = AspNetHostingPermissionLevel.Minimal)]
     public class QuestionnaireBuilderControl : CompositeControl
@@ -118,10 +118,9 @@ namespace Groupdocs.Web.UI.Assembly.CompositeControls
         }
 
         /// <summary>
-        /// The DefaultValue attribute below only informs the designer and serializer. This field
-        /// holds only what is assigned to it.
+        /// Starts at 90, the value the DefaultValue attribute below names.
         /// </summary>
-        private byte _imagesQuality;
+        private byte _imagesQuality = 90;
 
         /// <summary>
         /// Images quality render by Assembly engine. Default value is 90
@@ -158,14 +157,14 @@ namespace Groupdocs.Web.UI.Assembly.CompositeControls
         public String StoragePath { get { return _storagePath; } set { _storagePath = value; } }
 
         /// <summary>
-        /// With no ViewState entry, this counts as initialized, so the block in OnInit runs only
-        /// after the flag has been stored as false.
+        /// With no ViewState entry, this counts as not initialized, so the block in OnInit runs
+        /// until the flag has been stored as true.
         /// </summary>
         private bool IsInitialized()
         {
             var value = this.ViewState["assembly.isInitialized"];
             if (value == null){
-                return true;
+                return false;
             }
 
             return (bool)this.ViewState["assembly.isInitialized"];
@@ -245,6 +244,7 @@ namespace Groupdocs.Web.UI.Assembly.CompositeControls
                 .Quality(ImagesQuality);
             
             sb.Append(qb.ToHtmlString());
+            sb.Append("</div>");
             writer.Write(sb.ToString());
 
             // Child controls are rendered after the builder markup.

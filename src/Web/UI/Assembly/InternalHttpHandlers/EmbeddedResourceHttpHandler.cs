@@ -145,7 +145,10 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             var embeddedStream = typeof(EmbeddedResourceHttpHandler).Assembly.GetManifestResourceStream(resourceName);
             if (embeddedStream != null)
             {
-                embeddedStream.CopyTo(context.Response.OutputStream);
+                using (embeddedStream)
+                {
+                    embeddedStream.CopyTo(context.Response.OutputStream);
+                }
             }
             else
             {

@@ -20,6 +20,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using StructureMap;
 using System.Text;
+using System.Text.RegularExpressions;
 using Groupdocs.Web.UI.Assembly.Module;
 using Groupdocs.Web.UI.Handlers;
 using Groupdocs.Web.UI.Assembly.Exceptions;
@@ -30,6 +31,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
     {
         private const string UploadFileTooLargeMsg = "Too large file size. Could not be greater than {0} Mbytes";
         private const string UploadMethod = "Upload";
+        private static readonly Regex CallbackNameRegex = new Regex(@"^[A-Za-z_$][\w$]*(\.[A-Za-z_$][\w$]*)*$");
         private readonly RouteData _routeData;
         private readonly IGroupdocsAssemblyService _groupdocsAssemblyService;
 
@@ -133,7 +135,8 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
                 context.Response.ContentType = "application/json; charset=UTF-8";
                 context.Response.ContentEncoding = System.Text.Encoding.UTF8;
                 var exceptionString = serializer.Serialize(exception);
-                context.Response.Write(isJsonP ? String.Format("{0}({1});", context.Request.Params["callback"], exceptionString) : exceptionString);
+                string callback = context.Request.Params["callback"];
+                context.Response.Write(isJsonP && IsCallbackName(callback) ? String.Format("{0}({1});", callback, exceptionString) : exceptionString);
             }
 
         }
@@ -159,6 +162,28 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             return Path.Combine(tempPath, relativePath);
         }
 
+        /// <summary>
+        /// True for a JSONP callback that is a script name such as "cb" or "jQuery1_2.done", or none at all.
+        /// </summary>
+        private static bool IsCallbackName(string callback)
+        {
+            return string.IsNullOrEmpty(callback) || CallbackNameRegex.IsMatch(callback);
+        }
+
+        /// <summary>
+        /// The request's JSONP callback; one that is not a script name is refused.
+        /// </summary>
+        internal static string GetCallback(HttpContext context)
+        {
+            string callback = context.Request.Params["callback"];
+            if (!IsCallbackName(callback))
+            {
+                throw new ArgumentException("Invalid callback.");
+            }
+
+            return callback;
+        }
+
         private static void WriteContext(HttpContext context, bool isJsonP, dynamic data)
         {
             var jsonString = JsonConvert.SerializeObject(data, Formatting.Indented, new JsonSerializerSettings()
@@ -172,7 +197,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             if (isJsonP)
             {
                 context.Response.Write(
-                    String.Format("{0}({1});", context.Request.Params["callback"], jsonString));
+                    String.Format("{0}({1});", GetCallback(context), jsonString));
             }
             else
             {
