@@ -57,8 +57,8 @@ namespace Enterprise.Tests.Contract
         {
             var style = new QuestionnaireCollectorStyle();
             Assert.Equal("h1 {}", style.Title.GetCssStyle("h1"));
-            var font = new QuestionnaireCollectorStyleFont { FontFamily = "Arial", FontColor = "red", FontSize = 12, IsFontBold = true, IsFontItalic = true };
-            Assert.Equal("p {font-family:Arial !important;color: red !important;font-size:12px !important;font-weight: bold !important;font-style: italic !important;}",
+            var font = new QuestionnaireCollectorStyleFont { FontFamily = "Arial", FontColor = "#c00000", FontSize = 12, IsFontBold = true, IsFontItalic = true };
+            Assert.Equal("p {font-family:Arial !important;color: #c00000 !important;font-size:12px !important;font-weight: bold !important;font-style: italic !important;}",
                 font.GetCssStyle("p"));
         }
 

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Groupdocs.Api.Contract;
 using Groupdocs.Api.Contract.Documents;
+using Groupdocs.Api.Contract.Signature;
 using Groupdocs.Common;
 using Xunit;
 
@@ -136,6 +137,45 @@ namespace Enterprise.Tests.Contract
                 Assert.Equal(XName.Get(root), XDocument.Parse(writer.ToString()).Root.Name);
                 Assert.IsType(type, xs.Deserialize(new StringReader(writer.ToString())));
             }
+        }
+
+        static T FromJson<T>(string json)
+        {
+            return (T)new DataContractJsonSerializer(typeof(T)).ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(json)));
+        }
+
+        static XDocument ToXml<T>(T value, out T back)
+        {
+            var xs = new XmlSerializer(typeof(T));
+            var writer = new StringWriter();
+            xs.Serialize(writer, value);
+            back = (T)xs.Deserialize(new StringReader(writer.ToString()));
+            return XDocument.Parse(writer.ToString());
+        }
+
+        [Fact]
+        public void MembersAreReadAndWrittenUnderTheirContractNames()
+        {
+            Assert.Equal(new[] { "e1" }, FromJson<DeleteQuestionnaireExecutionListResult>("{\"errors\":[\"e1\"]}").Errors);
+            var form = FromJson<SignatureFormSettingsInfo>("{\"notifyOwnerOnSign\":true,\"notifyOtherOnSign\":\"a@b.org\"}");
+            Assert.True(form.NotifyOwnerOnSign);
+            Assert.Equal("a@b.org", form.NotifyOtherOnSign);
+            var list = FromJson<SignaturePredefinedListSettingsInfo>("{\"name\":\"Cities\",\"values\":\"Oslo;Rome\"}");
+            Assert.Equal("Cities", list.Name);
+            Assert.Equal("Oslo;Rome", list.Values);
+
+            SignatureTemplateInfo template;
+            Assert.Equal("true", (string)ToXml(new SignatureTemplateInfo { OwnerShouldSign = true }, out template).Root.Element("ownerShouldSign"));
+            Assert.True(template.OwnerShouldSign);
+            SignatureTemplateDocumentsResult documents;
+            Assert.Equal("t1", (string)ToXml(new SignatureTemplateDocumentsResult { TemplateId = "t1" }, out documents).Root.Element("templateId"));
+            SignatureSignatureSettingsInfo settings;
+            Assert.Equal("Acme", (string)ToXml(new SignatureSignatureSettingsInfo { CompanyName = "Acme" }, out settings).Root.Element("companyName"));
+
+            JobInfo job;
+            var input = new JobInputDocument { SupportedOutputFileTypes = new global::System.Collections.Generic.List<string> { "pdf" } };
+            ToXml(new JobInfo { Documents = new JobDocumentsEntry { Inputs = new[] { input } } }, out job);
+            Assert.Equal(new[] { "pdf" }, job.Documents.Inputs.Single().SupportedOutputFileTypes);
         }
 
         [Fact]

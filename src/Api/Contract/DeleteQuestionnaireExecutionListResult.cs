@@ -12,8 +12,9 @@ namespace Groupdocs.Api.Contract
         [XmlArray("deletedItems")]
         [DataMember(Name = "deletedItems")]
         public string[] DeletedItems { get; set; }
-        [DataMember(Name = "execution_id")]
-        [XmlElement("execution_id")]
+        [DataMember(Name = "errors")]
+        [XmlArrayItem("error")]
+        [XmlArray("errors")]
         public string[] Errors { get; set; }
     }
 }

@@ -64,8 +64,7 @@ namespace Groupdocs.Api.Contract
 		/// Gets or sets Documents.
 		/// </summary>
 		[DataMember(Name = "documents")]
-		[XmlArray("documents")]
-		[XmlArrayItem("document")]
+		[XmlElement("documents")]
 		public JobDocumentsEntry Documents { get; set; }
 
 		/// <summary>

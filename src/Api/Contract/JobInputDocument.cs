@@ -73,6 +73,6 @@ namespace Groupdocs.Api.Contract
 		[DataMember(Name = "supported_output_file_types")]
 		[Swagger.Attributes.SwaggerApiProperty(Type = "string", IsArray = true)]
 		[XmlElement("supported_output_file_types")]
-		public System.Collections.Generic.IList<string> SupportedOutputFileTypes { get; set; }
+		public System.Collections.Generic.List<string> SupportedOutputFileTypes { get; set; }
     }
 }

@@ -70,7 +70,7 @@ namespace Groupdocs.Api.Contract
             if (!string.IsNullOrEmpty(this.FontFamily))
                 stylesString = string.Format("font-family:{0} !important;", FontFamily);
             if (!string.IsNullOrEmpty(this.FontColor))
-                stylesString += string.Format("color: {0} !important;", FontColor.Replace("#", string.Empty));
+                stylesString += string.Format("color: #{0} !important;", FontColor.Replace("#", string.Empty));
             if (this.FontSize != null)
                 stylesString += string.Format("font-size:{0}px !important;", FontSize.Value);
 

@@ -476,16 +476,16 @@ namespace Groupdocs.Api.Contract.Signature
         [XmlElement("waterMarkImage")]
         public string WaterMarkImage { get; set; }
         
-        [XmlElement("notifyOwnerOnSign ")]
-        [DataMember(Name = "notifyOwnerOnSign ")]
+        [XmlElement("notifyOwnerOnSign")]
+        [DataMember(Name = "notifyOwnerOnSign")]
         public bool NotifyOwnerOnSign { get; set; }
         
         [XmlElement("attachSignedDocument")]
         [DataMember(Name = "attachSignedDocument")]
         public bool AttachSignedDocument { get; set; }
         
-        [DataMember(Name = "notifyOtherOnSign ")]
-        [XmlElement("notifyOtherOnSign ")]
+        [DataMember(Name = "notifyOtherOnSign")]
+        [XmlElement("notifyOtherOnSign")]
         public string NotifyOtherOnSign { get; set; }
         
         [DataMember(Name = "canParticipantPrintForm")]
@@ -592,6 +592,7 @@ namespace Groupdocs.Api.Contract.Signature
         public SignaturePredefinedListInfo List { get; set; }
     }
 
+    [DataContract]
     public class SignaturePredefinedListSettingsInfo
     {
         [XmlElement("name")]

@@ -16,7 +16,7 @@ namespace Groupdocs.Api.Contract.Signature
         public string Name { get; set; }
 
         [DataMember(Name = "companyName")]
-        [XmlElement("CompanyName")]
+        [XmlElement("companyName")]
         public string CompanyName { get; set; }
 
         [DataMember(Name = "position")]

@@ -6,7 +6,7 @@ namespace Groupdocs.Api.Contract.Signature
     [DataContract]
     public class SignatureTemplateDocumentsResult : Result
     {
-        [XmlElement("templateIdId")]
+        [XmlElement("templateId")]
         [DataMember(Name = "templateId")]
         public string TemplateId { get; set; }
 

@@ -56,7 +56,7 @@ namespace Groupdocs.Api.Contract.Signature
         /// Gets or sets a flag which indicates whether owner should sign template or not.
         /// </summary>
         [DataMember(Name = "ownerShouldSign")]
-        [XmlElement("ownereShouldSign")]
+        [XmlElement("ownerShouldSign")]
         public bool OwnerShouldSign { get; set; }
 
         /// <summary>
