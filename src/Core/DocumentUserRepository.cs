@@ -72,10 +72,9 @@ namespace Groupdocs.Core
             // still being enumerated.
             var usersToRemove = _objectSet.Where(d => d.DocumentId == documentId).ToArray();
 
-            // result is overwritten on each pass, so the return value reflects only the last
-            // Remove. With no rows it stays true. Data errors here are not wrapped in
-            // GroupdocsCoreException.
-            Array.ForEach(usersToRemove, du => { result = Remove(du); }); 
+            // result turns false when any Remove fails. With no rows it stays true. Data errors
+            // here are not wrapped in GroupdocsCoreException.
+            Array.ForEach(usersToRemove, du => { result = Remove(du) && result; }); 
             return result; 
         }
 

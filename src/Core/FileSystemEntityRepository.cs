@@ -54,9 +54,9 @@ namespace Groupdocs.Core
         {
             try
             {
-                // A null folderId drops the parent test, so a file with this name in any folder
-                // can match. The first row found is returned.
-                return _objectSet.Where(f => f.UserId == userId && (folderId == null || f.ParentFolderId == folderId) && !f.IsFolder && f.Name == name).FirstOrDefault();
+                // A null folderId stands for the root: the user's folder with no parent. The first
+                // row found is returned.
+                return _objectSet.Where(f => f.UserId == userId && (folderId == null ? _context.Folders.Any(folder => folder.UserId == userId && folder.Id == f.ParentFolderId && folder.ParentId == null) : f.ParentFolderId == folderId) && !f.IsFolder && f.Name == name).FirstOrDefault();
             }
             catch (DataException e)
             {

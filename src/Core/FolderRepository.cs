@@ -159,8 +159,8 @@ namespace Groupdocs.Core
             try
             {
                 // The trailing slash keeps sibling folders out: for path "docs", "docs" and
-                // "docs/a" are counted but "docs2" is not.
-                string folderPath = string.Format("{0}/", path);
+                // "docs/a" are counted but "docs2" is not. The root (empty path) takes every folder.
+                string folderPath = string.IsNullOrEmpty(path) ? string.Empty : string.Format("{0}/", path);
                 var query = from folder in _context.Folders
                             join file in _context.Documents on folder.Id equals file.FolderId
                             where folder.UserId == userId &&

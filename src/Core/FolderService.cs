@@ -50,9 +50,9 @@ namespace Groupdocs.Core
 		{
 			Folder parent = _repository.Get(folderId);
 			// Path.Combine puts the platform separator between parent.Path and name, and returns
-			// name unchanged when name is rooted.
+			// name unchanged when name is rooted; AdjustPath then gives the stored slash form.
 			string path = Path.Combine(parent.Path, name);
-			return _repository.Get(userId, path);
+			return _repository.Get(userId, AdjustPath(path));
 		}
 
 		/// <summary>

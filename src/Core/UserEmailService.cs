@@ -77,7 +77,7 @@ namespace Groupdocs.Core
 
         public bool IsValid(string email)
         {
-            return Regex.IsMatch(email, @"^[-a-zA-Z0-9][-.a-zA-Z0-9]{0,}@(?:[-a-zA-Z0-9]+\.)+[a-zA-Z]{2,9}$");
+            return Regex.IsMatch(email, @"^[-a-zA-Z0-9_+][-.a-zA-Z0-9_+]{0,}@(?:[-a-zA-Z0-9]+\.)+[a-zA-Z]{2,9}$");
         }
     }
 }

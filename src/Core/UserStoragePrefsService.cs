@@ -52,24 +52,23 @@ namespace Groupdocs.Core
             Throw.IfNull(user, "user");
             Throw.IfNull(preferences, "preferences");
 
-            // Cleared first so only the target ends primary. If the target is the current primary,
-            // it is set back below.
+            // The old primary is cleared only when the user has a row for these preferences, so
+            // only the target ends primary. If the target is the current primary, it is set back below.
+            var userPrefs = _repository.GetUserPreferences(user, preferences);
             var primaryPrefs = _repository.GetUserPrimaryPreferences(user);
-            if (primaryPrefs != null)
+            if (primaryPrefs != null && userPrefs != null)
             {
                 primaryPrefs.IsPrimary = false;
                 _repository.Update(primaryPrefs);
             }
 
-            var userPrefs = _repository.GetUserPreferences(user, preferences);
             if (userPrefs != null)
             {
                 userPrefs.IsPrimary = true;
                 return _repository.Update(userPrefs);
             }
 
-            // Reached when the user has no row for these preferences. The old primary is already
-            // cleared by then.
+            // Reached when the user has no row for these preferences. The old primary stays.
             return false;
         }
 

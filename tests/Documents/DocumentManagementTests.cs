@@ -39,6 +39,9 @@ namespace Enterprise.Tests.Documents
                 Assert.True(management.RenameDocument(document, "final.docx"));
                 Assert.Equal("final.docx", versions.GetDocumentHeadVersion(document.Id).FileName);
                 Assert.Equal("contracts/2026/final.docx", management.GetDocumentPath(document));
+                var part = Seed.Document("tract", null);
+                Assert.True(management.AddUserDocument(owner.Id, "contracts/2026", part));
+                Assert.Equal("contracts/2026/tract", management.GetDocumentPath(part));
                 Assert.Equal(document.Id, management.GetDocument(document.Guid).Id);
 
                 Assert.True(management.SetDocumentSharers(document, new[] { "known@manage.test", "stranger@manage.test", "owner@manage.test" }));
@@ -63,6 +66,40 @@ namespace Enterprise.Tests.Documents
                 Assert.True(management.RemoveDocument(document.Id));
                 Assert.Null(management.FindDocument(owner.Id, "contracts/2026/final.docx"));
                 Assert.Empty(sharing.GetDocumentSharers(document.Id));
+            }
+        }
+
+        /// <summary>Account management that cannot create accounts.</summary>
+        private class NoNewAccounts : IAccountManagementService
+        {
+            private readonly IAccountManagementService _accounts;
+            public NoNewAccounts(IAccountManagementService accounts) { _accounts = accounts; }
+            public Account CreateAccount(string email, string userName, string lang) { return null; }
+            public User GetUser(long userId) { return _accounts.GetUser(userId); }
+            public User FindUser(string email) { return _accounts.FindUser(email); }
+        }
+
+        [Fact]
+        public void AnAddressWhoseAccountCannotBeMadeIsSkippedWhenSharing()
+        {
+            using (var db = new WelletraDb(Store))
+            {
+                var owner = Seed.User(db, "owner@skip.test");
+                var known = Seed.User(db, "known@skip.test");
+                new UserEmailRepository(db).Add(new UserEmail { UserId = known.Id, Address = known.UserName, IsPrimary = true });
+                var accounts = new NoNewAccounts(new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db)));
+                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));
+                var management = new DocumentManagementService(new DocumentService(new DocumentRepository(db)), new DocumentUserService(new DocumentUserRepository(db)),
+                    new DocumentVersionService(new DocumentVersionRepository(db)), new UserService(new UserRepository(db)), accounts, folders, null);
+                var document = Seed.Document("memo.docx", null);
+                Assert.True(management.AddUserDocument(owner.Id, "memos", document));
+
+                Assert.True(management.SetDocumentSharers(document, new[] { "nobody@skip.test", "known@skip.test" }));
+                Assert.Equal(known.Id, new DocumentUserService(new DocumentUserRepository(db)).GetDocumentSharers(document.Id).Single().Id);
+
+                var folder = folders.GetUserFolder(owner.Id, "memos");
+                Assert.True(folders.ShareFolder(folder.Id, new[] { "nobody@skip.test", "known@skip.test" }));
+                Assert.Equal(known.Id, new FolderService(new FolderRepository(db)).GetFolderSharers(folder.Id).Single().Id);
             }
         }
     }

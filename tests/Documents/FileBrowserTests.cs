@@ -62,6 +62,9 @@ namespace Enterprise.Tests.Documents
                 Assert.Null(files.GetUserFile(other.Id, a.Id));
                 Assert.Equal(c.Id, files.GetUserFile(user.Id, docs.Id, "c.pdf").Id);
                 Assert.Equal(StorageEntityAccessLevel.Full, files.GetUserFile(user.Id, shared.Id).Access);
+                // a null folder id looks in the user's root folder only
+                var rootC = Add(management, user.Id, "", "c.pdf");
+                Assert.Equal(rootC.Id, files.GetUserFile(user.Id, null, "c.pdf").Id);
             }
         }
 

@@ -49,6 +49,7 @@ namespace Enterprise.Tests.Documents
                 Assert.Equal(15, sizes.GetFolderSize(user.Id, "projects"));
                 Assert.Equal(5, sizes.GetFolderSize(user.Id, "projects/2026"));
                 Assert.Equal(0, sizes.GetFolderSize(user.Id, "system"));
+                Assert.Equal(15, sizes.GetFolderSize(user.Id, ""));
 
                 projects.Access = (byte)AccessLevel.Shared;
                 var year = folders.GetUserFolder(user.Id, "projects/2026");

@@ -41,7 +41,7 @@ namespace Enterprise.Tests.Documents
                 Assert.Equal(1, db.UserStoragePrefs.Count(p => p.UserId == user.Id && p.IsPrimary == true));
 
                 Assert.False(management.SetUserPrimaryStoragePreferences(user, new StoragePreferences { Id = 999 }));
-                Assert.Null(preferences.GetUserPrimaryPreferences(user.Id));
+                Assert.Equal(other.Id, preferences.GetUserPrimaryPreferences(user.Id).Id);
 
                 // the storage folders of a provider
                 var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), null, preferences);

@@ -34,6 +34,7 @@ namespace Enterprise.Tests.Users
                 Assert.Equal(2, emails.GetUserEmailsByUser((decimal)user.Id).Length);
                 Assert.Equal("first@records.test", emails.GetUserEmail(primary.Id).Address);
                 Assert.True(emails.IsValid("a.b-c@mail.example.org"));
+                Assert.True(emails.IsValid("first_last+news@mail.example.org"));
                 Assert.False(emails.IsValid("a@b"));
                 Assert.False(emails.IsValid(".a@mail.example.org"));
                 Assert.Throws<ArgumentNullException>(() => emails.GetUserEmailsByUser(null));

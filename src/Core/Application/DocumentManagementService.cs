@@ -141,11 +141,11 @@ namespace Groupdocs.Core.Application
                 {
                     if (documentSharers.All(x => x.Id != userId))
                     {
-                        result = result && this._documentUserSvc.AddDocumentUser(document.Id, userId);
+                        result = this._documentUserSvc.AddDocumentUser(document.Id, userId) && result;
                     }
                     else
                     {
-                        result = result && this._documentUserSvc.RemoveDocumentUser(document.Id, userId);
+                        result = this._documentUserSvc.RemoveDocumentUser(document.Id, userId) && result;
                     }
                 }
             });
@@ -198,7 +198,10 @@ namespace Groupdocs.Core.Application
                     }
                 }
 
-                this._documentUserSvc.AddDocumentUser(document.Id, sharer.Id);
+                if (sharer != null)
+                {
+                    this._documentUserSvc.AddDocumentUser(document.Id, sharer.Id);
+                }
             }
 
             // Shared when at least one earlier sharer was kept or a new one was added. For
@@ -251,7 +254,7 @@ namespace Groupdocs.Core.Application
             if (folder != null)
             {
                 var path = folder.Path;
-                return path.Contains(name) ? path : Path.Combine(path, name);
+                return Path.GetFileName(path) == name ? path : Path.Combine(path, name);
             }
 
             return name;

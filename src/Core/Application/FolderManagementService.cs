@@ -176,6 +176,11 @@ namespace Groupdocs.Core.Application
                     }
                 }
 
+                if (sharer == null)
+                {
+                    continue;
+                }
+
                 // The suffixed name keeps the shortcut from colliding with an existing folder,
                 // which CreateUserFolder would otherwise return instead of creating.
                 string path2 = this.CreateFolderShorcutPath(sharer.Id, string.Empty, openerName);
