@@ -423,12 +423,12 @@ namespace Groupdocs.Data.MsSql.Signature
                                                                                          .Replace(")", string.Empty),
                                                                                         "^\\d+$") &&
                                               a.Replace(".", string.Empty).Replace(")", string.Empty).Length < 11)
-                                    .Select(a => Convert.ToInt32(a.Replace(".", string.Empty).Replace(")", string.Empty))).
+                                    .Select(a => Convert.ToInt64(a.Replace(".", string.Empty).Replace(")", string.Empty))).
                                     ToList();
 
             if (numbers.Any())
             {
-                int max = numbers.Max();
+                long max = numbers.Max();
                 return string.Format("{0}.{1}", envelopeName, max + 1);
             }
             // When no existing name yields a number, the requested name is already free and is

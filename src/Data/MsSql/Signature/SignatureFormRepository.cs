@@ -281,7 +281,7 @@ namespace Groupdocs.Data.MsSql.Signature
             var nums =
                 similarNames.Where(
                     a => Regex.IsMatch(a.Replace("(", "").Replace(")", ""), @"^\d+$") && a.Replace("(", "").Replace(")", "").Length < 11)
-                    .Select(a => Convert.ToInt32(a.Replace("(", "").Replace(")", ""))).ToList();
+                    .Select(a => Convert.ToInt64(a.Replace("(", "").Replace(")", ""))).ToList();
             // With no form of that name or a numbered suffix, the requested name is returned
             // unchanged.
             if (!nums.HasElements()) return formName;

@@ -245,7 +245,7 @@ namespace Groupdocs.Data.MsSql.Signature
             // "2)" and "5)", which keep 0, 2 and 5, so the result is "Contract (6)". The length
             // limit keeps at most 10 digits.
             var names = clearName.Where(a => Regex.IsMatch(a.Replace("(", string.Empty).Replace(")", string.Empty), @"^\d+$") && a.Replace("(", string.Empty).Replace(")", string.Empty).Length < 11)
-                .Select(a => (Convert.ToInt32(a.Replace("(", string.Empty).Replace(")", string.Empty))))
+                .Select(a => (Convert.ToInt64(a.Replace("(", string.Empty).Replace(")", string.Empty))))
                 .ToList();
 
             // With no template of that name or its numbered copies, templateName is returned
@@ -255,7 +255,7 @@ namespace Groupdocs.Data.MsSql.Signature
                 return templateName;
             }
 
-            int count = names.Max();
+            long count = names.Max();
             return string.Format("{0} ({1})", templateName, count+1);
         }
     }

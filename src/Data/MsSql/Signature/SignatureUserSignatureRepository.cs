@@ -154,7 +154,7 @@ namespace Groupdocs.Data.MsSql.Signature
             a.Replace(signatureName, string.Empty).Length > 0 &&
             a.Replace(signatureName, string.Empty).Length < 11
             )
-        .Select(a => Convert.ToInt32(a.Replace(signatureName, string.Empty)))
+        .Select(a => Convert.ToInt64(a.Replace(signatureName, string.Empty)))
         .ToList();
 
       // If no numbered name remains, the requested name is returned unchanged.
