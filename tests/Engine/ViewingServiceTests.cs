@@ -180,6 +180,17 @@ namespace Enterprise.Tests.Engine
         }
 
         [Fact]
+        public void JavaScriptDescriptionOfAProjectReadsItsPageCountWhenNoDocumentIsOpen()
+        {
+            File.WriteAllBytes(Path.Combine(_files.Storage, "plan.mpp"), new byte[] { 1, 2, 3 });
+            Assert.Equal(1, Service().GeneratePageImages("plan.mpp", new ViewingOptions { Quality = 90, CheckFileDateTime = true }));
+
+            var description = Service().GenerateJavaScriptDescription("plan.mpp", false, true, returnConttents: true, quality: 90);
+            Assert.Contains("{\"id\":\"pg_0\"", description);
+            Assert.DoesNotContain("pg_1", description);
+        }
+
+        [Fact]
         public void PdfJobs()
         {
             var service = Service();

@@ -903,7 +903,8 @@ namespace Groupdocs.Engine.Viewing
                     {
                         Size firstimgSize = Groupdocs.Auxiliary.Image.GetSize(mystream);
                         var sb = new StringBuilder();
-                        for (int i = 0; i < openedDocument.PageCount; i++)
+                        int pageCount = openedDocument != null ? openedDocument.PageCount : GetPageCount(filePath);
+                        for (int i = 0; i < pageCount; i++)
                         {
                             if (i != 0) sb.Append(',');
                             sb.AppendFormat("{{\"id\":\"pg_{2}\",\"cssClass\":\"pagebackground.png\",\"width\":{0},\"height\":{1}, \"uri\": \"\", \"zoomWidth\": 0, \"zoomHeight\": 0}}", firstimgSize.Width, firstimgSize.Height, i);
@@ -1025,13 +1026,15 @@ namespace Groupdocs.Engine.Viewing
         public string GetPdfWithPrintDialog(string filePath)
         {
             _filePath = filePath;
-            IDocument document = ViewingDocumentFactory.CreatePdf(_filePath, WrappedStorage, OutputFolder, _tempStorage, null, false);
-            IFileStorage storage = _tempStorage;
-            string documentFolder = storage.MapFilePath(_filePath);
-            string printFilePath = Path.Combine(documentFolder,
-                Path.ChangeExtension(Path.GetFileNameWithoutExtension(_filePath) + "_print", ".pdf"));
-            document.Print(printFilePath);
-            return printFilePath;
+            using (IDocument document = ViewingDocumentFactory.CreatePdf(_filePath, WrappedStorage, OutputFolder, _tempStorage, null, false))
+            {
+                IFileStorage storage = _tempStorage;
+                string documentFolder = storage.MapFilePath(_filePath);
+                string printFilePath = Path.Combine(documentFolder,
+                    Path.ChangeExtension(Path.GetFileNameWithoutExtension(_filePath) + "_print", ".pdf"));
+                document.Print(printFilePath);
+                return printFilePath;
+            }
         }
 
         public int GetPageCount(string filePath, bool convertToPdfFirst = false)
@@ -1161,7 +1164,12 @@ namespace Groupdocs.Engine.Viewing
                 if (_document == null || filePath != _filePath || _lastWriteTimeUtc != lastWriteTimeUtc)
                 {
                     _filePath = filePath;
+                    IDocument previous = _document;
                     _document = OpenDocument(filePath, true, false, true, isLicensed, false);
+                    if (previous != null)
+                    {
+                        previous.Dispose();
+                    }
                     _lastWriteTimeUtc = File.GetLastWriteTimeUtc(mappedStoragePath);
                 }
 
