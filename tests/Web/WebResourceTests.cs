@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -153,6 +155,22 @@ namespace Enterprise.Tests.Web
             Assert.Equal("http://a.test", request.Headers["Access-Control-Allow-Origin"]);
             Assert.Equal("GET,POST", request.Headers["Access-Control-Allow-Methods"]);
             Assert.Equal("Content-Type, Accept", request.Headers["Access-Control-Allow-Headers"]);
+        }
+
+        [Fact]
+        public void LowercaseKeysAreTheSameUnderEveryCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                var settings = new Newtonsoft.Json.JsonSerializerSettings { ContractResolver = new Groupdocs.Web.UI.Assembly.InternalHttpHandlers.LowercaseContractResolver() };
+                Assert.Equal("{\"isinitialized\":true}", Newtonsoft.Json.JsonConvert.SerializeObject(new { IsInitialized = true }, settings));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

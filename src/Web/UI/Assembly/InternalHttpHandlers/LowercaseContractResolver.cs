@@ -12,11 +12,11 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
         }
         /// <summary>
         /// Lowercases the whole name, so OutputXmlPath becomes "outputxmlpath", not camel case. It
-        /// uses the current culture.
+        /// uses the invariant culture, so the keys are the same under every culture.
         /// </summary>
         protected override string ResolvePropertyName(string propertyName)
         {
-            return propertyName.ToLower();
+            return propertyName.ToLowerInvariant();
         }
     }
 }
