@@ -12,9 +12,9 @@ namespace Enterprise.Tests.Documents
     {
         private const string Store = "Data Source=DocumentManagementTests";
 
-        internal static DocumentManagementService Management(IWelletraDb db)
+        internal static DocumentManagementService Management(IWelletraDb db, IAccountManagementService accounts = null)
         {
-            var accounts = new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db));
+            accounts = accounts ?? new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db));
             var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));
             return new DocumentManagementService(new DocumentService(new DocumentRepository(db)), new DocumentUserService(new DocumentUserRepository(db)),
                 new DocumentVersionService(new DocumentVersionRepository(db)), new UserService(new UserRepository(db)), accounts, folders, null);
@@ -88,15 +88,14 @@ namespace Enterprise.Tests.Documents
                 var known = Seed.User(db, "known@skip.test");
                 new UserEmailRepository(db).Add(new UserEmail { UserId = known.Id, Address = known.UserName, IsPrimary = true });
                 var accounts = new NoNewAccounts(new AccountManagementService(new AccountRepository(db), new UserRepository(db), new UserEmailRepository(db)));
-                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, new StoragePreferencesService(new StoragePreferencesRepository(db)));
-                var management = new DocumentManagementService(new DocumentService(new DocumentRepository(db)), new DocumentUserService(new DocumentUserRepository(db)),
-                    new DocumentVersionService(new DocumentVersionRepository(db)), new UserService(new UserRepository(db)), accounts, folders, null);
+                var management = Management(db, accounts);
                 var document = Seed.Document("memo.docx", null);
                 Assert.True(management.AddUserDocument(owner.Id, "memos", document));
 
                 Assert.True(management.SetDocumentSharers(document, new[] { "nobody@skip.test", "known@skip.test" }));
                 Assert.Equal(known.Id, new DocumentUserService(new DocumentUserRepository(db)).GetDocumentSharers(document.Id).Single().Id);
 
+                var folders = new FolderManagementService(new FolderService(new FolderRepository(db)), accounts, null);
                 var folder = folders.GetUserFolder(owner.Id, "memos");
                 Assert.True(folders.ShareFolder(folder.Id, new[] { "nobody@skip.test", "known@skip.test" }));
                 Assert.Equal(known.Id, new FolderService(new FolderRepository(db)).GetFolderSharers(folder.Id).Single().Id);
