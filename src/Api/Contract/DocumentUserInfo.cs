@@ -23,7 +23,7 @@ namespace Groupdocs.Api.Contract
             }
             set
             {
-                this.SharedDate = new DateTime?(DateTimeConstants.Epoch.AddMilliseconds(value));
+                this.SharedDate = DateTimeConstants.Epoch.AddMilliseconds(value);
             }
         }
         public DateTime? SharedDate
