@@ -47,8 +47,8 @@ namespace Groupdocs.Core
         public bool RemoveToken(string token)
         {
             Throw.IfNull(token, "Claimed identifier cannot be null");
-            var t = this.FindToken(token);
-            return this._repository.Remove(t);
+            var authenticationToken = this.FindToken(token);
+            return this._repository.Remove(authenticationToken);
         }
 
         public AuthenticationToken FindToken(string token)

@@ -127,10 +127,10 @@ namespace Groupdocs.Core
                 var query = from item in _objectSet
                             where item.UserId == userId && item.SharedFolderId == folderId
                             select item;
-                var q = query.FirstOrDefault();
+                var sharedFolder = query.FirstOrDefault();
                 // Finding no shared copy for this user counts as success and returns true. Only
                 // the first matching copy is removed.
-                var r = q == null || this.Remove(q);
+                var r = sharedFolder == null || this.Remove(sharedFolder);
                 return r;
             }
             catch (DataException ex)

@@ -235,12 +235,12 @@ namespace Groupdocs.Core
         {
             try
             {
-                var jobs = (from d in this._context.JobDocuments
+                var jobDocuments = (from d in this._context.JobDocuments
                             where d.JobId == jobId && d.DocumentId == documentId
                             select d).Take(1).ToArray();
                 // When nothing matches, the array is empty and indexing it throws. The catch below
                 // wraps that, so this method throws rather than returning null.
-                return jobs[0];
+                return jobDocuments[0];
             }
             catch (Exception exc)
             {
@@ -358,11 +358,11 @@ namespace Groupdocs.Core
             {
                 // This holds the current UTC time. A job with no ScheduledTime is given this same
                 // time, so it always counts as due.
-                var nowPlus24H = DateTime.UtcNow;
+                var now = DateTime.UtcNow;
                 IQueryable<Job> jobs = from j in this._context.Jobs
                            where
                            (j.Status ?? -1) == (int)JobStatus.Scheduled
-                           && nowPlus24H >= (j.ScheduledTime ?? nowPlus24H)
+                           && now >= (j.ScheduledTime ?? now)
                            orderby j.Priority descending, j.RequestedTime ascending
                            select j;
                 // Zero or a negative count, including the default -1, returns every pending job.

@@ -154,7 +154,7 @@ namespace Groupdocs.Core.Application
             var folderSharers = this._folderSvc.GetFolderSharers(folderId);
             var sharersEmails = folderSharers.Select(x => x.UserName);
             var sharersExcept = sharersEmails.Except(sharers);
-            var openerName = Path.GetFileName(sharingFolder.Path);
+            var folderName = Path.GetFileName(sharingFolder.Path);
             foreach (var email in sharersExcept)
             {
                 var user = folderSharers.First(x => x.UserName == email);
@@ -183,8 +183,8 @@ namespace Groupdocs.Core.Application
 
                 // The suffixed name keeps the shortcut from colliding with an existing folder,
                 // which CreateUserFolder would otherwise return instead of creating.
-                string path2 = this.CreateFolderShorcutPath(sharer.Id, string.Empty, openerName);
-                var folder = CreateUserFolder(sharer.Id, path2);
+                string shortcutPath = this.CreateFolderShorcutPath(sharer.Id, string.Empty, folderName);
+                var folder = CreateUserFolder(sharer.Id, shortcutPath);
                 if (folder != null)
                 {
                     folder.SharedFolderId = folderId;
@@ -300,8 +300,8 @@ namespace Groupdocs.Core.Application
             }
 
             var dirName = Path.GetFileName(path);
-            var parentsPath = FolderService.AdjustPath(Path.Combine(parentsFolder.Path, dirName));
-            return this._folderSvc.GetFolder(parentsFolder.UserId, parentsPath);
+            var folderPath = FolderService.AdjustPath(Path.Combine(parentsFolder.Path, dirName));
+            return this._folderSvc.GetFolder(parentsFolder.UserId, folderPath);
         }
 
 
@@ -365,17 +365,17 @@ namespace Groupdocs.Core.Application
                 var parentsDir = FolderService.AdjustPath(Path.GetDirectoryName(path));
                 var parentsFolder = this.CreateUserFolderByPath(userId, parentsDir, preferencesId);
                 var dirName = Path.GetFileName(path);
-                var parentsPath = FolderService.AdjustPath(Path.Combine(parentsFolder.Path, dirName));
+                var folderPath = FolderService.AdjustPath(Path.Combine(parentsFolder.Path, dirName));
                 // Checked again because the resolved parent may belong to another user or path,
                 // where the child may already exist.
-                if ((folder = this._folderSvc.GetFolder(parentsFolder.UserId, parentsPath)) != null)
+                if ((folder = this._folderSvc.GetFolder(parentsFolder.UserId, folderPath)) != null)
                 {
                     return folder;
                 }
 
                 folder = new Data.Folder()
                 {
-                    Path = parentsPath,
+                    Path = folderPath,
                     Name = dirName,
                     CreatedOn = DateTime.Now.ToUniversalTime(),
                     ParentId = parentsFolder.Id,
