@@ -76,8 +76,7 @@ namespace Groupdocs.Core
                 var query = from item in _objectSet
                             where item.UserId == userId && item.StoragePreferencesId == storagePreferencesId
                             select item;
-                var compiled = query.ToArray();
-                return compiled;
+                return query.ToArray();
             }
             catch (DataException ex)
             {
@@ -111,8 +110,7 @@ namespace Groupdocs.Core
                             where item.SharedFolderId == folderId
                             select item;
                 // Removes the shared copies held by every user, not just one.
-                var r = this.Remove(query);
-                return r;
+                return this.Remove(query);
             }
             catch (DataException ex)
             {
@@ -130,8 +128,7 @@ namespace Groupdocs.Core
                 var sharedFolder = query.FirstOrDefault();
                 // Finding no shared copy for this user counts as success and returns true. Only
                 // the first matching copy is removed.
-                var r = sharedFolder == null || this.Remove(sharedFolder);
-                return r;
+                return sharedFolder == null || this.Remove(sharedFolder);
             }
             catch (DataException ex)
             {

@@ -425,7 +425,7 @@ namespace Groupdocs.Core
                 }
                 if (!string.IsNullOrEmpty(orderBy))
                 {
-                    query = orderAsc ? ((IOrderedQueryable<Job>)query).OrderBy(orderBy) : ((IOrderedQueryable<Job>)query).OrderByDescending(orderBy);
+                    query = orderAsc ? query.OrderBy(orderBy) : query.OrderByDescending(orderBy);
                 }
                 else
                 {
@@ -557,7 +557,7 @@ namespace Groupdocs.Core
                 // An empty status list yields a count of 0. A null array throws before the query
                 // runs, and that exception is not wrapped.
                 int[] statusIds = (from s in statuses
-                                   select (int)s).Cast<int>().ToArray();
+                                   select (int)s).ToArray();
                 var query = from j in this._objectSet
                             where statusIds.Contains(j.Status ?? -1)
                             select j;
