@@ -5,6 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Groupdocs.Auxiliary;
 using Groupdocs.Common;
+using Groupdocs.Core.Application;
 using Groupdocs.Core.Exceptions;
 using Groupdocs.Data;
 
@@ -593,7 +594,7 @@ namespace Groupdocs.Core
 					)
 					.Where(_ => _.du.UserId == userId
 						&& (_.du.Status ?? 0) != 2
-						&& _.d.Access == 1
+						&& _.d.Access == (byte)DocumentAccessLevel.Shared
 					)
 					.OrderByDescending(_ => _.du.AssignedDate)
 					.Select(_ => _.d);
@@ -703,7 +704,7 @@ namespace Groupdocs.Core
 						document => document.FolderId,
 						(folder, document) => new { f = folder, d = document })
 					.Where(_ => _.f.UserId == userId
-						&& (_.d.Access ?? 0) == 1)
+						&& (_.d.Access ?? 0) == (byte)DocumentAccessLevel.Shared)
 					.Select(_ => _.d)
 				: _context
 					.DocumentUsers
@@ -715,7 +716,7 @@ namespace Groupdocs.Core
 					.Where(_ => _.du.UserId == userId
 						&& (_.du.Status ?? 0) != 2
 						&& (!isDocumentUser || (_.du.Status ?? 0) == 0)
-						&& (_.d.Access ?? 0) == 1)
+						&& (_.d.Access ?? 0) == (byte)DocumentAccessLevel.Shared)
 					.Select(_ => _.d);
 			
 			// Unlike the public overload, the default ordering is by ID, which paging needs.
