@@ -26,7 +26,7 @@ namespace Groupdocs.Core
 
 		#endregion
 
-		#region IPlanStore Members
+		#region IPlanRepository Members
 
 		/// <summary>
 		/// Get active user plan
