@@ -23,8 +23,8 @@ namespace Groupdocs.Data.MsSql.Signature
             {
                 // Enum values become ints so they can be compared with StatusId inside the query.
                 // Passing no statuses matches nothing.
-                var s = statuses.Select(a => Convert.ToInt32(a)).ToList();
-                var query = (ObjectQuery<SignatureEnvelopeDocument>)this._context.SignatureEnvelopeDocuments.Where(a => a.SignatureEnvelope.UserGuid == guid && s.Contains(a.SignatureEnvelope.StatusId));
+                var statusIds = statuses.Select(a => Convert.ToInt32(a)).ToList();
+                var query = (ObjectQuery<SignatureEnvelopeDocument>)this._context.SignatureEnvelopeDocuments.Where(a => a.SignatureEnvelope.UserGuid == guid && statusIds.Contains(a.SignatureEnvelope.StatusId));
                 // OverwriteChanges makes database values replace those of entities already tracked
                 // by the context.
                 query.MergeOption = MergeOption.OverwriteChanges;

@@ -27,23 +27,23 @@ namespace Groupdocs.Data.MsSql.Signature
             {
                 // The envelope guid filter always applies. The other two guids only narrow the
                 // result.
-                var temp = this._context.SignatureEnvelopeFieldLocations.Where(a => a.SignatureEnvelopeField.SignatureEnvelope.Guid == envelopeGuid);
+                var locations = this._context.SignatureEnvelopeFieldLocations.Where(a => a.SignatureEnvelopeField.SignatureEnvelope.Guid == envelopeGuid);
                 // A null, empty or whitespace document guid means documents of every kind are
                 // kept.
                 if (!string.IsNullOrWhiteSpace(documentGuid))
                 {
-                    temp = temp.Where(d => d.EnvelopeDocumentGuid == documentGuid);
+                    locations = locations.Where(d => d.EnvelopeDocumentGuid == documentGuid);
                 }
 
                 // A null, empty or whitespace recipient guid means fields of all recipients are
                 // kept.
                 if (!string.IsNullOrWhiteSpace(recipientGuid))
                 {
-                    temp = temp.Where(d => d.SignatureEnvelopeField.SignatureEnvelopeRecipient.Guid == recipientGuid);
+                    locations = locations.Where(d => d.SignatureEnvelopeField.SignatureEnvelopeRecipient.Guid == recipientGuid);
                 }
 
                 // The query runs here, inside the try, so database errors end in the catch below.
-                return temp.ToArray();
+                return locations.ToArray();
             }
             catch (Exception ex)
             {

@@ -37,8 +37,8 @@ namespace Groupdocs.Data.MsSql.Signature
         {
             // Materialized once, so a lazy source is enumerated a single time and the same
             // instances are passed to both removals.
-            var l = entities.ToList();
-            foreach (var entity in l.ToList())
+            var fields = entities.ToList();
+            foreach (var entity in fields.ToList())
             {
                 // The navigation collection is copied because removing its items may change it
                 // while it is being read. The result of this removal is ignored.
@@ -47,7 +47,7 @@ namespace Groupdocs.Data.MsSql.Signature
 
             // Runs only after every field's placements were handed to the location repository. The
             // return value reflects the field removal alone.
-            return base.Remove(l);
+            return base.Remove(fields);
         }
 
         /// <summary>Remove provided item.</summary>

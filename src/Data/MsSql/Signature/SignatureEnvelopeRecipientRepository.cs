@@ -33,9 +33,9 @@ namespace Groupdocs.Data.MsSql.Signature
             {
                 // Statuses become ints for comparison with StatusId in the query. An empty list
                 // matches nothing.
-                var s = statuses.Select(a => Convert.ToInt32(a)).ToList();
+                var statusIds = statuses.Select(a => Convert.ToInt32(a)).ToList();
                 // Recipients with an empty e-mail are excluded.
-                var query = this._context.SignatureEnvelopeRecipients.Where(a => a.SignatureEnvelope.UserGuid == guid && s.Contains(a.SignatureEnvelope.StatusId) && a.Email != string.Empty);
+                var query = this._context.SignatureEnvelopeRecipients.Where(a => a.SignatureEnvelope.UserGuid == guid && statusIds.Contains(a.SignatureEnvelope.StatusId) && a.Email != string.Empty);
                 // At most one recipient is kept per e-mail address.
                 return query.DistinctBy(a => a.Email).ToArray();
             }

@@ -196,15 +196,15 @@ namespace Groupdocs.Data.MsSql.Signature
 
                 // Include is applied after paging. The cast holds only while every step above
                 // keeps the query an ObjectQuery.
-                var entriesSome = (ObjectQuery<SignatureEnvelope>)entities;
-                entriesSome.MergeOption = MergeOption.OverwriteChanges;
-                entriesSome = entriesSome.Include("SignatureEnvelopeRecipients")
+                var query = (ObjectQuery<SignatureEnvelope>)entities;
+                query.MergeOption = MergeOption.OverwriteChanges;
+                query = query.Include("SignatureEnvelopeRecipients")
                                          .Include("SignatureEnvelopeDocuments")
                                          .Include("SignatureEnvelopeTags")
                                          .Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
 
                 // Count is the total number of matches before paging, not the length of this page.
-                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = entriesSome.ToArray() };
+                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
                 return result;
             }
             catch (Exception)
@@ -256,11 +256,11 @@ namespace Groupdocs.Data.MsSql.Signature
                 var skip = (page - 1) * itemsPerPage;
                 entities = entities.Skip(skip).Take(itemsPerPage);
 
-                var entriesSome = (ObjectQuery<SignatureEnvelope>)entities;
-                entriesSome.MergeOption = MergeOption.OverwriteChanges;
-                entriesSome = entriesSome.Include("SignatureEnvelopeRecipients").Include("SignatureEnvelopeDocuments").Include("SignatureEnvelopeTags").Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
+                var query = (ObjectQuery<SignatureEnvelope>)entities;
+                query.MergeOption = MergeOption.OverwriteChanges;
+                query = query.Include("SignatureEnvelopeRecipients").Include("SignatureEnvelopeDocuments").Include("SignatureEnvelopeTags").Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
 
-                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = entriesSome.ToArray() };
+                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
                 return result;
             }
             catch (Exception)
@@ -284,16 +284,16 @@ namespace Groupdocs.Data.MsSql.Signature
                                 orderby entity.Id descending
                                 select entity);
 
-                var entriesSome = (ObjectQuery<SignatureEnvelope>)entities;
-                entriesSome.MergeOption = MergeOption.OverwriteChanges;
-                entriesSome = entriesSome.Include("SignatureEnvelopeRecipients")
+                var query = (ObjectQuery<SignatureEnvelope>)entities;
+                query.MergeOption = MergeOption.OverwriteChanges;
+                query = query.Include("SignatureEnvelopeRecipients")
                                          .Include("SignatureEnvelopeDocuments")
                                          .Include("SignatureEnvelopeTags")
                                          .Include("SignatureEnvelopeWidgets.SignatureEnvelopeWidgetExports")
                                          .Include("SignatureEnvelopeWidgets.SignatureDocumentWidgetsExports.SignatureExportPage")
                                          .Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
 
-                return entriesSome;
+                return query;
             }
             catch (Exception)
             {

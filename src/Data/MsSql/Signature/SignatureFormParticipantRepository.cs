@@ -48,9 +48,9 @@ namespace Groupdocs.Data.MsSql.Signature
                 var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.StatusId == (int) (short) status)
                     .OrderByDescending(d => d.Id);
                 data.MergeOption = MergeOption.OverwriteChanges;
-                var forms = data.Include("Contact").Include("SignatureForm")
+                var participants = data.Include("Contact").Include("SignatureForm")
                     .Include("SignatureFormParticipantDocuments");
-                return forms.ToArray();
+                return participants.ToArray();
             }
             catch (Exception)
             {
@@ -65,8 +65,8 @@ namespace Groupdocs.Data.MsSql.Signature
             // lookups, query failures are not caught here and reach the caller.
             var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.SignatureFormParticipantDocuments.Any(d => d.DocumentMd5 == md5));
             data.MergeOption = MergeOption.OverwriteChanges;
-            var forms = data.Include("Contact");
-            return forms.FirstOrDefault();
+            var participants = data.Include("Contact");
+            return participants.FirstOrDefault();
         }
         
     }

@@ -39,11 +39,11 @@ namespace Groupdocs.Data.MsSql.Signature
     {
       try
       {
-        SignatureRole[] query = _context.SignatureRoles.ToArray();
+        SignatureRole[] roles = _context.SignatureRoles.ToArray();
 
-        DetachAll(_context.SignatureRoles, query);
+        DetachAll(_context.SignatureRoles, roles);
 
-        return query;
+        return roles;
       }
       catch (Exception e)
       {

@@ -116,14 +116,14 @@ namespace Groupdocs.Data.MsSql.Signature
 
         // Include and MergeOption are applied after Skip/Take, so only the loaded page carries the
         // related storage.
-        var docs = (ObjectQuery<SignatureUserSignature>)defaultList;
-        docs.MergeOption = MergeOption.OverwriteChanges;
-        docs = docs.Include("SignatureDataStorage");
+        var signatures = (ObjectQuery<SignatureUserSignature>)defaultList;
+        signatures.MergeOption = MergeOption.OverwriteChanges;
+        signatures = signatures.Include("SignatureDataStorage");
 
         return new PagedResult<SignatureUserSignature>
         {
           Count = count,
-          Entities = docs.ToArray()
+          Entities = signatures.ToArray()
         };
       }
       catch (Exception)
