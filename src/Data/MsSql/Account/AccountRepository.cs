@@ -84,7 +84,7 @@ namespace Groupdocs.Data.MsSql.Account
 
 			try
 			{
-				var accountIds = _context.Accounts
+				return _context.Accounts
 					.Join(_context.SubscriptionPlans, account => account.SubscriptionPlanId, plan => plan.Id, (account, plan) => new { Account = account, Plan = plan })
 					.Where(obj => obj.Plan.Price.HasValue && obj.Plan.Price == freePlanPrice
 						&& (obj.Account.Status.HasValue && obj.Account.Status == accountActiveStatus || obj.Account.Status == null)
@@ -92,8 +92,6 @@ namespace Groupdocs.Data.MsSql.Account
 						&& obj.Account.LastAccessedOn.Value > inactiveTo && obj.Account.LastAccessedOn.Value < inactiveFrom)
 					.Select(obj => obj.Account)
 					.ToArray();
-
-				return accountIds;
 			}
 			catch (DataException ex)
 			{

@@ -77,7 +77,7 @@ namespace Groupdocs.Data.MsSql.Account
             {
                 // The address is looked up in UserEmails and not in UserName. If several users
                 // share the address, the first match is returned.
-                var result =
+                return
                     _context.Users.Join(_context.UserEmails,
                                         u => u.Id,
                                         ue => ue.UserId,
@@ -85,8 +85,6 @@ namespace Groupdocs.Data.MsSql.Account
                             .Where(el => el.UserEmail.Address == email)
                             .Select(item => item.User)
                             .FirstOrDefault();
-
-                return result;
             }
             catch (DataException ex)
             {

@@ -37,14 +37,12 @@ namespace Groupdocs.Data.MsSql.Signature
                         select entity));
                 entities.MergeOption = MergeOption.OverwriteChanges;
 
-                var result = entities.Include("SignatureEnvelopeRecipients")
+                return entities.Include("SignatureEnvelopeRecipients")
                                         .Include("SignatureEnvelopeDocuments")
                                         .Include("SignatureEnvelopeTags")
                                         .Include("SignatureEnvelopeWidgets.SignatureEnvelopeWidgetExports")
                                         .Include("SignatureEnvelopeWidgets.SignatureDocumentWidgetsExports.SignatureExportPage")
                                         .FirstOrDefault();
-
-                return result;
             }
             catch (Exception exception)
             {
@@ -68,15 +66,13 @@ namespace Groupdocs.Data.MsSql.Signature
                                                                  select entity));
                 entities.MergeOption = MergeOption.OverwriteChanges;
 
-                var result = entities.Include("SignatureEnvelopeRecipients")
+                return entities.Include("SignatureEnvelopeRecipients")
                                      .Include("SignatureEnvelopeDocuments")
                                      .Include("SignatureEnvelopeTags")
                                      .Include("SignatureEnvelopeWidgets.SignatureEnvelopeWidgetExports")
                                      .Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget")
                                      .Include("SignatureEnvelopeWidgets.SignatureDocumentWidgetsExports.SignatureExportPage")
                                      .FirstOrDefault();
-
-                return result;
             }
             catch (Exception exception)
             {
@@ -204,8 +200,7 @@ namespace Groupdocs.Data.MsSql.Signature
                                          .Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
 
                 // Count is the total number of matches before paging, not the length of this page.
-                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
-                return result;
+                return new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
             }
             catch (Exception)
             {
@@ -260,8 +255,7 @@ namespace Groupdocs.Data.MsSql.Signature
                 query.MergeOption = MergeOption.OverwriteChanges;
                 query = query.Include("SignatureEnvelopeRecipients").Include("SignatureEnvelopeDocuments").Include("SignatureEnvelopeTags").Include("SignatureEnvelopeWidgets.SignatureDocumentWidget.SignatureWidget");
 
-                var result = new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
-                return result;
+                return new PagedResult<SignatureEnvelope>() { Count = count, Entities = query.ToArray() };
             }
             catch (Exception)
             {
@@ -362,13 +356,11 @@ namespace Groupdocs.Data.MsSql.Signature
                 // The enum values become an integer list that is translated to an SQL IN. With no
                 // statuses given, no rows match and the array is empty.
                 var statusIds = statuses.Select(a => Convert.ToInt32(a)).ToList();
-                var entities = (from entity in _context.SignatureEnvelopes
+                return (from entity in _context.SignatureEnvelopes
                                 where entity.UserGuid == guid && statusIds.Contains((int)entity.StatusId)
                                 select entity.CreatedDateTime)
                                 .ToArray().OrderByDescending(a => a.Date)
                                 .Select(a => a.Date).Distinct().ToArray();
-
-                return entities;
             }
             catch (Exception)
             {
@@ -386,13 +378,11 @@ namespace Groupdocs.Data.MsSql.Signature
             try
             {
                 var statusIds = statuses.Select(a => Convert.ToInt32(a)).ToList();
-                var entities = (from entity in _context.SignatureEnvelopes
+                return (from entity in _context.SignatureEnvelopes
                                 where entity.UserGuid == guid && statusIds.Contains((int)entity.StatusId)
                                 select entity.UpdatedDateTime)
                                 .ToArray().OrderByDescending(a => a.Date)
                                 .Select(a => a.Date).Distinct().ToArray();
-
-                return entities;
             }
             catch (Exception)
             {

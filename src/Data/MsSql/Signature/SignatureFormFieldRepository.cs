@@ -30,8 +30,7 @@ namespace Groupdocs.Data.MsSql.Signature
                 data.MergeOption = MergeOption.OverwriteChanges;
                 // Loads the participant and its contact in the same query. Returns null when no
                 // field has this id.
-                var obj = data.Include("SignatureFormParticipant.Contact").FirstOrDefault();
-                return obj;
+                return data.Include("SignatureFormParticipant.Contact").FirstOrDefault();
             }
             catch (Exception e)
             {
@@ -51,9 +50,8 @@ namespace Groupdocs.Data.MsSql.Signature
                 // form. A null result means either no match or a logged failure.
                 var data = (ObjectQuery<SignatureFormField>)_context.SignatureFormFields.Where(p => p.Guid == guid);
                 data.MergeOption = MergeOption.OverwriteChanges;
-                var obj = data.Include("SignatureFormParticipant.SignatureFormParticipantDocuments").Include("SignatureFormParticipant.Contact").Include("SignatureFormParticipant.SignatureForm")
+                return data.Include("SignatureFormParticipant.SignatureFormParticipantDocuments").Include("SignatureFormParticipant.Contact").Include("SignatureFormParticipant.SignatureForm")
                        .FirstOrDefault();
-                return obj;
             }
             catch (Exception e)
             {

@@ -24,10 +24,9 @@ namespace Groupdocs.Data.MsSql.Signature
                 // either no match or a logged failure.
                 var data = (ObjectQuery<SignatureFormParticipant>)_context.SignatureFormParticipants.Where(p => p.Guid == guid);
                 data.MergeOption = MergeOption.OverwriteChanges;
-                var obj = data.Include("Contact").Include("SignatureForm")
+                return data.Include("Contact").Include("SignatureForm")
                     .Include("SignatureFormParticipantDocuments.SignatureFormParticipantFieldResponses")
                     .FirstOrDefault();
-                return obj;
             }
             catch (Exception e)
             {

@@ -39,9 +39,8 @@ namespace Groupdocs.Data.MsSql.Signature
         // discarding unsaved in-memory edits.
         query.MergeOption = MergeOption.OverwriteChanges;
 
-        var userSignatures = query.Include("SignatureDataStorage")
+        return query.Include("SignatureDataStorage")
                               .ToArray();
-        return userSignatures;
       }
       catch (Exception ex)
       {
@@ -67,9 +66,8 @@ namespace Groupdocs.Data.MsSql.Signature
 
         query.MergeOption = MergeOption.OverwriteChanges;
 
-        var userSignatures = query.Include("SignatureDataStorage")
+        return query.Include("SignatureDataStorage")
                               .FirstOrDefault();
-        return userSignatures;
       }
       catch (Exception ex)
       {
