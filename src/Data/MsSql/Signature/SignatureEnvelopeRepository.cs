@@ -97,10 +97,10 @@ namespace Groupdocs.Data.MsSql.Signature
                 // -32768 (Int16.MinValue) means "no status filter". It is set again after a failed
                 // TryParse because TryParse sets statusId to 0 on failure, which would otherwise
                 // filter on status 0.
-                short statusId = -32768;
+                short statusId = Int16.MinValue;
                 if (!String.IsNullOrEmpty(status) && !Int16.TryParse(status, out statusId))
                 {
-                    statusId = -32768;
+                    statusId = Int16.MinValue;
                 }
 
                 IQueryable<SignatureEnvelope> entities = from entity in _context.SignatureEnvelopes
@@ -121,7 +121,7 @@ namespace Groupdocs.Data.MsSql.Signature
                                select entity;
                 }
 
-                if (statusId != -32768)
+                if (statusId != Int16.MinValue)
                 {
                     // A status below -1 means "exclude": "-3" keeps every envelope whose StatusId
                     // is not 3. Values of -1 and above must match StatusId exactly.
@@ -220,16 +220,16 @@ namespace Groupdocs.Data.MsSql.Signature
         {
             try
             {
-                short statusId = -32768;
+                short statusId = Int16.MinValue;
                 if (!String.IsNullOrEmpty(status) && !Int16.TryParse(status, out statusId))
                 {
-                    statusId = -32768;
+                    statusId = Int16.MinValue;
                 }
 
                 // Unlike GetForUser, an envelope is matched here only through its recipients,
                 // never by owner. The status filter is an exact match with no exclusion form.
                 IQueryable<SignatureEnvelope> entities = from entity in _context.SignatureEnvelopes
-                                                         where ((statusId == -32768 || entity.StatusId == statusId)) && 
+                                                         where ((statusId == Int16.MinValue || entity.StatusId == statusId)) && 
                                                             ((id != -1 && entity.SignatureEnvelopeRecipients.Any(m => m.UserId == id)) ||
                                                                 (email != string.Empty && entity.SignatureEnvelopeRecipients.Any(m => m.Email == email)))
                                                          orderby entity.Id descending
@@ -441,7 +441,7 @@ namespace Groupdocs.Data.MsSql.Signature
             // StatusDateTime to dateTime. The int cast drops fractional minutes.
             return (from entity in envelopes
                     where !entity.IsDemo && entity.ExpireTime > 0 && EntityFunctions.DiffMinutes(entity.StatusDateTime, dateTime) >= ((int?)(int)(1440d * (double)entity.ExpireTime))
-                    && entity.SignatureEnvelopeRecipients.OrderBy(a => a.Order).Any(a => a.StatusId != 4)
+                    && entity.SignatureEnvelopeRecipients.OrderBy(a => a.Order).Any(a => a.StatusId != (int)EnvelopeRecipientStatus.Signed)
                     select entity).ToArray();
         }
 
@@ -464,7 +464,7 @@ namespace Groupdocs.Data.MsSql.Signature
                     where !entity.IsDemo && entity.StepExpireTime > 0
                     from recipient in entity.SignatureEnvelopeRecipients
                     select new { envelope = entity, recipient })
-                    .Where(entity => entity.recipient.StatusId == 1 &&
+                    .Where(entity => entity.recipient.StatusId == (int)EnvelopeRecipientStatus.Notified &&
                         EntityFunctions.DiffMinutes(entity.recipient.StatusDateTime, dateTime) >= ((int?)(int)(1440d * (double)entity.envelope.StepExpireTime)))
                     .Select(entity => entity.recipient);
             recipients.MergeOption = MergeOption.OverwriteChanges;
@@ -495,7 +495,7 @@ namespace Groupdocs.Data.MsSql.Signature
                     where !entity.IsDemo && entity.ReminderTime > 0
                     from recipient in entity.SignatureEnvelopeRecipients
                     select new { envelope = entity, recipient })
-                    .Where(entity => entity.recipient.StatusId == 1 &&
+                    .Where(entity => entity.recipient.StatusId == (int)EnvelopeRecipientStatus.Notified &&
                         EntityFunctions.DiffMinutes(entity.recipient.NotificationDateTime, dateTime) >= ((int?)(int)(1440d * (double)entity.envelope.ReminderTime)))
                     .Select(entity => entity.recipient);
             recipients.MergeOption = MergeOption.OverwriteChanges;

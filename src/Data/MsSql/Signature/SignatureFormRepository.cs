@@ -143,10 +143,10 @@ namespace Groupdocs.Data.MsSql.Signature
             {
                 // -32768 stands for "no status filter". An empty or unparseable status string
                 // leaves it in place.
-                var statusShort = ((short) -32768); // using this value as null
+                var statusShort = Int16.MinValue; // using this value as null
                 if (!string.IsNullOrEmpty(status) && !Int16.TryParse(status, out statusShort))
                 {
-                    statusShort = ((short) -32768);
+                    statusShort = Int16.MinValue;
                 }
                 // Newest id first is the default order, and a paged Skip relies on the query being
                 // ordered.
@@ -175,7 +175,7 @@ namespace Groupdocs.Data.MsSql.Signature
                             form => form.SignatureFormDocuments.Any(d => d.OriginalDocumentMD5 == originalDocumentMD5));
                 }
 
-                if (statusShort != ((short) -32768))
+                if (statusShort != Int16.MinValue)
                 {
                     // A status below -1 excludes that status rather than matching it, so "-3"
                     // lists every form whose status is not 3. A status of -1 or above is matched
