@@ -152,7 +152,7 @@ namespace Groupdocs.Data.MsSql.Signature
                 // ordered.
                 var entities =
                     _context.SignatureForms
-                        .Where(form => ((decimal) form.UserId) == id)
+                        .Where(form => form.UserId == id)
                         .OrderByDescending(form => form.Id).AsQueryable();
 
                 if (!string.IsNullOrEmpty(name))
@@ -184,13 +184,13 @@ namespace Groupdocs.Data.MsSql.Signature
                     {
                         entities =
                             entities.Where(
-                                form => ((int) form.StatusId) != (((int) statusShort)*(-1)));
+                                form => form.StatusId != statusShort*(-1));
                     }
                     else
                     {
                         entities =
                             entities.Where(
-                                form => ((int) form.StatusId) == ((int) statusShort));
+                                form => form.StatusId == statusShort);
                     }
                 }
 
@@ -209,7 +209,7 @@ namespace Groupdocs.Data.MsSql.Signature
                 var count = entities.Count();
                 // Example: 25 matches at 10 per page gives 3 pages, and a requested page 5 is
                 // clamped to 3, skipping 20.
-                var pages = Convert.ToInt32(Math.Ceiling(((float) count)/((float) itemsPerPage)));
+                var pages = Convert.ToInt32(Math.Ceiling((float) count/itemsPerPage));
 
                 if (page < 1)
                 {
