@@ -402,14 +402,14 @@ namespace Groupdocs.Data.MsSql.Signature
             // Names that start with the base name are loaded, excluding this envelope's own name.
             // The exact base name maps to "0", and other names have "base." stripped. For example,
             // "Contract" and "Contract.2" yield "0" and "2", so the result is "Contract.3".
-            var entities = (from entity in _context.SignatureEnvelopes
+            var names = (from entity in _context.SignatureEnvelopes
                             where entity.UserId == userId && entity.Name.StartsWith(envelopeName) &&
                             (entity.Id != envelopeId)
                             select entity.Name != envelopeName ? entity.Name.Replace(envelopeName + ".", string.Empty) : "0").ToList();
 
             // Only values that are a whole number shorter than 11 characters, after dots and ")"
             // are removed, are converted to numbers.
-            var numbers = entities.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a.Replace(".", string.Empty)
+            var numbers = names.Where(a => System.Text.RegularExpressions.Regex.IsMatch(a.Replace(".", string.Empty)
                                                                                          .Replace(")", string.Empty),
                                                                                         "^\\d+$") &&
                                               a.Replace(".", string.Empty).Replace(")", string.Empty).Length < 11)

@@ -255,8 +255,8 @@ namespace Groupdocs.Data.MsSql.Signature
                 return templateName;
             }
 
-            long count = names.Max();
-            return string.Format("{0} ({1})", templateName, count+1);
+            long max = names.Max();
+            return string.Format("{0} ({1})", templateName, max+1);
         }
     }
 }
