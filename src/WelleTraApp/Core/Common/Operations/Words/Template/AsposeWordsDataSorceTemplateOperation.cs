@@ -108,16 +108,16 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
         public override void Perform()
         {
             if (GetDataSet() != null)
-                Perform1();
+                PerformWithDataSet();
             else
-                Perform2();
+                PerformWithDataTables();
         }
 
         /// <summary>
         /// Merges every table of the data set into a single clone, giving at most one document. On
         /// any exception the result is an empty array, not a partly merged document.
         /// </summary>
-        private void Perform1()
+        private void PerformWithDataSet()
         {
             try
             {
@@ -157,7 +157,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
         /// empty table yields an empty result. A missing or empty table array throws and is caught,
         /// which also yields an empty result.
         /// </summary>
-        private void Perform2()
+        private void PerformWithDataTables()
         {
             try
             {
