@@ -50,12 +50,12 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
 
         static Field[] ToFields(IEnumerable<string> names)
         {
-            return names.Select(FindField).ToArray();
+            return names.Select(ToField).ToArray();
         }
 
         static Field[] ToReaderFields(IEnumerable<string> names)
         {
-            return names.Select(FindFieldReader).ToArray();
+            return names.Select(ToReaderField).ToArray();
         }
                 
         /// <summary>
@@ -197,7 +197,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
          /// <summary>
          /// Only the name is set; IsRequired and the type keep their defaults.
          /// </summary>
-         static Field FindField(String name)
+         static Field ToField(String name)
          {
              Field field = new Field();
              field.Name = name;
@@ -215,7 +215,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
          /// Names that start with "image" are typed Image. The check is case-sensitive, so
          /// "imageLogo" becomes Image and "ImageLogo" stays Text.
          /// </summary>
-         static Field FindFieldReader(String name)
+         static Field ToReaderField(String name)
          {
              Field field = new Field();
              field.Name = name;
