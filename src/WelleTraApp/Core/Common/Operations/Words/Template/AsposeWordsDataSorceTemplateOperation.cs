@@ -95,9 +95,9 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
             DocumentTemplateResult result = new DocumentTemplateResult();
             result.Words = parsed.GetWords().Select(ToApi).ToArray();
             // Passed by ref so CreateField advances one shared counter across all fields. Any null
-            // that CreateField returns is dropped by IsRequired2.
+            // that CreateField returns is dropped by IsPresent.
             int regionCounter = 1;
-            result.Fields = fieldInfos.Select(info => CreateField(info, doc, builder, ref regionCounter, onlyRequired)).Where(IsRequired2).ToArray();
+            result.Fields = fieldInfos.Select(info => CreateField(info, doc, builder, ref regionCounter, onlyRequired)).Where(IsPresent).ToArray();
 
             return result;
         }
@@ -234,7 +234,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
              return field;
          }
 
-        static bool IsRequired2(Field f)
+        static bool IsPresent(Field f)
         {
             return f != null;
         }
