@@ -43,7 +43,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
             return field;
         }
 
-        private sealed partial class HandleMergeImageFieldFromBlob_AddRtf
+        private sealed partial class HandleMergeImageFieldFromBlob
         {
             /// <summary>
             /// Other values go in as text.

@@ -128,7 +128,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
                 Groupdocs.Engine.Documents.WordsDocument cdoc = (Groupdocs.Engine.Documents.WordsDocument)template.Clone();
                 // Regions that no table fills are removed from the output.
                 cdoc.GetDocument().MailMerge.CleanupOptions = Aspose.Words.Reporting.MailMergeCleanupOptions.RemoveUnusedRegions;
-                cdoc.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob_AddRtf();
+                cdoc.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob();
                 foreach (var table in GetDataSet().Tables)
                 {
                     // A table named "Images" (any letter case) is merged as plain fields. Every
@@ -175,7 +175,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
                     // A fresh clone for each row means every row merges into the unmerged
                     // template.
                     clone = (Groupdocs.Engine.Documents.WordsDocument)template.Clone();
-                    clone.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob_AddRtf();
+                    clone.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob();
                     // Fields that contain merge fields are removed along with them after merging.
                     clone.GetDocument().MailMerge.CleanupOptions = Aspose.Words.Reporting.MailMergeCleanupOptions.RemoveContainingFields;
                     clone.GetDocument().MailMerge.Execute(dr);
@@ -254,11 +254,11 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
             return res;
         }
 
-        private sealed partial class HandleMergeImageFieldFromBlob_AddRtf : IFieldMergingCallback
+        private sealed partial class HandleMergeImageFieldFromBlob : IFieldMergingCallback
         {
             private DocumentBuilder builder;
 
-            public HandleMergeImageFieldFromBlob_AddRtf()
+            public HandleMergeImageFieldFromBlob()
             {
             }
         }
