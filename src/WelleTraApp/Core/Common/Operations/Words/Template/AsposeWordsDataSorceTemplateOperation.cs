@@ -245,13 +245,12 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
         static Groupdocs.Engine.Documents.DocumentTemplateWord ToApi(ParsedWord word)
         {
 
-            var word2 = new Word();
-            word2.Position = word.GetPosition();
-            word2.Value = word.GetText();
-            var res = word2;
+            var apiWord = new Word();
+            apiWord.Position = word.GetPosition();
+            apiWord.Value = word.GetText();
 
 
-            return res;
+            return apiWord;
         }
 
         private sealed partial class HandleMergeImageFieldFromBlob : IFieldMergingCallback
