@@ -426,9 +426,9 @@ namespace Groupdocs.Engine.Viewing
 
                                 using (new InterProcessLock(localPageFilePath))
                                 {
-                                    string strTagText = File.ReadAllText(localPageFilePath);
+                                    string pageHtml = File.ReadAllText(localPageFilePath);
 
-                                    var body = regexBody.Match(strTagText).Groups[2].ToString();
+                                    var body = regexBody.Match(pageHtml).Groups[2].ToString();
                                     body = tagRemover.Replace(body, string.Empty, 1);
 
                                     File.WriteAllText(localPageFilePath, body);
@@ -617,25 +617,25 @@ namespace Groupdocs.Engine.Viewing
         public string GetPageHtml(string filePath, int pageIndex)
         {
             string text;
-            string pageDirectory;
+            string cssFilePath;
 
             string pageFileName = string.Format(_htmlPageFileNameTemplate, pageIndex);
             string cacheName = GetDocumentCacheFolder(filePath);
             IFileStorage storage = _cacheStorage ?? UnwrappedStorage;
 
-            string localPathToDocumentImage = ImagesRootFolder;
+            string cacheRootFolder = ImagesRootFolder;
             if (_cacheStorage != null)
             {
-                localPathToDocumentImage = string.Empty;
+                cacheRootFolder = string.Empty;
             }
 
-            string pathToPageImage = Path.Combine(localPathToDocumentImage, cacheName, pageFileName);
-            string absolutePath = storage.MapFilePath(pathToPageImage);
+            string pageFilePath = Path.Combine(cacheRootFolder, cacheName, pageFileName);
+            string absolutePath = storage.MapFilePath(pageFilePath);
             var fileLock = new InterProcessLock(absolutePath);
 
             try
             {
-                using (Stream fileStream = storage.GetFile(pathToPageImage))
+                using (Stream fileStream = storage.GetFile(pageFilePath))
                 using (StreamReader strReader = new StreamReader(fileStream))
                 {
                     text = strReader.ReadToEnd();
@@ -646,17 +646,17 @@ namespace Groupdocs.Engine.Viewing
                 fileLock.Dispose();
             }
 
-            string cssDirectory = Path.Combine(localPathToDocumentImage, cacheName, string.Format(_htmlResourceDirectoryName + "{0}", pageIndex));
-            pageDirectory = Path.Combine(cssDirectory, _cssFileName);
-            string absoluteTempPath = storage.MapFilePath(pageDirectory);
-            var fileLock1 = new InterProcessLock(absoluteTempPath);
+            string cssDirectory = Path.Combine(cacheRootFolder, cacheName, string.Format(_htmlResourceDirectoryName + "{0}", pageIndex));
+            cssFilePath = Path.Combine(cssDirectory, _cssFileName);
+            string absoluteTempPath = storage.MapFilePath(cssFilePath);
+            var cssFileLock = new InterProcessLock(absoluteTempPath);
 
             string styles = null;
             try
             {
-                if (storage.FileExists(pageDirectory))
+                if (storage.FileExists(cssFilePath))
                 {
-                    using (Stream stream = storage.GetFile(pageDirectory))
+                    using (Stream stream = storage.GetFile(cssFilePath))
                     using (StreamReader strReader = new StreamReader(stream))
                     {
                         styles = strReader.ReadToEnd();
@@ -665,7 +665,7 @@ namespace Groupdocs.Engine.Viewing
             }
             finally
             {
-                fileLock1.Dispose();
+                cssFileLock.Dispose();
             }
 
             text = string.Format(@"{0}{1}", styles, text);
@@ -750,26 +750,26 @@ namespace Groupdocs.Engine.Viewing
             string cacheName = GetDocumentCacheFolder(filePath);
             IFileStorage storage = _cacheStorage ?? UnwrappedStorage;
 
-            string localPathToDocumentImage = ImagesRootFolder;
+            string cacheRootFolder = ImagesRootFolder;
             if (_cacheStorage != null)
             {
-                localPathToDocumentImage = string.Empty;
+                cacheRootFolder = string.Empty;
             }
 
-            string cssDirectory = Path.Combine(localPathToDocumentImage, cacheName, _resourceDirectory);
-            string pageDirectory;
+            string cssDirectory = Path.Combine(cacheRootFolder, cacheName, _resourceDirectory);
+            string cssFilePath;
 
-            pageDirectory = Path.Combine(cssDirectory, _cssFileName);
+            cssFilePath = Path.Combine(cssDirectory, _cssFileName);
 
-            string absoluteTempPath = storage.MapFilePath(pageDirectory);
-            var fileLock1 = new InterProcessLock(absoluteTempPath);
+            string absoluteTempPath = storage.MapFilePath(cssFilePath);
+            var cssFileLock = new InterProcessLock(absoluteTempPath);
 
             string styles = null;
             try
             {
-                if (storage.FileExists(pageDirectory))
+                if (storage.FileExists(cssFilePath))
                 {
-                    using (Stream stream = storage.GetFile(pageDirectory))
+                    using (Stream stream = storage.GetFile(cssFilePath))
                     using (StreamReader strReader = new StreamReader(stream))
                     {
                         styles = strReader.ReadToEnd();
@@ -778,7 +778,7 @@ namespace Groupdocs.Engine.Viewing
             }
             finally
             {
-                fileLock1.Dispose();
+                cssFileLock.Dispose();
             }
 
             return styles;
@@ -864,9 +864,9 @@ namespace Groupdocs.Engine.Viewing
             {
                 if (!_tempStorage.FileExists(jsFile))
                 {
-                    var vars = GetImageSize();
+                    var imageSize = GetImageSize();
                     var embedImageFile =
-                        $@"ViewerEmbedHandler.addEmbedded('{vars.Width}','{vars.Height}', '{vars.Height}', '{vars.Width}','');";
+                        $@"ViewerEmbedHandler.addEmbedded('{imageSize.Width}','{imageSize.Height}', '{imageSize.Height}', '{imageSize.Width}','');";
                     var localFileFullPath = _tempStorage.MapFilePath(jsFile);
                     using (InterProcessLock interprocessLock = new InterProcessLock(localFileFullPath))
                     {
@@ -899,9 +899,9 @@ namespace Groupdocs.Engine.Viewing
 
                 if (_tempStorage.FileExists(firstSlidePathStorage))
                 {
-                    using (Stream mystream = _tempStorage.GetFile(firstSlidePathStorage))
+                    using (Stream imageStream = _tempStorage.GetFile(firstSlidePathStorage))
                     {
-                        Size firstimgSize = Groupdocs.Auxiliary.Image.GetSize(mystream);
+                        Size firstimgSize = Groupdocs.Auxiliary.Image.GetSize(imageStream);
                         var sb = new StringBuilder();
                         int pageCount = openedDocument != null ? openedDocument.PageCount : GetPageCount(filePath);
                         for (int i = 0; i < pageCount; i++)
@@ -965,10 +965,10 @@ namespace Groupdocs.Engine.Viewing
                             {
                                 using (Stream tempFileStream = new MemoryStream())
                                 {
-                                    var sbundle = new DocumentStreamsBundle();
-                                    doc.SaveAs(sbundle, FileType.Pdf,  new SaverOptions { PageInfoOnly = descForHtmlBasedEngine ? true : descForImageBasedEngineWithoutTextSelection });
+                                    var bundle = new DocumentStreamsBundle();
+                                    doc.SaveAs(bundle, FileType.Pdf,  new SaverOptions { PageInfoOnly = descForHtmlBasedEngine ? true : descForImageBasedEngineWithoutTextSelection });
 
-                                    _tempStorage.AddFile(jsFile, sbundle.StreamItems[0].Stream);
+                                    _tempStorage.AddFile(jsFile, bundle.StreamItems[0].Stream);
                                 }
                             }
                             else
@@ -1347,26 +1347,26 @@ namespace Groupdocs.Engine.Viewing
 
                         saverOptions.PagesRanges = requiredPages;
 
-                        string imgFolder =
+                        string imagePath =
                             Path.Combine(imagesFolder,
                                 doc.Type == DocumentType.Image || doc.Type == DocumentType.Html ? string.Format(_pageImageFileNameTemplate, 0) : "page_{0}.jpg");
 
-                        var destFile = storage.MapFilePath(imgFolder);
+                        var destFile = storage.MapFilePath(imagePath);
 
                         doc.Progress += options.ProgressCallback;
 
                         if (options.SaveToCustomTempStorage)
                         {
-                            var outputStream = new DocumentStreamsBundle();
+                            var bundle = new DocumentStreamsBundle();
 
-                            saverOptions.SupposedOutPathForStream = imgFolder;
-                            doc.SaveAs(outputStream, FileType.Jpeg, saverOptions);
+                            saverOptions.SupposedOutPathForStream = imagePath;
+                            doc.SaveAs(bundle, FileType.Jpeg, saverOptions);
 
-                            for (int i = 0; i < outputStream.StreamItems.Count; i++)
+                            for (int i = 0; i < bundle.StreamItems.Count; i++)
                             {
-                                var streamItem = outputStream.StreamItems[i];
+                                var streamItem = bundle.StreamItems[i];
 
-                                storage.AddFile(isDocumentImage ? imgFolder : streamItem.SupposedFileName, streamItem.Stream);
+                                storage.AddFile(isDocumentImage ? imagePath : streamItem.SupposedFileName, streamItem.Stream);
                             }
                         }
                         else
