@@ -1333,7 +1333,7 @@ namespace Groupdocs.Engine.Viewing
                     {
                         try
                         {
-                            GetPagePdfFromParallel(saverOptions, requiredPages, totalPages, imagesFolder);
+                            SavePageImagesInParallel(saverOptions, requiredPages, totalPages, imagesFolder);
                         }
                         catch (AggregateException ex)
                         {
@@ -1703,7 +1703,7 @@ namespace Groupdocs.Engine.Viewing
             }
         }
 
-        private void GetPagePdfFromParallel(SaverOptions saverOptions, PagesRange[] pagesRanges, int totalPages, string imagesFolder)
+        private void SavePageImagesInParallel(SaverOptions saverOptions, PagesRange[] pagesRanges, int totalPages, string imagesFolder)
         {
             var exceptions = new ConcurrentQueue<Exception>();
             var storage = _tempStorage;
