@@ -16,7 +16,6 @@ using System.Collections.Concurrent;
 using Groupdocs.Engine.Documents.Utils;
 using Groupdocs.Auxiliary;
 using System.Drawing;
-using System.Drawing.Imaging;
 using Groupdocs.Auxiliary.HtmlParsing;
 
 namespace Groupdocs.Engine.Viewing
@@ -1003,7 +1002,7 @@ namespace Groupdocs.Engine.Viewing
             DocumentType documentType = TypesMapper.GetDocumentTypes(fileExtension)[0];
             using (IDocument document = DocumentsFactory.CreateDocument(fileContents, documentType, fileExtension))
             {
-                document.SaveAs(pathToResultPdf, FileType.Pdf, (SaverOptions)null);
+                document.SaveAs(pathToResultPdf, FileType.Pdf, null);
             }
 
             IDocument pdfDocument = new PdfDocument();
@@ -1264,13 +1263,8 @@ namespace Groupdocs.Engine.Viewing
             {
                 var missingRanges = GetPageRanges(GetCacheStorage(), options, GetCacheRootFolder());
 
-                Func<IFileStorage, string, ViewingOptions, int> getTotalPages = (cache, cacheRootFolder, opts) =>
-                {
-                    return GetPageCountFromHtmlFiles(cache, cacheRootFolder, opts);
-                };
-                   
                 if (missingRanges.Length == 0)
-                    return getTotalPages(GetCacheStorage(), GetCacheRootFolder(), options);
+                    return GetPageCountFromHtmlFiles(GetCacheStorage(), GetCacheRootFolder(), options);
 
                 requiredPageOption = (ViewingOptions)options.Clone();
                 requiredPageOption.Width = requiredPageOption.Height = null;
@@ -1349,7 +1343,7 @@ namespace Groupdocs.Engine.Viewing
 
                         string imagePath =
                             Path.Combine(imagesFolder,
-                                doc.Type == DocumentType.Image || doc.Type == DocumentType.Html ? string.Format(_pageImageFileNameTemplate, 0) : "page_{0}.jpg");
+                                doc.Type == DocumentType.Image || doc.Type == DocumentType.Html ? string.Format(_pageImageFileNameTemplate, 0) : _pageImageFileNameTemplate);
 
                         var destFile = storage.MapFilePath(imagePath);
 
@@ -1683,7 +1677,7 @@ namespace Groupdocs.Engine.Viewing
                     if (sourceStream == null)
                         continue;
 
-                    using (var resizedImage = JpegHelper.ResizeImage(sourceStream, options.Width, options.Height, true, false, default(Color?), default(PixelFormat?)))
+                    using (var resizedImage = JpegHelper.ResizeImage(sourceStream, options.Width, options.Height, true, false, null, null))
                     {
                         if (options.SaveToCustomTempStorage)
                         {
