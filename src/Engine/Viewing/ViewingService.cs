@@ -835,7 +835,7 @@ namespace Groupdocs.Engine.Viewing
             {
                 if (!_tempStorage.FileExists(jsFile))
                 {
-                    var embedTextFile = $"ViewerEmbedHandler.addEmbeddWithoutTextSelectionOption();";
+                    var embedTextFile = "ViewerEmbedHandler.addEmbeddWithoutTextSelectionOption();";
                     var localFileFullPath = _tempStorage.MapFilePath(jsFile);
                     using (InterProcessLock interprocessLock = new InterProcessLock(localFileFullPath))
                     {
@@ -965,14 +965,14 @@ namespace Groupdocs.Engine.Viewing
                                 using (Stream tempFileStream = new MemoryStream())
                                 {
                                     var bundle = new DocumentStreamsBundle();
-                                    doc.SaveAs(bundle, FileType.Pdf,  new SaverOptions { PageInfoOnly = descForHtmlBasedEngine ? true : descForImageBasedEngineWithoutTextSelection });
+                                    doc.SaveAs(bundle, FileType.Pdf,  new SaverOptions { PageInfoOnly = descForHtmlBasedEngine || descForImageBasedEngineWithoutTextSelection });
 
                                     _tempStorage.AddFile(jsFile, bundle.StreamItems[0].Stream);
                                 }
                             }
                             else
                             {
-                                doc.SaveAs(jsFileAbsolutePath, FileType.Pdf, new SaverOptions { PageInfoOnly = descForHtmlBasedEngine ? true : descForImageBasedEngineWithoutTextSelection });
+                                doc.SaveAs(jsFileAbsolutePath, FileType.Pdf, new SaverOptions { PageInfoOnly = descForHtmlBasedEngine || descForImageBasedEngineWithoutTextSelection });
                             }
                         }
                         finally
@@ -1259,7 +1259,7 @@ namespace Groupdocs.Engine.Viewing
             ViewingOptions requiredPageOption;
             PagesRange[] requiredPages = null;
 
-            if (options.FirstPage != null && (options.FirstPage != 0 && options.FirstPage != null) && options.PageCount != null)
+            if (options.FirstPage != null && options.FirstPage != 0 && options.PageCount != null)
             {
                 var missingRanges = GetPageRanges(GetCacheStorage(), options, GetCacheRootFolder());
 
