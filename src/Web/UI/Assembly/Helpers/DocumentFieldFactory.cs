@@ -154,8 +154,6 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
                     throw new ArgumentException("Unknown TemplateEditorFieldType");
             }
 
-            Func<string, Color?> parseFunc = colorParser;
-
             // A style object is always created, so the engine field never has a null Style.
             // Without an editor style it keeps default values.
             var fieldStyle = new DocumentTemplateField.DocumentTemplateFieldStyle();
@@ -164,9 +162,9 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
                 fieldStyle.FontName = field.Style.FontName;
                 fieldStyle.FontSize = field.Style.FontSize;
                 fieldStyle.BorderWidth = field.Style.BorderWidth;
-                fieldStyle.BackgroundColor = parseFunc(field.Style.BackgroundColor);
-                fieldStyle.BorderColor = parseFunc(field.Style.BorderColor);
-                fieldStyle.Color = parseFunc(field.Style.Color);
+                fieldStyle.BackgroundColor = colorParser(field.Style.BackgroundColor);
+                fieldStyle.BorderColor = colorParser(field.Style.BorderColor);
+                fieldStyle.Color = colorParser(field.Style.Color);
                 // Cast by numeric value, so the editor and engine alignment enums must keep the
                 // same underlying values.
                 fieldStyle.TextAlignment = field.Style.TextAlignment.HasValue ? (DocumentTemplateFieldAlignment?)field.Style.TextAlignment.Value : null;
@@ -197,22 +195,18 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
         /// </summary>
         public static TemplateEditorField ConvertFromDocumentTemplateField(DocumentTemplateField field)
         {
-            var fieldTypeConvert = fieldTypeConverter;
-            var languageListConvert = languageListConverter;
-            var styleConvert = styleConverter;
-
             var templateEditorField = new TemplateEditorField
                                           {
                                               Name = field.Name,
                                               PageNumber = field.PageNumber,
                                               Rect = new Rectangle(field.Box.X, field.Box.Y, field.Box.Width, field.Box.Height),
-                                              FieldType = fieldTypeConvert(field.FieldTypeEnum),
+                                              FieldType = fieldTypeConverter(field.FieldTypeEnum),
                                               AcceptableValues = field.AcceptableValues,
                                               SelectionPosition = field.SelectionPosition,
                                               SelectionLength = field.SelectionLength,
-                                              Style = styleConvert(field.Style),
+                                              Style = styleConverter(field.Style),
                                               IsTableMarker = field.IsTableStartField || field.IsTableEndField,
-                                              Options = languageListConvert(field),
+                                              Options = languageListConverter(field),
                                               TableNumber = field.TableNumber,
                                               TableRowNumber = field.TableRowNumber,
                                               TableCellNumber = field.TableCellNumber
