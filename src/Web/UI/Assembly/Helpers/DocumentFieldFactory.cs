@@ -74,7 +74,7 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
         /// Only radio-button fields carry options. Every other field, and null, gives null Options
         /// rather than an empty array. Options is used directly, so it must not be null here.
         /// </summary>
-        private static Func<DocumentTemplateField, TemplateEditorFieldOption[]> languageListConverter = (documentField) =>
+        private static Func<DocumentTemplateField, TemplateEditorFieldOption[]> optionsConverter = (documentField) =>
             {
                 if (documentField == null)
                 {
@@ -88,7 +88,7 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
                 }
 
                 var options = radioButtonTemplateField.Options;
-                return options.Select(ConvertLanguages).ToArray();
+                return options.Select(ConvertOption).ToArray();
             };
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
                                               SelectionLength = field.SelectionLength,
                                               Style = styleConverter(field.Style),
                                               IsTableMarker = field.IsTableStartField || field.IsTableEndField,
-                                              Options = languageListConverter(field),
+                                              Options = optionsConverter(field),
                                               TableNumber = field.TableNumber,
                                               TableRowNumber = field.TableRowNumber,
                                               TableCellNumber = field.TableCellNumber
@@ -221,9 +221,9 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
         /// </summary>
         public static TemplateField ConvertToTemplateField(DocumentTemplateField field)
         {
-            Func<DocumentTemplateFieldType, TemplateFieldType> convertFuncion = (tmpValue) =>
+            Func<DocumentTemplateFieldType, TemplateFieldType> convertFuncion = (fieldType) =>
                 {
-                    switch (tmpValue)
+                    switch (fieldType)
                     {
                         case DocumentTemplateFieldType.Checkbox:
                             return TemplateFieldType.Boolean;
@@ -262,7 +262,7 @@ namespace Groupdocs.Web.UI.Assembly.Helpers
         /// <summary>
         /// Keeps only the option's name and box; its other properties are dropped.
         /// </summary>
-        private static TemplateEditorFieldOption ConvertLanguages(DocumentTemplateField documentField)
+        private static TemplateEditorFieldOption ConvertOption(DocumentTemplateField documentField)
         {
             var convertedField = new TemplateEditorFieldOption
                                      {
