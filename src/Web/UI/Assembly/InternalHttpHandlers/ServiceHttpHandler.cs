@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.Management;
 using System.Web.Routing;
 using System.Web.Script.Serialization;
 
@@ -498,7 +499,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
             catch (HttpException ex)
             {
                 var errorCode = ex.WebEventCode;
-                if (errorCode == 3004)
+                if (errorCode == WebEventCodes.RuntimeErrorPostTooLarge)
                 {
                     uploadResult.SetMessage(String.Format(UploadFileTooLargeMsg, 2));
                 }
