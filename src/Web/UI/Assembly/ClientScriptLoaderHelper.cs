@@ -12,7 +12,7 @@ namespace Groupdocs.Web.UI.Assembly
     public class ClientScriptLoaderHelper : IHtmlString
     {
         private readonly IApplicationPathFinder _pathFinder;
-        private bool _loadReady = true;
+        private bool _loadJquery = true;
         private bool _loadUi = true;
 
         public ClientScriptLoaderHelper()
@@ -25,7 +25,7 @@ namespace Groupdocs.Web.UI.Assembly
         /// </summary>
         public ClientScriptLoaderHelper LoadJquery(bool loadJquery = true)
         {
-            _loadReady = loadJquery;
+            _loadJquery = loadJquery;
             return this;
         }
 
@@ -77,7 +77,7 @@ namespace Groupdocs.Web.UI.Assembly
 
             // Tags run in the order they are written. jQuery must come before jQuery UI, and both
             // before the scripts and bundles that follow.
-            if (_loadReady)
+            if (_loadJquery)
             {
                 jsArr.AppendFormat(javascriptTemplate, "jquery-2.0.3.min");
             }
