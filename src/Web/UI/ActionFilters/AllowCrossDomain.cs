@@ -24,7 +24,7 @@ namespace Groupdocs.Web.UI.ActionFilters
             _allowMethods = allowMethods;
             _allowOrigin = allowOrigin;
             if (string.IsNullOrWhiteSpace(_allowOrigin))
-                _allowOrigin = "*";
+                _allowOrigin = AllDomains;
             if (_allowMethods == null || _allowMethods.Length == 0)
                 _allowMethods = new string[] { "GET" };
         }
