@@ -144,7 +144,7 @@ namespace Groupdocs.Web.UI.Assembly.CompositeControls
                     return true;
                 }
 
-                return (bool)this.ViewState["assembly.isSelfHosted"]; ; 
+                return (bool)this.ViewState["assembly.isSelfHosted"];
             }
             set { this.ViewState["assembly.isSelfHosted"] = value; }
         }

@@ -28,7 +28,7 @@ namespace Groupdocs.Web.UI.Assembly.InternalHttpHandlers
 
         private static void ThrowResourceNotFoundException(string resource)
         {
-            throw new Exception("Resource " + @resource + " not found or does not exist.");
+            throw new Exception("Resource " + resource + " not found or does not exist.");
         }
 
         public bool IsReusable
