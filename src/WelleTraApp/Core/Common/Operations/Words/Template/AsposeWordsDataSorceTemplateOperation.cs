@@ -125,7 +125,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
 
                 var documentsResult = new List<Groupdocs.Engine.Documents.WordsDocument>();
 
-                Groupdocs.Engine.Documents.WordsDocument cdoc = template.Clone();
+                Groupdocs.Engine.Documents.WordsDocument cdoc = (Groupdocs.Engine.Documents.WordsDocument)template.Clone();
                 // Regions that no table fills are removed from the output.
                 cdoc.GetDocument().MailMerge.CleanupOptions = Aspose.Words.Reporting.MailMergeCleanupOptions.RemoveUnusedRegions;
                 cdoc.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob();
@@ -174,7 +174,7 @@ namespace WelletraApp.Core.Common.Operations.Words.Template
                 {
                     // A fresh clone for each row means every row merges into the unmerged
                     // template.
-                    clone = template.Clone();
+                    clone = (Groupdocs.Engine.Documents.WordsDocument)template.Clone();
                     clone.GetDocument().MailMerge.FieldMergingCallback = new HandleMergeImageFieldFromBlob();
                     // Fields that contain merge fields are removed along with them after merging.
                     clone.GetDocument().MailMerge.CleanupOptions = Aspose.Words.Reporting.MailMergeCleanupOptions.RemoveContainingFields;
